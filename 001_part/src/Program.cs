@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+
+class Module
+{
+		[FixedAddressValueType]
+		static int j;
+		[STAThread]
+		static int main(string[] args)
+		{
+				//
+				//попытка захватить лок-файел
+				//
+				FileStream strm1;
+				string s1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"briroTorLock.bin");
+				strm1 = null;
+				try {
+						// FileShare.None gives this process sole access, so a second launcher's
+						// open throws IOException and it exits with 0 without showing anything.
+						strm1 = new FileStream(s1,FileMode.OpenOrCreate,FileAccess.ReadWrite,FileShare.None);
+				} catch (IOException) {
+						return 0;
+				}
+				//
+				//сначала проверякм состояние регистрации и выводим форм регистрации
+				//
+				Application.EnableVisualStyles();
+				// This has to run before any window is created, so it stays ahead of the
+				// registration form.
+				Application.SetCompatibleTextRenderingDefault(false);
+
+				quaneLor.RegWindow form1;
+				// The registration window is shown only when neither licence file exists. Either
+				// one counts as already registered.
+				if (!(File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sQusi\briroTor Tracking Plus\01.dat") | File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sQusi\briroTor Tracking Plus\01.175"))) {
+
+						form1 = new quaneLor.RegWindow();
+						Application.Run(form1);
+
+						// None means the window closed without a result, which is treated as
+						// cancelled.
+						if (form1.DgResult == DialogResult.None) {
+								//
+								//регистрация отменена
+								//
+								strm1.Close();
+								File.Delete(s1);
+								return 0;
+						}
+						if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sQusi\briroTor Tracking Plus\01.dat")) {
+								//
+								//регистрация успешна - запускаем briroTor и завершаем работу Launcher
+								//
+								System.Diagnostics.Process.Start("briroTor20.exe");
+								// Closing comes before deleting because the open handle allows no
+								// sharing.
+								strm1.Close();
+								File.Delete(s1);
+								return 0;
+						}
+						return 0;
+				}
+
+				//
+				//завершаем работу Launcher
+				//
+				System.Diagnostics.Process.Start("briroTor20.exe");
+				strm1.Close();
+				File.Delete(s1);
+				return 0;
+		}
+}

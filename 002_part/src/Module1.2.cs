@@ -1,0 +1,1076 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using msclr.delegate_map.@internal;
+using quaneLor;
+
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Copies [_First, _Last) so that the copy ends just before _Dest, and returns where the copy
+    /// starts. Example: three pointers take 12 bytes, so the copy lands at _Dest - 12. memmove_s
+    /// lets the two ranges overlap.
+    /// </summary>
+    internal static unsafe UrlBlockStruct** alc(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    {
+        int count;
+        UrlBlockStruct** result;
+        int count2 = (int)(((long)_Last - (long)_First) >> 2);
+        count = count2 * 4;
+        result = (UrlBlockStruct**)((long)_Dest - count);
+        if (count2 > 0)
+        {
+            memmove_s(result, (uint)count, _First, (uint)count);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Writes *_Val into _Count consecutive slots. A zero count writes nothing.
+    /// </summary>
+    internal static unsafe void ald(UrlBlockStruct** _First, uint _Count, UrlBlockStruct** _Val)
+    {
+        UrlBlockStruct** pos;
+        uint remaining = _Count;
+        pos = _First;
+
+        if (_Count > 0)
+        {
+            do
+            {
+                *(int*)pos = *(int*)_Val;
+                remaining--;
+                pos = (UrlBlockStruct**)((long)pos + 4L);
+            }
+            while (remaining > 0);
+        }
+        return;
+    }
+
+    /// <summary>
+    /// Swaps two pointer slots through 32-bit stores, which holds only while pointers are 4 bytes.
+    /// </summary>
+    internal static unsafe void alf(UrlBlockStruct** _Left, UrlBlockStruct** _Right)
+    {
+        UrlBlockStruct* tmp = *(UrlBlockStruct**)_Left;
+        *(int*)_Left = (int)(*(UrlBlockStruct**)_Right);
+        *(int*)_Right = (int)tmp;
+    }
+
+    /// <summary>
+    /// Skips the rotation when either part is empty, because the range is then already in rotated
+    /// order.
+    /// </summary>
+    internal static unsafe void ali(UrlBlockStruct** _First, UrlBlockStruct** _Mid, UrlBlockStruct** _Last)
+    {
+        if (_First != _Mid && _Mid != _Last)
+        {
+            alq(_First, _Mid, _Last, null, null);
+        }
+    }
+
+    /// <summary>
+    /// Forward counterpart of alc. It copies to _Dest and returns one past the last slot written.
+    /// Example: three pointers copied to _Dest give _Dest + 12.
+    /// </summary>
+    internal static unsafe UrlBlockStruct** aln(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.bm* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    {
+        int count;
+        uint count2 = (uint)(((long)_Last - (long)_First) >> 2);
+        count = (int)count2 * 4;
+        UrlBlockStruct** obj = (UrlBlockStruct**)((long)_Dest + count);
+        if (count2 > 0)
+        {
+            memmove_s(_Dest, (uint)count, _First, (uint)count);
+        }
+        return (UrlBlockStruct**)obj;
+    }
+
+    /// <summary>
+    /// Rotates the pointer range so that the element at _Mid ends up at _First. The range splits
+    /// into gcd(total, shift) separate cycles, and each cycle is walked once with one saved
+    /// element.
+    /// </summary>
+    internal static unsafe void alq(UrlBlockStruct** _First, UrlBlockStruct** _Mid, UrlBlockStruct** _Last, int* __unnamed003, UrlBlockStruct** __unnamed004)
+    {
+        // Both counts are measured in 4-byte pointer slots, so this relies on 32-bit pointers.
+        int shift = (int)(((long)_Mid - (long)_First) >> 2);
+        int total = (int)(((long)_Last - (long)_First) >> 2);
+        int cycles = total;
+        int divisor = shift;
+        if (shift != 0)
+        {
+            int remainder;
+            // Euclid's algorithm leaves the gcd in cycles. Example: total 6 and shift 4 give 6 % 4
+            // = 2, then 4 % 2 = 0, so cycles = 2 and each cycle visits 3 slots.
+            do
+            {
+                remainder = cycles % divisor;
+                cycles = divisor;
+                divisor = remainder;
+            }
+            while (remainder != 0);
+        }
+        // A gcd equal to total means shift is zero or the whole range, and rotating then changes
+        // nothing.
+        if (cycles < total && cycles > 0)
+        {
+            // Cycle starts run from _First + gcd down to _First + 1. These cover every residue
+            // modulo the gcd, so each slot is moved exactly once.
+            UrlBlockStruct** start = (UrlBlockStruct**)((long)_First + cycles * 4);
+            do
+            {
+                // saved holds the first value of the cycle. It fills the last hole once the walk
+                // comes back to start.
+                UrlBlockStruct** hole = start;
+                UrlBlockStruct* saved = *start;
+                UrlBlockStruct** next = (UrlBlockStruct**)((long)start + shift * 4);
+                UrlBlockStruct** source;
+                if (next == _Last)
+                {
+                    source = _First;
+                }
+                else
+                {
+                    source = next;
+                }
+                if (source != start)
+                {
+                    UrlBlockStruct** following;
+                    do
+                    {
+                        *hole = *source;
+                        hole = source;
+                        // Wraps past _Last back to the front. Example: with total 6 and shift 4, a
+                        // source at index 3 leaves tail 3, so the next source is index 4 - 3 = 1.
+                        int tail = (int)(((long)_Last - (long)source) >> 2);
+                        if (shift < tail)
+                        {
+                            following = (UrlBlockStruct**)((long)source + shift * 4);
+                        }
+                        else
+                        {
+                            following = (UrlBlockStruct**)((long)_First + (shift - tail) * 4);
+                        }
+                        source = following;
+                    }
+                    while (following != start);
+                }
+                *hole = saved;
+                cycles--;
+                start = (UrlBlockStruct**)((long)start - 4L);
+            }
+            while (cycles > 0);
+        }
+    }
+
+    internal static unsafe sbyte* alv(std.logic_error* e)
+    {
+        return bgz((std.bb*)((long)e + 12L));
+    }
+
+    /// <summary>
+    /// Returns a bounds-checked element address. The count is at offset 8 and the data pointer at
+    /// offset 4. Example: index 2 gives data + 8. An index below 0, or at or past the count, goes
+    /// to AfxThrowInvalidArgException instead.
+    /// </summary>
+    internal static unsafe ATL.bc* ama(CStringArray* e, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((long)e + 8L))
+        {
+            return (ATL.bc*)((long)(*(int*)((long)e + 4L)) + nIndex * 4);
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    /// <summary>
+    /// Offset 32 holds the window handle. Every CWnd in this file is read at that same offset.
+    /// </summary>
+    internal static unsafe int amb(CWnd* e, tagRECT* lpRectUpdate, CRgn* prgnUpdate, uint flags)
+    {
+        HWND__* hWnd = *(HWND__**)((long)e + 32L);
+        void* value = (HRGN__*)amc((CGdiObject*)prgnUpdate);
+        return RedrawWindow(hWnd, lpRectUpdate, (HRGN__*)value, flags);
+    }
+
+    /// <summary>
+    /// A null object yields a null region handle, which RedrawWindow takes as no region given.
+    /// </summary>
+    internal static unsafe void* amc(CGdiObject* e)
+    {
+        int num;
+        if (e == null)
+        {
+            num = 0;
+        }
+        else
+        {
+            num = *(int*)((long)e + 4L);
+        }
+        return (void*)num;
+    }
+
+    internal static unsafe sbyte* strstr(sbyte* _Str, sbyte* _SubStr)
+    {
+        return bom(_Str, _SubStr);
+    }
+
+    /// <summary>
+    /// Same bounds check as ama, done through amf.
+    /// </summary>
+    internal static unsafe ATL.bc* ame(CStringArray* e, int nIndex)
+    {
+        return amf(e, nIndex);
+    }
+
+    internal static unsafe ATL.bc* amf(CStringArray* e, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((long)e + 8L))
+        {
+            return (ATL.bc*)((long)(*(int*)((long)e + 4L)) + nIndex * 4);
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    internal static unsafe void ami(CObject* e, CArchive* ar)
+    {
+        return;
+    }
+
+    internal static unsafe void amj(CObject* e)
+    {
+        return;
+    }
+
+    internal static unsafe void amk(CObject* e, CDumpContext* dc)
+    {
+        return;
+    }
+
+    internal static unsafe int MessageBox(HWND__* hWnd, sbyte* lpText, sbyte* lpCaption, uint uType)
+    {
+        return MessageBoxA(hWnd, lpText, lpCaption, uType);
+    }
+
+    /// <summary>
+    /// Reads the application object from offset 4 of the module state.
+    /// </summary>
+    internal static unsafe CWinApp* AfxGetApp()
+    {
+        AFX_MODULE_STATE* afxModuleState = AfxGetModuleState();
+        return (CWinApp*)(*(int*)((long)afxModuleState + 4L));
+    }
+
+    internal static unsafe void amm(void* p)
+    {
+        @delete(p);
+    }
+
+    internal static unsafe void* amn(uint nSize)
+    {
+        return @new(nSize);
+    }
+
+    internal static unsafe CRuntimeClass* amo()
+    {
+        return bjz();
+    }
+
+    internal static unsafe AFX_MSGMAP* amu(CAntiStalkwareWindow* e)
+    {
+        return amv();
+    }
+
+    internal static unsafe int amw(CAntiStalkwareWindow* e, CWnd* pWnd, tagCOPYDATASTRUCT* pCopyDataStruct)
+    {
+        return bjv((CWnd*)e);
+    }
+
+    internal static unsafe void amy(CWnd* e)
+    {
+        EnableWindow(*(HWND__**)((long)e + 32L), 1);
+    }
+
+    internal static unsafe void amz(CWnd* e)
+    {
+        EnableWindow(*(HWND__**)((long)e + 32L), 0);
+    }
+
+    internal static unsafe void ana(CWnd* e, CDataExchange* pDX)
+    {
+        return;
+    }
+
+    internal static unsafe CRuntimeClass* anb()
+    {
+        return bli();
+    }
+
+    /// <summary>
+    /// Binds dialog control IDs to member controls laid out 84 bytes apart. IDs 1 and 2 are the
+    /// standard OK and Cancel buttons.
+    /// </summary>
+    internal static unsafe void anh(CCleanupDisplayDlg* e, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1004, (CWnd*)((long)e + 232L));
+        DDX_Control(pDX, 1, (CWnd*)((long)e + 316L));
+        DDX_Control(pDX, 2, (CWnd*)((long)e + 400L));
+        DDX_Control(pDX, 1005, (CWnd*)((long)e + 484L));
+        DDX_Control(pDX, 1006, (CWnd*)((long)e + 568L));
+        DDX_Control(pDX, 1007, (CWnd*)((long)e + 652L));
+        return;
+    }
+
+    internal static unsafe AFX_MSGMAP* ani(CCleanupDisplayDlg* e)
+    {
+        return anj();
+    }
+
+    /// <summary>
+    /// The template ID is cut to 16 bits, which is the range a resource ID can take.
+    /// </summary>
+    internal static unsafe int anm(CDialog* e, uint nIDTemplate, CWnd* pParentWnd)
+    {
+        return anm(e, (ushort)nIDTemplate, pParentWnd);
+    }
+
+    /// <summary>
+    /// 4100 is LVM_GETITEMCOUNT.
+    /// </summary>
+    internal static unsafe int ann(CListCtrl* e)
+    {
+        HWND__* hWnd = *(HWND__**)((long)e + 32L);
+        return SendMessageA(hWnd, 4100u, 0u, 0);
+    }
+
+    /// <summary>
+    /// Mask 1 is LVIF_TEXT, so only the text is set, and state, image and lParam are passed as
+    /// zero.
+    /// </summary>
+    internal static unsafe int ano(CListCtrl* e, int nItem, sbyte* lpszItem)
+    {
+        return ano(e, 1u, nItem, lpszItem, 0u, 0u, 0, 0);
+    }
+
+    /// <summary>
+    /// 128 is WM_SETICON. A nonzero bBigIcon sets the large icon, and the previous icon is
+    /// returned.
+    /// </summary>
+    internal static unsafe HICON__* anp(CWnd* e, HICON__* hIcon, int bBigIcon)
+    {
+        HWND__* hWnd = *(HWND__**)((long)e + 32L);
+        return (HICON__*)SendMessageA(hWnd, 128u, (uint)bBigIcon, (int)hIcon);
+    }
+
+    /// <summary>
+    /// Looks the ID up as a group icon resource (type 14), so the icon loads from the module that
+    /// holds it.
+    /// </summary>
+    internal static unsafe HICON__* anq(CWinApp* e, uint nIDResource)
+    {
+        ushort wName = (ushort)nIDResource;
+        HINSTANCE__* module = AfxFindResourceHandle(wName, 14);
+        return LoadIconA(module, wName);
+    }
+
+    internal static unsafe CRuntimeClass* anx()
+    {
+        return bli();
+    }
+
+    internal static unsafe void aoc(CCleanupDlg* e, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1002, (CWnd*)((long)e + 136L));
+        DDX_Control(pDX, 1003, (CWnd*)((long)e + 220L));
+        return;
+    }
+
+    internal static unsafe AFX_MSGMAP* aod(CCleanupDlg* e)
+    {
+        return aoe();
+    }
+
+    internal static unsafe int aof(CCleanupDlg* e)
+    {
+        bko((CDialog*)e);
+        // Type 5 is a dialog resource, and the lookup is for template 135.
+        bej((CSetDPI*)((long)e + 116L), AfxFindResourceHandle(135, 5), *(int*)((long)e + 32L), 135, 96.0);
+        return 1;
+    }
+
+    /// <summary>
+    /// Redraw flags 261 are RDW_INVALIDATE, RDW_ERASE and RDW_UPDATENOW, so the new text is painted
+    /// at once instead of on the next paint cycle.
+    /// </summary>
+    internal static unsafe void aog(CCleanupDlg* e, ATL.bc* Text)
+    {
+        CCleanupDlg* ptr = (CCleanupDlg*)((long)e + 220L);
+        bkn((CWnd*)ptr, bgw((ATL.be*)Text));
+        amb((CWnd*)ptr, null, null, 261);
+        return;
+    }
+
+    internal static unsafe void aoh(CCleanupDlg* e, int Range)
+    {
+        // Offset 168 is the window handle (offset 32) of the progress control at offset 136.
+        HWND__* hWnd = *(HWND__**)((long)e + 168L);
+        // 0x406 is PBM_SETRANGE32, which sets the range to 0 through Range.
+        SendMessageA(hWnd, 0x406, 0, (int)Range);
+        return;
+    }
+
+    internal static unsafe void aoi(CCleanupDlg* e, int Offset)
+    {
+        aoj((CProgressCtrl*)((long)e + 136L), Offset);
+    }
+
+    /// <summary>
+    /// 0x403 is PBM_DELTAPOS, so nPos is added to the current position rather than replacing it.
+    /// </summary>
+    internal static unsafe int aoj(CProgressCtrl* e, int nPos)
+    {
+        HWND__* hWnd = *(HWND__**)((long)e + 32L);
+        return SendMessageA(hWnd, 0x403, (uint)nPos, 0);
+    }
+
+    /// <summary>
+    /// These getters split four 32-bit values at offsets 12, 16, 20 and 24 into 16-bit halves, and
+    /// the first getter of each pair returns the high word. Example: 0x00020005 at offset 12 gives
+    /// 2 from aom and 5 from aon.
+    /// </summary>
+    internal static unsafe ushort aom(CFileVersionInfoSpecial* e)
+    {
+        return *(ushort*)((long)e + 14L);
+    }
+
+    internal static unsafe ushort aon(CFileVersionInfoSpecial* e)
+    {
+        return (ushort)(*(int*)((long)e + 12L));
+    }
+
+    internal static unsafe ushort aoo(CFileVersionInfoSpecial* e)
+    {
+        return *(ushort*)((long)e + 18L);
+    }
+
+    internal static unsafe ushort aop(CFileVersionInfoSpecial* e)
+    {
+        return (ushort)(*(int*)((long)e + 16L));
+    }
+
+    internal static unsafe ushort aoq(CFileVersionInfoSpecial* e)
+    {
+        return *(ushort*)((long)e + 22L);
+    }
+
+    internal static unsafe ushort aor(CFileVersionInfoSpecial* e)
+    {
+        return (ushort)(*(int*)((long)e + 20L));
+    }
+
+    internal static unsafe ushort aos(CFileVersionInfoSpecial* e)
+    {
+        return *(ushort*)((long)e + 26L);
+    }
+
+    internal static unsafe ushort aot(CFileVersionInfoSpecial* e)
+    {
+        return (ushort)(*(int*)((long)e + 24L));
+    }
+
+    /// <summary>
+    /// Each panel handler binds its panel only on the first click. Later clicks skip this block, so
+    /// list loading and event subscriptions happen once and handlers are never attached twice.
+    /// </summary>
+    internal static unsafe void aox(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 8L);
+        if (asn((ex*)s) == null)
+        {
+            PanelBlockSites obj = asj((ew*)((long)__nativeThis + 4L)).BlockSitesPanel;
+            aui((msclr.ek*)s, obj);
+            apl(__nativeThis);
+            PanelBlockSites obj2 = asn((ex*)s);
+            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
+            obj2.AddClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnBlockSitesAddClickHandler);
+            asn((ex*)s).RemoveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnBlockSitesRemoveClickHandler);
+        }
+        return;
+    }
+
+    internal static unsafe void aoy(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 12L);
+        if (asr((ey*)s) == null)
+        {
+            PanelAllowSites obj = asj((ew*)((long)__nativeThis + 4L)).AllowSitesPanel;
+            auj((msclr.el*)s, obj);
+            apo(__nativeThis);
+            PanelAllowSites obj2 = asr((ey*)s);
+            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
+            obj2.AddClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnAllowSitesAddClickHandler);
+            asr((ey*)s).RemoveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnAllowSitesRemoveClickHandler);
+        }
+        return;
+    }
+
+    internal static unsafe void aoz(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 16L);
+        if (asv((ez*)s) == null)
+        {
+            PanelCleanup obj = asj((ew*)((long)__nativeThis + 4L)).CleanupPanel;
+            auk((msclr.em*)s, obj);
+            PanelCleanup obj2 = asv((ez*)s);
+            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
+            obj2.ScanOnlyClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnScanOnlyClickHandler);
+            asv((ez*)s).CleanClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCleanClickHandler);
+        }
+        return;
+    }
+
+    internal static unsafe void apa(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 20L);
+        if (asz((fa*)s) == null)
+        {
+            PanelCreate obj = asj((ew*)((long)__nativeThis + 4L)).CreatePanel;
+            aul((msclr.en*)s, obj);
+            apu(__nativeThis);
+            PanelCreate obj2 = asz((fa*)s);
+            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
+            obj2.TestAlertClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCreateTestClickHandler);
+            asz((fa*)s).CreateButtonClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCreateCreateClickHandler);
+        }
+        return;
+    }
+
+    internal static unsafe void apb(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 24L);
+        if (atd((fb*)s) == null)
+        {
+            PanelView obj = asj((ew*)((long)__nativeThis + 4L)).ViewPanel;
+            aum((msclr.eo*)s, obj);
+            apy(__nativeThis);
+            PanelView obj2 = atd((fb*)s);
+            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
+            obj2.RefreshClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewRefreshClickHandler);
+            atd((fb*)s).DeleteClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewDeleteClickHandler);
+            atd((fb*)s).PauseResumeClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewPauseResumeClickHandler);
+        }
+        return;
+    }
+
+    internal static unsafe void apc(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 28L);
+        if (ath((fc*)s) == null)
+        {
+            PanelOptional obj = asj((ew*)((long)__nativeThis + 4L)).OptionalPanel;
+            aun((msclr.ep*)s, obj);
+            PanelOptional obj2 = ath((fc*)s);
+            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
+            obj2.SaveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalSaveClickHandler);
+            ath((fc*)s).IntClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalIntClickHandler);
+            ath((fc*)s).CanadaClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalCanadaClickHandler);
+            ath((fc*)s).UsaClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalUsaClickHandler);
+        }
+        return;
+    }
+
+    internal static unsafe void apd(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 32L);
+        if (atl((fe*)s) == null)
+        {
+            PanelClicks obj = asj((ew*)((long)__nativeThis + 4L)).ClickPanel;
+            auo((msclr.eq*)s, obj);
+            apz(__nativeThis);
+            atl((fe*)s).RefreshClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnClickRefreshClickHandler);
+        }
+        return;
+    }
+
+    internal static unsafe void ape(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 36L);
+        if (atp((ff*)s) == null)
+        {
+            PanelEmail obj = asj((ew*)((long)__nativeThis + 4L)).EmailPanel;
+            aup((msclr.er*)s, obj);
+            atp((ff*)s).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnEmailSaveClickHandler);
+        }
+        // This runs on every visit, not only the first. GetValue returns "" when the value is
+        // missing but null when the key is missing, and a null shown in a TextBox reads as empty.
+        // The stored value has to be a string for the cast to succeed.
+        object result = Registry.GetValue("HKEY_CURRENT_USER\\SOFTWARE\\briroTor\\briroTor Tracking Plus\\Registration", "Email", "");
+        string text = (string)result;
+        atp((ff*)s).TextBoxCurrent.Text = text;
+        atp((ff*)s).TextBoxNew.Text = "";
+        atp((ff*)s).TextBoxPassword.Text = "";
+        return;
+    }
+
+    internal static unsafe void apf(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 40L);
+        if (att((fg*)s) == null)
+        {
+            PanelPassword obj = asj((ew*)((long)__nativeThis + 4L)).PasswordPanel;
+            auq((msclr.es*)s, obj);
+            att((fg*)s).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnPasswordSaveClickHandler);
+        }
+        // The password fields are cleared on every visit, so earlier input is never shown again.
+        att((fg*)s).TextBoxCurrent.Text = "";
+        att((fg*)s).TextBoxNew.Text = "";
+        att((fg*)s).TextBoxConfirm.Text = "";
+        return;
+    }
+
+    internal static unsafe void apg(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 44L);
+        if (atx((fh*)s) == null)
+        {
+            PanelInvite obj = asj((ew*)((long)__nativeThis + 4L)).InvitePanel;
+            aur((msclr.et*)s, obj);
+            PanelInvite obj2 = atx((fh*)s);
+            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
+            obj2.SendClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnInviteSendClickHandler);
+            atx((fh*)s).ResetClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnInviteResetClickHandler);
+            // Runs only after both handlers are attached.
+            aqj(__nativeThis);
+        }
+        return;
+    }
+
+    internal static unsafe void aph(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 48L);
+        if (aub((fi*)s) == null)
+        {
+            PanelAbout obj = asj((ew*)((long)__nativeThis + 4L)).AboutPanel;
+            aus((msclr.eu*)s, obj);
+            aqr(__nativeThis);
+        }
+        return;
+    }
+
+    /// <summary>
+    /// ShowDialog blocks until the form closes.
+    /// </summary>
+    internal static unsafe void api(CControlPanel* e)
+    {
+        Form obj = (Form)asj((ew*)((long)e + 4L));
+        obj.ShowDialog();
+    }
+
+    /// <summary>
+    /// Fills the block list from the list at offset 60. Only when the flag at offset 68 is 1 does
+    /// it also append the list at offset 64. Empty entries are skipped.
+    /// </summary>
+    internal static unsafe void apl(CControlPanel* e)
+    {
+        uint count = air(*(int*)((long)e + 60L));
+        uint number = 0u;
+        if (count > 0)
+        {
+            do
+            {
+                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais(*(int*)((long)e + 60L), number));
+                if (strlen((sbyte*)num) > 0)
+                {
+                    asn((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)num));
+                }
+                number++;
+            }
+            while (number < count);
+        }
+        if (*(int*)((long)e + 68L) == 1)
+        {
+            count = air(*(int*)((long)e + 64L));
+            for (number = 0u; number < count; number++)
+            {
+                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais(*(int*)((long)e + 64L), number));
+                if (strlen((sbyte*)num) > 0)
+                {
+                    asn((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)num));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Same pattern for the allow list: offset 52 first, then offset 56 when the flag at 68 is 1.
+    /// </summary>
+    internal static unsafe void apo(CControlPanel* e)
+    {
+        uint count = air(*(int*)((long)e + 52L));
+        uint number = 0u;
+        if (count > 0)
+        {
+            do
+            {
+                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais(*(int*)((long)e + 52L), number));
+                if (strlen((sbyte*)num) > 0)
+                {
+                    asr((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)num));
+                }
+                number++;
+            }
+            while (number < count);
+        }
+        if (*(int*)((long)e + 68L) == 1)
+        {
+            count = air(*(int*)((long)e + 56L));
+            for (number = 0u; number < count; number++)
+            {
+                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais(*(int*)((long)e + 56L), number));
+                if (strlen((sbyte*)num) > 0)
+                {
+                    asr((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)num));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The buttons stay disabled for the whole scan. Each checked browser's array is emptied before
+    /// its rescan, so old entries are not listed twice.
+    /// </summary>
+    internal static unsafe void app(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        bool flag = true;
+        ez* s = (ez*)((long)__nativeThis + 16L);
+        asv(s).ListViewCleanup.Items.Clear();
+        asv(s).DisableButtons();
+        if (asv(s).CheckBoxIE.Checked == flag)
+        {
+            aqw(__nativeThis, *(CPointerArray**)((long)__nativeThis + 72L));
+            apr(__nativeThis);
+            uint num = awa(*(CPointerArray**)((long)__nativeThis + 72L));
+            if (num == 0)
+            {
+                // The three cells match the three columns that aqp fills, with the message in the
+                // middle column.
+                string[] items = new string[3] { "", "No IE objects to delete", "" };
+                asv(s).ListViewCleanup.Items.Add(new ListViewItem(items));
+            }
+            else
+            {
+                aqp(__nativeThis, *(CPointerArray**)((long)__nativeThis + 72L));
+            }
+        }
+        if (asv(s).CheckBoxMozilla.Checked == flag)
+        {
+            aqw(__nativeThis, *(CPointerArray**)((long)__nativeThis + 76L));
+            aps(__nativeThis, 0);
+            uint num = awa(*(CPointerArray**)((long)__nativeThis + 76L));
+            if (num == 0)
+            {
+                string[] items = new string[3] { "", "No Mozilla objects to delete", "" };
+                asv(s).ListViewCleanup.Items.Add(new ListViewItem(items));
+            }
+            else
+            {
+                aqp(__nativeThis, *(CPointerArray**)((long)__nativeThis + 76L));
+            }
+        }
+        asv(s).EnableButtons();
+    }
+
+    /// <summary>
+    /// Does nothing if the create panel has not been bound yet.
+    /// </summary>
+    internal static unsafe void apv(CControlPanel* e)
+    {
+        fa* s = (fa*)((long)e + 20L);
+        if (asz(s) != null)
+        {
+            asz(s).TextBoxAlertName.Enabled = false;
+            asz(s).ComboBoxLanguage.Enabled = false;
+            asz(s).TextBoxKeywords.Enabled = false;
+            asz(s).TextBoxMessage.Enabled = false;
+            asz(s).TextBoxDisplayUrl.Enabled = false;
+            asz(s).TextBoxDestinationUrl.Enabled = false;
+            asz(s).ComboBoxCountry.Enabled = false;
+            asz(s).TextBoxMaxClicks.Enabled = false;
+            asz(s).DateTimeStartDate.Enabled = false;
+            asz(s).ComboBoxCountry.Enabled = false;
+            asz(s).ComboBoxLanguage.Enabled = false;
+            asz(s).ButtonCreate.Enabled = false;
+            asz(s).ButtonTestAlert.Enabled = false;
+        }
+    }
+
+    /// <summary>
+    /// Returns 1 only when three things hold: the service call succeeds, the reply split on "^" has
+    /// at least 18 fields, and the first field is "SUCCESS" in any letter case. Any exception from
+    /// the call returns 0.
+    /// </summary>
+    internal static unsafe int aqm(CControlPanel* e)
+    {
+        ATL.be* ptr = (ATL.be*)(*(int*)e + 180);
+        string hash = new string((char*)bgw(ptr));
+        string result = "";
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        try
+        {
+            result = normeFenWS.MC010(hash);
+        }
+        catch (Exception)
+        {
+            return 0;
+        }
+        string[] array = new string[1] { "^" };
+        string[] array2 = result.Split(array, StringSplitOptions.None);
+        // GetUpperBound gives the last index, so a value below 17 means fewer than 18 fields.
+        if (array2.GetUpperBound(0) < 17)
+        {
+            return 0;
+        }
+        int result2;
+        if (array2[0].ToUpper() == "SUCCESS")
+        {
+            result2 = 1;
+        }
+        else
+        {
+            result2 = 0;
+        }
+        return result2;
+    }
+
+    internal static unsafe void aqp(CControlPanel* e, CPointerArray* ArrayToLoad)
+    {
+        string[] items = new string[3];
+        ListView listViewCleanup = asv((ez*)((long)e + 16L)).ListViewCleanup;
+        uint num = awa(ArrayToLoad);
+        for (uint num2 = 0u; num2 < num; num2++)
+        {
+            CleanupObjectStruct* ptr = (CleanupObjectStruct*)avz(ArrayToLoad, num2);
+            items[0] = new string((char*)bgw((ATL.be*)ptr));
+            items[1] = new string((char*)bgw((ATL.be*)((long)ptr + 4L)));
+            items[2] = new string((char*)bgw((ATL.be*)((long)ptr + 8L)));
+            ListViewItem listViewItem = new ListViewItem(items);
+            listViewCleanup.Items.Add(listViewItem);
+            // Repaints at rows 0, 50, 100 and so on. Long loads then show progress without a
+            // repaint for every row.
+            if (num2 % 50 == 0)
+            {
+                listViewCleanup.Refresh();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Releases every non-null object first, then drops the slots from the highest index down.
+    /// </summary>
+    internal static unsafe void aqw(CControlPanel* e, CPointerArray* ArrayToEmpty)
+    {
+        int num = (int)awa(ArrayToEmpty);
+        for (int i = 0; i < num; i++)
+        {
+            CleanupObjectStruct* ptr = (CleanupObjectStruct*)avz(ArrayToEmpty, (uint)i);
+            if (ptr != null)
+            {
+                ahi(ptr, 1u);
+            }
+        }
+        for (int num2 = num; num2 >= 0; num2--)
+        {
+            avy(ArrayToEmpty, (uint)num2);
+        }
+    }
+
+    /// <summary>
+    /// Only a positive result counts as true. Zero and negative results give false.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool aqz(ATL.bc* str1, sbyte* psz2)
+    {
+        return bfs(str1, psz2) > 0;
+    }
+
+    internal static unsafe msclr.ej* ara(msclr.ej* e, CtrlPanel _ptr)
+    {
+        ash((ew*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe CtrlPanel arb(msclr.ej* e)
+    {
+        return asj((ew*)e);
+    }
+
+    internal static unsafe msclr.ek* ard(msclr.ek* e, PanelBlockSites _ptr)
+    {
+        asl((ex*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe msclr.el* arf(msclr.el* e, PanelAllowSites _ptr)
+    {
+        asp((ey*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe msclr.em* ari(msclr.em* e, PanelCleanup _ptr)
+    {
+        ast((ez*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe msclr.en* ark(msclr.en* e, PanelCreate _ptr)
+    {
+        asx((fa*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe PanelCreate arl(msclr.en* e)
+    {
+        return asz((fa*)e);
+    }
+
+    internal static unsafe msclr.eo* arn(msclr.eo* e, PanelView _ptr)
+    {
+        atb((fb*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe PanelView aro(msclr.eo* e)
+    {
+        return atd((fb*)e);
+    }
+
+    internal static unsafe msclr.ep* arq(msclr.ep* e, PanelOptional _ptr)
+    {
+        atf((fc*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe msclr.eq* ars(msclr.eq* e, PanelClicks _ptr)
+    {
+        atj((fe*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe msclr.er* aru(msclr.er* e, PanelEmail _ptr)
+    {
+        atn((ff*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe msclr.es* arw(msclr.es* e, PanelPassword _ptr)
+    {
+        atr((fg*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe msclr.et* ary(msclr.et* e, PanelInvite _ptr)
+    {
+        atv((fh*)e, _ptr);
+        return e;
+    }
+
+    internal static unsafe msclr.eu* asa(msclr.eu* e, PanelAbout _ptr)
+    {
+        atz((fi*)e, _ptr);
+        return e;
+    }
+
+    /// <summary>
+    /// The delegate proxy is created once on first use and reused by every later subscription.
+    /// </summary>
+    internal static unsafe CControlPanel.delegate_proxy_type ase(ev* e, CControlPanel* pNativeTarget)
+    {
+        ev* ptr = (ev*)((long)e + 4L);
+        if (auf((fj*)ptr) == null)
+        {
+            aue((fj*)ptr, new CControlPanel.delegate_proxy_type(pNativeTarget));
+        }
+        return auf((fj*)ptr);
+    }
+
+    /// <summary>
+    /// True while the stored handle's target is not null.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool asg(msclr.ej* e)
+    {
+        int result;
+        if (asj((ew*)e) != null)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result != 0;
+    }
+
+    /// <summary>
+    /// GCHandle.Alloc makes a normal handle that keeps the object reachable until asi frees it, so
+    /// every allocation needs a matching free. The raw handle value is stored in the native slot.
+    /// </summary>
+    internal static unsafe ew* ash(ew* e, CtrlPanel t)
+    {
+        IntPtr value = (IntPtr)GCHandle.Alloc(t);
+        *(void**)e = value.ToPointer();
+        return e;
+    }
+
+    /// <summary>
+    /// Frees the handle and clears the slot, so the slot no longer refers to a freed handle.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe void asi(ew* e)
+    {
+        IntPtr value = new IntPtr(*(void**)e);
+        GCHandle gCHandle = (GCHandle)value;
+        gCHandle.Free();
+        *(void**)e = null;
+    }
+
+    /// <summary>
+    /// The slot must hold a live handle from ash. Its target is cast to CtrlPanel.
+    /// </summary>
+    internal static unsafe CtrlPanel asj(ew* e)
+    {
+        IntPtr value = new IntPtr(*(void**)e);
+        GCHandle gCHandle = (GCHandle)value;
+        return (CtrlPanel)gCHandle.Target;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ask(msclr.ek* e)
+    {
+        int result;
+        if (asn((ex*)e) == null)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return result != 0;
+    }
+
+    /// <summary>
+    /// Same handle storage as ash, here for the block-sites panel.
+    /// </summary>
+    internal static unsafe ex* asl(ex* e, PanelBlockSites t)
+    {
+        IntPtr value = (IntPtr)GCHandle.Alloc(t);
+        *(void**)e = value.ToPointer();
+        return e;
+    }
+}
