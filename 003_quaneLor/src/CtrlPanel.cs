@@ -258,30 +258,6 @@ namespace quaneLor
                 Node.Expand();
             }
 
-            // Only the top level and one level of children are searched, which matches the
-            // two-level tree built in InitializeComponent.
-            foreach (TreeNode Node in treeViewNav.Nodes)
-            {
-                if (Node.Name == initialSelectionName)
-                {
-                    treeViewNav.SelectedNode = Node;
-                    // When a matching node is found, the method returns here, before the saved
-                    // size and location below are applied.
-                    return;
-                }
-                else
-                {
-                    foreach (TreeNode SubNode in Node.Nodes)
-                    {
-                        if (SubNode.Name == initialSelectionName)
-                        {
-                            treeViewNav.SelectedNode = SubNode;
-                            return;
-                        }
-                    }
-                }
-            }
-
             System.Drawing.Size Bounds = new System.Drawing.Size();
             // Registry.GetValue returns the default here when the named value is absent. The
             // defaults 631 x 427 equal MinimumSize, which is the window's outer size.
@@ -296,15 +272,39 @@ namespace quaneLor
             // excluded.
             System.Drawing.Rectangle ScreenArea = Screen.GetWorkingArea(Here);
 
-            // The center is taken from the working area's width and height only, with its offset
-            // ignored. For example, 1920 x 1040 gives a center of 960,520.
-            int ScreenCenterHorz = ScreenArea.Width / 2;
-            int ScreenCenterVert = ScreenArea.Height  / 2;
+            // The center of the working area, its offset included. For example, 1920 x 1040 at 0,0
+            // gives a center of 960,520.
+            int ScreenCenterHorz = ScreenArea.X + ScreenArea.Width / 2;
+            int ScreenCenterVert = ScreenArea.Y + ScreenArea.Height  / 2;
 
             // With no saved location, the window is centered. For example, with a 1920 x 1040 area
             // and a 631 x 427 window, the top left is 960-315, 520-213, which is 645,307.
             System.Drawing.Point TopLeft = new System.Drawing.Point((int)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\briroTor\\briroTor Tracking Plus", "CPlx", ScreenCenterHorz - Bounds.Width / 2), (int)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\briroTor\\briroTor Tracking Plus", "CPly", ScreenCenterVert - Bounds.Height / 2));
             this.Location = TopLeft;
+            // The place is set here, so the start position must not move the window again.
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+
+            // Only the top level and one level of children are searched, which matches the
+            // two-level tree built in InitializeComponent.
+            foreach (TreeNode Node in treeViewNav.Nodes)
+            {
+                if (Node.Name == initialSelectionName)
+                {
+                    treeViewNav.SelectedNode = Node;
+                    return;
+                }
+                else
+                {
+                    foreach (TreeNode SubNode in Node.Nodes)
+                    {
+                        if (SubNode.Name == initialSelectionName)
+                        {
+                            treeViewNav.SelectedNode = SubNode;
+                            return;
+                        }
+                    }
+                }
+            }
             
         }
 
@@ -482,9 +482,9 @@ namespace quaneLor
             const int RightEdgeDistance = 10;
 
             int width = -RightEdgeDistance - NewPanelLocation.X;
-            // this.Width is the outer width of the form, borders included. For example, 631 - 10 -
-            // 156 gives a panel width of 465.
-            NewPanelSize.Width = this.Width + width;
+            // The client width leaves the borders out. For example, 621 - 10 - 156 gives a panel
+            // width of 455.
+            NewPanelSize.Width = this.ClientSize.Width + width;
 
             Panel.Size = NewPanelSize;
 
