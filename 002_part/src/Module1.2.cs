@@ -490,15 +490,15 @@ internal partial class Module1
     internal static unsafe void aox(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 8L);
-        if (asn((ex*)s) == null)
+        if (GetBlockSites((ex*)s) == null)
         {
             PanelBlockSites obj = asj((ew*)((long)__nativeThis + 4L)).BlockSitesPanel;
-            aui((msclr.ek*)s, obj);
+            ResetBlockSites((msclr.ek*)s, obj);
             apl(__nativeThis);
-            PanelBlockSites obj2 = asn((ex*)s);
+            PanelBlockSites obj2 = GetBlockSites((ex*)s);
             CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
             obj2.AddClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnBlockSitesAddClickHandler);
-            asn((ex*)s).RemoveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnBlockSitesRemoveClickHandler);
+            GetBlockSites((ex*)s).RemoveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnBlockSitesRemoveClickHandler);
         }
         return;
     }
@@ -506,15 +506,15 @@ internal partial class Module1
     internal static unsafe void aoy(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 12L);
-        if (asr((ey*)s) == null)
+        if (GetAllowSites((ey*)s) == null)
         {
             PanelAllowSites obj = asj((ew*)((long)__nativeThis + 4L)).AllowSitesPanel;
-            auj((msclr.el*)s, obj);
+            ResetAllowSites((msclr.el*)s, obj);
             apo(__nativeThis);
-            PanelAllowSites obj2 = asr((ey*)s);
+            PanelAllowSites obj2 = GetAllowSites((ey*)s);
             CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
             obj2.AddClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnAllowSitesAddClickHandler);
-            asr((ey*)s).RemoveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnAllowSitesRemoveClickHandler);
+            GetAllowSites((ey*)s).RemoveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnAllowSitesRemoveClickHandler);
         }
         return;
     }
@@ -522,14 +522,14 @@ internal partial class Module1
     internal static unsafe void aoz(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 16L);
-        if (asv((ez*)s) == null)
+        if (GetCleanup((ez*)s) == null)
         {
             PanelCleanup obj = asj((ew*)((long)__nativeThis + 4L)).CleanupPanel;
-            auk((msclr.em*)s, obj);
-            PanelCleanup obj2 = asv((ez*)s);
+            ResetCleanup((msclr.em*)s, obj);
+            PanelCleanup obj2 = GetCleanup((ez*)s);
             CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
             obj2.ScanOnlyClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnScanOnlyClickHandler);
-            asv((ez*)s).CleanClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCleanClickHandler);
+            GetCleanup((ez*)s).CleanClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCleanClickHandler);
         }
         return;
     }
@@ -537,15 +537,15 @@ internal partial class Module1
     internal static unsafe void apa(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 20L);
-        if (asz((fa*)s) == null)
+        if (GetCreate((fa*)s) == null)
         {
             PanelCreate obj = asj((ew*)((long)__nativeThis + 4L)).CreatePanel;
-            aul((msclr.en*)s, obj);
+            ResetCreate((msclr.en*)s, obj);
             apu(__nativeThis);
-            PanelCreate obj2 = asz((fa*)s);
+            PanelCreate obj2 = GetCreate((fa*)s);
             CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
             obj2.TestAlertClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCreateTestClickHandler);
-            asz((fa*)s).CreateButtonClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCreateCreateClickHandler);
+            GetCreate((fa*)s).CreateButtonClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCreateCreateClickHandler);
         }
         return;
     }
@@ -553,16 +553,16 @@ internal partial class Module1
     internal static unsafe void apb(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 24L);
-        if (atd((fb*)s) == null)
+        if (GetView((fb*)s) == null)
         {
             PanelView obj = asj((ew*)((long)__nativeThis + 4L)).ViewPanel;
-            aum((msclr.eo*)s, obj);
+            ResetView((msclr.eo*)s, obj);
             apy(__nativeThis);
-            PanelView obj2 = atd((fb*)s);
+            PanelView obj2 = GetView((fb*)s);
             CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
             obj2.RefreshClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewRefreshClickHandler);
-            atd((fb*)s).DeleteClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewDeleteClickHandler);
-            atd((fb*)s).PauseResumeClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewPauseResumeClickHandler);
+            GetView((fb*)s).DeleteClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewDeleteClickHandler);
+            GetView((fb*)s).PauseResumeClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewPauseResumeClickHandler);
         }
         return;
     }
@@ -570,16 +570,16 @@ internal partial class Module1
     internal static unsafe void apc(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 28L);
-        if (ath((fc*)s) == null)
+        if (GetOptional((fc*)s) == null)
         {
             PanelOptional obj = asj((ew*)((long)__nativeThis + 4L)).OptionalPanel;
-            aun((msclr.ep*)s, obj);
-            PanelOptional obj2 = ath((fc*)s);
+            ResetOptional((msclr.ep*)s, obj);
+            PanelOptional obj2 = GetOptional((fc*)s);
             CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
             obj2.SaveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalSaveClickHandler);
-            ath((fc*)s).IntClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalIntClickHandler);
-            ath((fc*)s).CanadaClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalCanadaClickHandler);
-            ath((fc*)s).UsaClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalUsaClickHandler);
+            GetOptional((fc*)s).IntClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalIntClickHandler);
+            GetOptional((fc*)s).CanadaClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalCanadaClickHandler);
+            GetOptional((fc*)s).UsaClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalUsaClickHandler);
         }
         return;
     }
@@ -587,12 +587,12 @@ internal partial class Module1
     internal static unsafe void apd(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 32L);
-        if (atl((fe*)s) == null)
+        if (GetClicks((fe*)s) == null)
         {
             PanelClicks obj = asj((ew*)((long)__nativeThis + 4L)).ClickPanel;
-            auo((msclr.eq*)s, obj);
+            ResetClicks((msclr.eq*)s, obj);
             apz(__nativeThis);
-            atl((fe*)s).RefreshClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnClickRefreshClickHandler);
+            GetClicks((fe*)s).RefreshClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnClickRefreshClickHandler);
         }
         return;
     }
@@ -600,50 +600,50 @@ internal partial class Module1
     internal static unsafe void ape(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 36L);
-        if (atp((ff*)s) == null)
+        if (GetEmail((ff*)s) == null)
         {
             PanelEmail obj = asj((ew*)((long)__nativeThis + 4L)).EmailPanel;
-            aup((msclr.er*)s, obj);
-            atp((ff*)s).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnEmailSaveClickHandler);
+            ResetEmail((msclr.er*)s, obj);
+            GetEmail((ff*)s).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnEmailSaveClickHandler);
         }
         // This runs on every visit, not only the first. GetValue returns "" when the value is
         // missing but null when the key is missing, and a null shown in a TextBox reads as empty.
         // The stored value has to be a string for the cast to succeed.
         object result = Registry.GetValue("HKEY_CURRENT_USER\\SOFTWARE\\briroTor\\briroTor Tracking Plus\\Registration", "Email", "");
         string text = (string)result;
-        atp((ff*)s).TextBoxCurrent.Text = text;
-        atp((ff*)s).TextBoxNew.Text = "";
-        atp((ff*)s).TextBoxPassword.Text = "";
+        GetEmail((ff*)s).TextBoxCurrent.Text = text;
+        GetEmail((ff*)s).TextBoxNew.Text = "";
+        GetEmail((ff*)s).TextBoxPassword.Text = "";
         return;
     }
 
     internal static unsafe void apf(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 40L);
-        if (att((fg*)s) == null)
+        if (GetPassword((fg*)s) == null)
         {
             PanelPassword obj = asj((ew*)((long)__nativeThis + 4L)).PasswordPanel;
-            auq((msclr.es*)s, obj);
-            att((fg*)s).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnPasswordSaveClickHandler);
+            ResetPassword((msclr.es*)s, obj);
+            GetPassword((fg*)s).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnPasswordSaveClickHandler);
         }
         // The password fields are cleared on every visit, so earlier input is never shown again.
-        att((fg*)s).TextBoxCurrent.Text = "";
-        att((fg*)s).TextBoxNew.Text = "";
-        att((fg*)s).TextBoxConfirm.Text = "";
+        GetPassword((fg*)s).TextBoxCurrent.Text = "";
+        GetPassword((fg*)s).TextBoxNew.Text = "";
+        GetPassword((fg*)s).TextBoxConfirm.Text = "";
         return;
     }
 
     internal static unsafe void apg(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 44L);
-        if (atx((fh*)s) == null)
+        if (GetInvite((fh*)s) == null)
         {
             PanelInvite obj = asj((ew*)((long)__nativeThis + 4L)).InvitePanel;
-            aur((msclr.et*)s, obj);
-            PanelInvite obj2 = atx((fh*)s);
+            ResetInvite((msclr.et*)s, obj);
+            PanelInvite obj2 = GetInvite((fh*)s);
             CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
             obj2.SendClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnInviteSendClickHandler);
-            atx((fh*)s).ResetClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnInviteResetClickHandler);
+            GetInvite((fh*)s).ResetClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnInviteResetClickHandler);
             // Runs only after both handlers are attached.
             aqj(__nativeThis);
         }
@@ -653,10 +653,10 @@ internal partial class Module1
     internal static unsafe void aph(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
         CControlPanel* s = (CControlPanel*)((long)__nativeThis + 48L);
-        if (aub((fi*)s) == null)
+        if (GetAbout((fi*)s) == null)
         {
             PanelAbout obj = asj((ew*)((long)__nativeThis + 4L)).AboutPanel;
-            aus((msclr.eu*)s, obj);
+            ResetAbout((msclr.eu*)s, obj);
             aqr(__nativeThis);
         }
         return;
@@ -677,16 +677,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void apl(CControlPanel* e)
     {
-        uint count = air(*(int*)((long)e + 60L));
+        uint count = air((std.bd*)(*(int*)((long)e + 60L)));
         uint number = 0u;
         if (count > 0)
         {
             do
             {
-                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais(*(int*)((long)e + 60L), number));
+                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 60L)), number));
                 if (strlen((sbyte*)num) > 0)
                 {
-                    asn((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)num));
+                    GetBlockSites((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)num));
                 }
                 number++;
             }
@@ -694,13 +694,13 @@ internal partial class Module1
         }
         if (*(int*)((long)e + 68L) == 1)
         {
-            count = air(*(int*)((long)e + 64L));
+            count = air((std.bd*)(*(int*)((long)e + 64L)));
             for (number = 0u; number < count; number++)
             {
-                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais(*(int*)((long)e + 64L), number));
+                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 64L)), number));
                 if (strlen((sbyte*)num) > 0)
                 {
-                    asn((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)num));
+                    GetBlockSites((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)num));
                 }
             }
         }
@@ -711,16 +711,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void apo(CControlPanel* e)
     {
-        uint count = air(*(int*)((long)e + 52L));
+        uint count = air((std.bd*)(*(int*)((long)e + 52L)));
         uint number = 0u;
         if (count > 0)
         {
             do
             {
-                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais(*(int*)((long)e + 52L), number));
+                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 52L)), number));
                 if (strlen((sbyte*)num) > 0)
                 {
-                    asr((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)num));
+                    GetAllowSites((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)num));
                 }
                 number++;
             }
@@ -728,13 +728,13 @@ internal partial class Module1
         }
         if (*(int*)((long)e + 68L) == 1)
         {
-            count = air(*(int*)((long)e + 56L));
+            count = air((std.bd*)(*(int*)((long)e + 56L)));
             for (number = 0u; number < count; number++)
             {
-                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais(*(int*)((long)e + 56L), number));
+                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 56L)), number));
                 if (strlen((sbyte*)num) > 0)
                 {
-                    asr((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)num));
+                    GetAllowSites((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)num));
                 }
             }
         }
@@ -748,41 +748,41 @@ internal partial class Module1
     {
         bool flag = true;
         ez* s = (ez*)((long)__nativeThis + 16L);
-        asv(s).ListViewCleanup.Items.Clear();
-        asv(s).DisableButtons();
-        if (asv(s).CheckBoxIE.Checked == flag)
+        GetCleanup(s).ListViewCleanup.Items.Clear();
+        GetCleanup(s).DisableButtons();
+        if (GetCleanup(s).CheckBoxIE.Checked == flag)
         {
             aqw(__nativeThis, *(CPointerArray**)((long)__nativeThis + 72L));
             apr(__nativeThis);
-            uint num = awa(*(CPointerArray**)((long)__nativeThis + 72L));
+            uint num = GetPointerArraySize(*(CPointerArray**)((long)__nativeThis + 72L));
             if (num == 0)
             {
                 // The three cells match the three columns that aqp fills, with the message in the
                 // middle column.
                 string[] items = new string[3] { "", "No IE objects to delete", "" };
-                asv(s).ListViewCleanup.Items.Add(new ListViewItem(items));
+                GetCleanup(s).ListViewCleanup.Items.Add(new ListViewItem(items));
             }
             else
             {
                 aqp(__nativeThis, *(CPointerArray**)((long)__nativeThis + 72L));
             }
         }
-        if (asv(s).CheckBoxMozilla.Checked == flag)
+        if (GetCleanup(s).CheckBoxMozilla.Checked == flag)
         {
             aqw(__nativeThis, *(CPointerArray**)((long)__nativeThis + 76L));
             aps(__nativeThis, 0);
-            uint num = awa(*(CPointerArray**)((long)__nativeThis + 76L));
+            uint num = GetPointerArraySize(*(CPointerArray**)((long)__nativeThis + 76L));
             if (num == 0)
             {
                 string[] items = new string[3] { "", "No Mozilla objects to delete", "" };
-                asv(s).ListViewCleanup.Items.Add(new ListViewItem(items));
+                GetCleanup(s).ListViewCleanup.Items.Add(new ListViewItem(items));
             }
             else
             {
                 aqp(__nativeThis, *(CPointerArray**)((long)__nativeThis + 76L));
             }
         }
-        asv(s).EnableButtons();
+        GetCleanup(s).EnableButtons();
     }
 
     /// <summary>
@@ -791,21 +791,21 @@ internal partial class Module1
     internal static unsafe void apv(CControlPanel* e)
     {
         fa* s = (fa*)((long)e + 20L);
-        if (asz(s) != null)
+        if (GetCreate(s) != null)
         {
-            asz(s).TextBoxAlertName.Enabled = false;
-            asz(s).ComboBoxLanguage.Enabled = false;
-            asz(s).TextBoxKeywords.Enabled = false;
-            asz(s).TextBoxMessage.Enabled = false;
-            asz(s).TextBoxDisplayUrl.Enabled = false;
-            asz(s).TextBoxDestinationUrl.Enabled = false;
-            asz(s).ComboBoxCountry.Enabled = false;
-            asz(s).TextBoxMaxClicks.Enabled = false;
-            asz(s).DateTimeStartDate.Enabled = false;
-            asz(s).ComboBoxCountry.Enabled = false;
-            asz(s).ComboBoxLanguage.Enabled = false;
-            asz(s).ButtonCreate.Enabled = false;
-            asz(s).ButtonTestAlert.Enabled = false;
+            GetCreate(s).TextBoxAlertName.Enabled = false;
+            GetCreate(s).ComboBoxLanguage.Enabled = false;
+            GetCreate(s).TextBoxKeywords.Enabled = false;
+            GetCreate(s).TextBoxMessage.Enabled = false;
+            GetCreate(s).TextBoxDisplayUrl.Enabled = false;
+            GetCreate(s).TextBoxDestinationUrl.Enabled = false;
+            GetCreate(s).ComboBoxCountry.Enabled = false;
+            GetCreate(s).TextBoxMaxClicks.Enabled = false;
+            GetCreate(s).DateTimeStartDate.Enabled = false;
+            GetCreate(s).ComboBoxCountry.Enabled = false;
+            GetCreate(s).ComboBoxLanguage.Enabled = false;
+            GetCreate(s).ButtonCreate.Enabled = false;
+            GetCreate(s).ButtonTestAlert.Enabled = false;
         }
     }
 
@@ -850,8 +850,8 @@ internal partial class Module1
     internal static unsafe void aqp(CControlPanel* e, CPointerArray* ArrayToLoad)
     {
         string[] items = new string[3];
-        ListView listViewCleanup = asv((ez*)((long)e + 16L)).ListViewCleanup;
-        uint num = awa(ArrayToLoad);
+        ListView listViewCleanup = GetCleanup((ez*)((long)e + 16L)).ListViewCleanup;
+        uint num = GetPointerArraySize(ArrayToLoad);
         for (uint num2 = 0u; num2 < num; num2++)
         {
             CleanupObjectStruct* ptr = (CleanupObjectStruct*)avz(ArrayToLoad, num2);
@@ -874,7 +874,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void aqw(CControlPanel* e, CPointerArray* ArrayToEmpty)
     {
-        int num = (int)awa(ArrayToEmpty);
+        int num = (int)GetPointerArraySize(ArrayToEmpty);
         for (int i = 0; i < num; i++)
         {
             CleanupObjectStruct* ptr = (CleanupObjectStruct*)avz(ArrayToEmpty, (uint)i);
@@ -917,71 +917,71 @@ internal partial class Module1
 
     internal static unsafe msclr.el* arf(msclr.el* e, PanelAllowSites _ptr)
     {
-        asp((ey*)e, _ptr);
+        InitAllowSitesRoot((ey*)e, _ptr);
         return e;
     }
 
     internal static unsafe msclr.em* ari(msclr.em* e, PanelCleanup _ptr)
     {
-        ast((ez*)e, _ptr);
+        InitCleanupRoot((ez*)e, _ptr);
         return e;
     }
 
     internal static unsafe msclr.en* ark(msclr.en* e, PanelCreate _ptr)
     {
-        asx((fa*)e, _ptr);
+        InitCreateRoot((fa*)e, _ptr);
         return e;
     }
 
     internal static unsafe PanelCreate arl(msclr.en* e)
     {
-        return asz((fa*)e);
+        return GetCreate((fa*)e);
     }
 
     internal static unsafe msclr.eo* arn(msclr.eo* e, PanelView _ptr)
     {
-        atb((fb*)e, _ptr);
+        InitViewRoot((fb*)e, _ptr);
         return e;
     }
 
     internal static unsafe PanelView aro(msclr.eo* e)
     {
-        return atd((fb*)e);
+        return GetView((fb*)e);
     }
 
     internal static unsafe msclr.ep* arq(msclr.ep* e, PanelOptional _ptr)
     {
-        atf((fc*)e, _ptr);
+        InitOptionalRoot((fc*)e, _ptr);
         return e;
     }
 
     internal static unsafe msclr.eq* ars(msclr.eq* e, PanelClicks _ptr)
     {
-        atj((fe*)e, _ptr);
+        InitClicksRoot((fe*)e, _ptr);
         return e;
     }
 
     internal static unsafe msclr.er* aru(msclr.er* e, PanelEmail _ptr)
     {
-        atn((ff*)e, _ptr);
+        InitEmailRoot((ff*)e, _ptr);
         return e;
     }
 
     internal static unsafe msclr.es* arw(msclr.es* e, PanelPassword _ptr)
     {
-        atr((fg*)e, _ptr);
+        InitPasswordRoot((fg*)e, _ptr);
         return e;
     }
 
     internal static unsafe msclr.et* ary(msclr.et* e, PanelInvite _ptr)
     {
-        atv((fh*)e, _ptr);
+        InitInviteRoot((fh*)e, _ptr);
         return e;
     }
 
     internal static unsafe msclr.eu* asa(msclr.eu* e, PanelAbout _ptr)
     {
-        atz((fi*)e, _ptr);
+        InitAboutRoot((fi*)e, _ptr);
         return e;
     }
 
@@ -991,11 +991,11 @@ internal partial class Module1
     internal static unsafe CControlPanel.delegate_proxy_type ase(ev* e, CControlPanel* pNativeTarget)
     {
         ev* ptr = (ev*)((long)e + 4L);
-        if (auf((fj*)ptr) == null)
+        if (GetDelegate((fj*)ptr) == null)
         {
-            aue((fj*)ptr, new CControlPanel.delegate_proxy_type(pNativeTarget));
+            SetDelegate((fj*)ptr, new CControlPanel.delegate_proxy_type(pNativeTarget));
         }
-        return auf((fj*)ptr);
+        return GetDelegate((fj*)ptr);
     }
 
     /// <summary>
@@ -1023,7 +1023,7 @@ internal partial class Module1
     internal static unsafe ew* ash(ew* e, CtrlPanel t)
     {
         IntPtr value = (IntPtr)GCHandle.Alloc(t);
-        *(void**)e = value.ToPointer();
+        *(int*)e = value.ToInt32();
         return e;
     }
 
@@ -1033,10 +1033,10 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void asi(ew* e)
     {
-        IntPtr value = new IntPtr(*(void**)e);
+        IntPtr value = new IntPtr(*(int*)e);
         GCHandle gCHandle = (GCHandle)value;
         gCHandle.Free();
-        *(void**)e = null;
+        *(int*)e = 0;
     }
 
     /// <summary>
@@ -1044,7 +1044,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CtrlPanel asj(ew* e)
     {
-        IntPtr value = new IntPtr(*(void**)e);
+        IntPtr value = new IntPtr(*(int*)e);
         GCHandle gCHandle = (GCHandle)value;
         return (CtrlPanel)gCHandle.Target;
     }
@@ -1053,7 +1053,7 @@ internal partial class Module1
     internal static unsafe bool ask(msclr.ek* e)
     {
         int result;
-        if (asn((ex*)e) == null)
+        if (GetBlockSites((ex*)e) == null)
         {
             result = 0;
         }
@@ -1070,7 +1070,7 @@ internal partial class Module1
     internal static unsafe ex* asl(ex* e, PanelBlockSites t)
     {
         IntPtr value = (IntPtr)GCHandle.Alloc(t);
-        *(void**)e = value.ToPointer();
+        *(int*)e = value.ToInt32();
         return e;
     }
 }

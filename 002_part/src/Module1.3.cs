@@ -680,6 +680,53 @@ internal partial class Module1
         DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)e + 4));
     }
 
+    /// <summary>
+    /// Lays out a CControlPanel: the owner, the CtrlPanel and the eleven empty panel roots, the
+    /// site lists (the second of each shown when Both is 1), the IE and Mozilla object arrays and
+    /// the delegate map; then subscribes each CtrlPanel event through the proxy.
+    /// </summary>
+    internal unsafe static CControlPanel* ConstructControlPanel(CControlPanel* e, CQibbleBasicApp* owner, std.bd* allow, std.bd* allow2, std.bd* block, std.bd* block2, int both)
+    {
+        *(int*)e = (int)owner;
+        ara((msclr.ej*)((byte*)e + 4), null);
+        ResetCtrlPanel((msclr.ej*)((byte*)e + 4), new quaneLor.CtrlPanel());
+        ard((msclr.ek*)((byte*)e + 8), null);
+        arf((msclr.el*)((byte*)e + 12), null);
+        ari((msclr.em*)((byte*)e + 16), null);
+        ark((msclr.en*)((byte*)e + 20), null);
+        arn((msclr.eo*)((byte*)e + 24), null);
+        arq((msclr.ep*)((byte*)e + 28), null);
+        ars((msclr.eq*)((byte*)e + 32), null);
+        aru((msclr.er*)((byte*)e + 36), null);
+        arw((msclr.es*)((byte*)e + 40), null);
+        ary((msclr.et*)((byte*)e + 44), null);
+        asa((msclr.eu*)((byte*)e + 48), null);
+        *(int*)((byte*)e + 52) = (int)allow;
+        *(int*)((byte*)e + 56) = (int)allow2;
+        *(int*)((byte*)e + 60) = (int)block;
+        *(int*)((byte*)e + 64) = (int)block2;
+        *(int*)((byte*)e + 68) = both;
+        *(int*)((byte*)e + 72) = (int)ConstructPointerArray((CPointerArray*)@new(40), 64, 64);
+        *(int*)((byte*)e + 76) = (int)ConstructPointerArray((CPointerArray*)@new(40), 64, 64);
+        *(int*)((byte*)e + 80) = 0;
+        InitDelegateRoot((fj*)((byte*)e + 84));
+        quaneLor.CtrlPanel panel = asj((ew*)((byte*)e + 4));
+        CControlPanel.delegate_proxy_type proxy = ase((ev*)((byte*)e + 80), e);
+        panel.OnBlockSites += proxy.OnBlockSites;
+        panel.OnAllowSites += proxy.OnAllowSites;
+        panel.OnCleanup += proxy.OnCleanup;
+        panel.OnCreate += proxy.OnCreate;
+        panel.OnView += proxy.OnView;
+        panel.OnOptional += proxy.OnOptional;
+        panel.OnClick += proxy.OnClick;
+        panel.OnEmail += proxy.OnEmail;
+        panel.OnPassword += proxy.OnPassword;
+        panel.OnInvite += proxy.OnInvite;
+        panel.OnAbout += proxy.OnAbout;
+        panel.BrirotorLinkClick += proxy.BrirotorLinkClick;
+        return e;
+    }
+
     internal unsafe static int FindMapKey(Cabinet.CMap* e, int Key)
     {
         int count = *(int*)e;

@@ -340,8 +340,8 @@ internal partial class Module1
 	{
 		CPointerArray* ptr = (CPointerArray*)(*(int*)((byte*)Struct1 + 1076));
 		CPointerArray* ptr2 = (CPointerArray*)(*(int*)((byte*)Struct2 + 1076));
-		uint num = awa(ptr);
-		uint num2 = awa(ptr2);
+		uint num = GetPointerArraySize(ptr);
+		uint num2 = GetPointerArraySize(ptr2);
 		for (uint num3 = 0u;; num3 += 1)
 		{
 			if (num3 >= num2)
@@ -406,7 +406,7 @@ internal partial class Module1
 		uint num = air(Vector);
 		for (uint num2 = 0u; num2 < num; num2 += 1)
 		{
-			UrlBlockStruct* ptr = *ais(Vector, num2);
+			UrlBlockStruct* ptr = (UrlBlockStruct*)(*(int*)ais(Vector, num2));
 			// Null entries are skipped. Each other entry is cleaned up and freed before the
 			// vector's own storage is released.
 			if (ptr != null)

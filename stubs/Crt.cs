@@ -1,0 +1,237 @@
+// Stands for the C runtime (CRT) and the C++/CLI module start-up: the heap (every native block is
+// placed below 2 GiB, since the program keeps pointers in 4-byte slots), string and memory calls,
+// low-level file I/O, and the start-up state and exit lists that Module1.cs reads.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace b
+{
+    internal struct LanguageSupport { }
+    internal struct i { }
+    internal class ThisModule { }
+}
+internal struct d { }
+internal enum __enative_startup_state { __uninitialized, __initializing, __initialized }
+
+internal unsafe partial class Module1
+{
+    // ---- heap: size classes of 2^n bytes (8-byte header holding n), carved from regions mapped
+    // with MAP_32BIT; freed blocks go to a list per class. Blocks come zeroed.
+    [DllImport("libc")]
+    private static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+    private static readonly int[] heapFree = new int[32];
+    private static long heapNext, heapEnd;
+
+    private static void* HeapAlloc(uint size)
+    {
+        if (size > 0x40000000u) return null;
+        int c = 4;
+        while ((1u << c) < size + 8u) c++;
+        lock (heapFree)
+        {
+            byte* b = (byte*)heapFree[c];
+            if (b != null)
+            {
+                heapFree[c] = *(int*)(b + 4);
+                for (int i = 4; i < 1 << c; i++) b[i] = 0;
+            }
+            else
+            {
+                if (heapNext + (1L << c) > heapEnd)
+                {
+                    long len = Math.Max(1L << 26, 1L << c);
+                    // PROT_READ|PROT_WRITE, MAP_PRIVATE|MAP_ANONYMOUS|MAP_32BIT|MAP_NORESERVE
+                    long r = (long)mmap(IntPtr.Zero, (UIntPtr)(ulong)len, 3, 0x02 | 0x20 | 0x40 | 0x4000, -1, IntPtr.Zero);
+                    if (r == -1 || r + len > int.MaxValue) return null;
+                    heapNext = r;
+                    heapEnd = r + len;
+                }
+                b = (byte*)heapNext;
+                heapNext += 1L << c;
+            }
+            *(int*)b = c;
+            return b + 8;
+        }
+    }
+
+    private static void HeapFree(void* p)
+    {
+        if (p == null) return;
+        byte* b = (byte*)p - 8;
+        lock (heapFree)
+        {
+            *(int*)(b + 4) = heapFree[*(int*)b];
+            heapFree[*(int*)b] = (int)b;
+        }
+    }
+
+    // malloc and free
+    internal static int bgv(uint size) => (int)HeapAlloc(size);
+    internal static void bha(int p) => HeapFree((void*)p);
+
+    internal static void* @new(uint size)
+    {
+        void* p = HeapAlloc(size);
+        if (p == null) throw new OutOfMemoryException();
+        return p;
+    }
+
+    internal static void delete(void* p) => HeapFree(p);
+
+    // ---- memory and strings
+    internal static void* memmove(void* dest, void* src, uint count)
+    {
+        Buffer.MemoryCopy(src, dest, count, count);
+        return dest;
+    }
+
+    internal static int memmove_s(void* dest, uint size, void* src, uint count)
+    {
+        if (count > size) return 34; // ERANGE
+        memmove(dest, src, count);
+        return 0;
+    }
+
+    internal static uint strlen(sbyte* s)
+    {
+        uint n = 0;
+        while (s[n] != 0) n++;
+        return n;
+    }
+
+    internal static int stricmp(sbyte* a, sbyte* b)
+    {
+        int x, y;
+        do
+        {
+            x = char.ToLowerInvariant((char)(byte)*a++);
+            y = char.ToLowerInvariant((char)(byte)*b++);
+        } while (x == y && x != 0);
+        return x - y;
+    }
+
+    // strstr
+    internal static sbyte* bom(sbyte* str, sbyte* sub)
+    {
+        for (; ; str++)
+        {
+            int i = 0;
+            while (sub[i] != 0 && str[i] == sub[i]) i++;
+            if (sub[i] == 0) return str;
+            if (*str == 0) return null;
+        }
+    }
+
+    internal static void _invalid_parameter_noinfo() => throw new ArgumentException("Invalid parameter passed to a C runtime function.");
+
+    internal static void* _encode_pointer(void* p) => p;
+
+    // ---- low-level I/O: descriptors over FileStreams; oflag and origin are the CRT's values.
+    private static readonly Dictionary<int, FileStream> files = new Dictionary<int, FileStream>();
+    private static int nextFile = 3;
+
+    internal static int _open(sbyte* filename, int oflag, int pmode)
+    {
+        FileMode mode = (oflag & 0x100) == 0 ? FileMode.Open : (oflag & 0x400) != 0 ? FileMode.CreateNew : (oflag & 0x200) != 0 ? FileMode.Create : FileMode.OpenOrCreate;
+        if ((oflag & 0x300) == 0x200) mode = FileMode.Truncate;
+        FileAccess access = (oflag & 3) == 0 ? FileAccess.Read : (oflag & 3) == 1 ? FileAccess.Write : FileAccess.ReadWrite;
+        try
+        {
+            FileStream f = new FileStream(new string(filename), mode, access, FileShare.ReadWrite);
+            if ((oflag & 8) != 0) f.Seek(0, SeekOrigin.End);
+            lock (files) { files[nextFile] = f; return nextFile++; }
+        }
+        catch (Exception) { return -1; }
+    }
+
+    private static FileStream FileOf(int fd)
+    {
+        lock (files) { return files.TryGetValue(fd, out FileStream f) ? f : null; }
+    }
+
+    internal static int _read(int fd, void* buffer, uint count)
+    {
+        FileStream f = FileOf(fd);
+        if (f == null) return -1;
+        byte[] data = new byte[count];
+        int n = f.Read(data, 0, (int)count);
+        Marshal.Copy(data, 0, (IntPtr)buffer, n);
+        return n;
+    }
+
+    internal static int _write(int fd, void* buffer, uint count)
+    {
+        FileStream f = FileOf(fd);
+        if (f == null) return -1;
+        byte[] data = new byte[count];
+        Marshal.Copy((IntPtr)buffer, data, 0, (int)count);
+        f.Write(data, 0, (int)count);
+        return (int)count;
+    }
+
+    internal static int _close(int fd)
+    {
+        FileStream f = FileOf(fd);
+        if (f == null) return -1;
+        lock (files) files.Remove(fd);
+        f.Close();
+        return 0;
+    }
+
+    internal static int _lseek(int fd, int offset, int origin)
+    {
+        FileStream f = FileOf(fd);
+        return f == null ? -1 : (int)f.Seek(offset, (SeekOrigin)origin);
+    }
+
+    // ---- module start-up and exit lists. This build has no native image: everything native is
+    // managed code here, so there are no native vtables or globals to set up.
+    internal static uint __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
+    internal static __enative_startup_state __native_startup_state;
+    internal static bool hp, hr, hv, hc;
+    internal static int hh, gx, hs, hk, hf, hn, ha;
+    internal static delegate*<void>* ic, id, __onexitbegin_app_domain, __onexitend_app_domain;
+    internal static uint ib, __exit_list_size_app_domain;
+
+    internal static bool aei() => false;
+    internal static bool aej() => false;
+    internal static void ael() { }
+    internal static bool afo() => __native_startup_state == __enative_startup_state.__initialized;
+    internal static void afn() => __native_startup_state = __enative_startup_state.__initialized;
+    internal static void afq() { }
+
+    internal static void aez(b.LanguageSupport* languageSupport)
+    {
+        aey(languageSupport);
+        hh = 1;
+    }
+
+    internal static void bez(EventHandler handler)
+    {
+        AppDomain.CurrentDomain.DomainUnload += handler;
+        AppDomain.CurrentDomain.ProcessExit += handler;
+    }
+
+    internal static void bew(string message, Exception inner) => throw new TypeInitializationException(message, inner);
+    internal static void bey(Exception inner, Exception nested) => throw new AggregateException(inner ?? nested, nested ?? inner);
+
+    internal static int _atexit_m_appdomain(delegate*<void> func)
+    {
+        // The list holds __exit_list_size_app_domain 4-byte slots' worth of bytes.
+        if (__onexitbegin_app_domain == null || (byte*)(__onexitend_app_domain + 1) - (byte*)__onexitbegin_app_domain > __exit_list_size_app_domain * 4) return -1;
+        *__onexitend_app_domain++ = func;
+        return 0;
+    }
+
+    private static void RunExitList(delegate*<void>* begin, delegate*<void>* end)
+    {
+        while (begin != null && end > begin) (*--end)();
+    }
+
+    internal static void _app_exit_callback() { RunExitList(__onexitbegin_app_domain, __onexitend_app_domain); __onexitend_app_domain = __onexitbegin_app_domain; }
+    internal static void _exit_callback() { RunExitList(ic, id); id = ic; }
+    internal static void afc() => _exit_callback();
+    internal static void _cexit() => __native_startup_state = __enative_startup_state.__uninitialized;
+}
