@@ -752,9 +752,9 @@ internal partial class Module1
         GetCleanup(s).DisableButtons();
         if (GetCleanup(s).CheckBoxIE.Checked == flag)
         {
-            aqw(__nativeThis, *(CPointerArray**)((long)__nativeThis + 72L));
+            aqw(__nativeThis, (CPointerArray*)(*(int*)((long)__nativeThis + 72L)));
             apr(__nativeThis);
-            uint num = GetPointerArraySize(*(CPointerArray**)((long)__nativeThis + 72L));
+            uint num = GetPointerArraySize((CPointerArray*)(*(int*)((long)__nativeThis + 72L)));
             if (num == 0)
             {
                 // The three cells match the three columns that aqp fills, with the message in the
@@ -764,14 +764,14 @@ internal partial class Module1
             }
             else
             {
-                aqp(__nativeThis, *(CPointerArray**)((long)__nativeThis + 72L));
+                aqp(__nativeThis, (CPointerArray*)(*(int*)((long)__nativeThis + 72L)));
             }
         }
         if (GetCleanup(s).CheckBoxMozilla.Checked == flag)
         {
-            aqw(__nativeThis, *(CPointerArray**)((long)__nativeThis + 76L));
+            aqw(__nativeThis, (CPointerArray*)(*(int*)((long)__nativeThis + 76L)));
             aps(__nativeThis, 0);
-            uint num = GetPointerArraySize(*(CPointerArray**)((long)__nativeThis + 76L));
+            uint num = GetPointerArraySize((CPointerArray*)(*(int*)((long)__nativeThis + 76L)));
             if (num == 0)
             {
                 string[] items = new string[3] { "", "No Mozilla objects to delete", "" };
@@ -779,7 +779,7 @@ internal partial class Module1
             }
             else
             {
-                aqp(__nativeThis, *(CPointerArray**)((long)__nativeThis + 76L));
+                aqp(__nativeThis, (CPointerArray*)(*(int*)((long)__nativeThis + 76L)));
             }
         }
         GetCleanup(s).EnableButtons();
