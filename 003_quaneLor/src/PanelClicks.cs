@@ -42,9 +42,9 @@ namespace quaneLor
 			// 
 			// labelBalanceCaption
 			// 
-			this.labelBalanceCaption.Location = new System.Drawing.Point(7, 40);
+			this.labelBalanceCaption.Location = new System.Drawing.Point(7, 39);
 			this.labelBalanceCaption.Name = "labelBalanceCaption";
-			this.labelBalanceCaption.Size = new System.Drawing.Size(110, 13);
+			this.labelBalanceCaption.Size = new System.Drawing.Size(110, 17);
 			this.labelBalanceCaption.Text = "Clicks remaining:";
 			// 
 			// labelBalance
@@ -52,7 +52,7 @@ namespace quaneLor
 			this.labelBalance.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
 			this.labelBalance.Location = new System.Drawing.Point(120, 40);
 			this.labelBalance.Name = "labelBalance";
-			this.labelBalance.Size = new System.Drawing.Size(325, 13);
+			this.labelBalance.Size = new System.Drawing.Size(325, 17);
 			// 
 			// buttonRefresh
 			// 

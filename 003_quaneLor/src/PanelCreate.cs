@@ -78,9 +78,9 @@ namespace quaneLor
 			// 
 			// labelAlertName
 			// 
-			this.labelAlertName.Location = new System.Drawing.Point(7, 31);
+			this.labelAlertName.Location = new System.Drawing.Point(7, 30);
 			this.labelAlertName.Name = "labelAlertName";
-			this.labelAlertName.Size = new System.Drawing.Size(110, 13);
+			this.labelAlertName.Size = new System.Drawing.Size(110, 17);
 			this.labelAlertName.Text = "Alert name:";
 			// 
 			// textBoxAlertName
@@ -93,9 +93,9 @@ namespace quaneLor
 			// 
 			// labelLanguage
 			// 
-			this.labelLanguage.Location = new System.Drawing.Point(7, 57);
+			this.labelLanguage.Location = new System.Drawing.Point(7, 56);
 			this.labelLanguage.Name = "labelLanguage";
-			this.labelLanguage.Size = new System.Drawing.Size(110, 13);
+			this.labelLanguage.Size = new System.Drawing.Size(110, 17);
 			this.labelLanguage.Text = "Language:";
 			// 
 			// comboBoxLanguage
@@ -108,9 +108,9 @@ namespace quaneLor
 			// 
 			// labelKeywords
 			// 
-			this.labelKeywords.Location = new System.Drawing.Point(7, 83);
+			this.labelKeywords.Location = new System.Drawing.Point(7, 82);
 			this.labelKeywords.Name = "labelKeywords";
-			this.labelKeywords.Size = new System.Drawing.Size(110, 13);
+			this.labelKeywords.Size = new System.Drawing.Size(110, 17);
 			this.labelKeywords.Text = "Keywords:";
 			// 
 			// textBoxKeywords
@@ -125,9 +125,9 @@ namespace quaneLor
 			// 
 			// labelMessage
 			// 
-			this.labelMessage.Location = new System.Drawing.Point(7, 109);
+			this.labelMessage.Location = new System.Drawing.Point(7, 108);
 			this.labelMessage.Name = "labelMessage";
-			this.labelMessage.Size = new System.Drawing.Size(110, 13);
+			this.labelMessage.Size = new System.Drawing.Size(110, 17);
 			this.labelMessage.Text = "Message:";
 			// 
 			// textBoxMessage
@@ -141,9 +141,9 @@ namespace quaneLor
 			// 
 			// labelDisplayUrl
 			// 
-			this.labelDisplayUrl.Location = new System.Drawing.Point(7, 161);
+			this.labelDisplayUrl.Location = new System.Drawing.Point(7, 160);
 			this.labelDisplayUrl.Name = "labelDisplayUrl";
-			this.labelDisplayUrl.Size = new System.Drawing.Size(110, 13);
+			this.labelDisplayUrl.Size = new System.Drawing.Size(110, 17);
 			this.labelDisplayUrl.Text = "Display URL:";
 			// 
 			// textBoxDisplayUrl
@@ -156,9 +156,9 @@ namespace quaneLor
 			// 
 			// labelDestinationUrl
 			// 
-			this.labelDestinationUrl.Location = new System.Drawing.Point(7, 187);
+			this.labelDestinationUrl.Location = new System.Drawing.Point(7, 186);
 			this.labelDestinationUrl.Name = "labelDestinationUrl";
-			this.labelDestinationUrl.Size = new System.Drawing.Size(110, 13);
+			this.labelDestinationUrl.Size = new System.Drawing.Size(110, 17);
 			this.labelDestinationUrl.Text = "Destination URL:";
 			// 
 			// textBoxDestinationUrl
@@ -171,9 +171,9 @@ namespace quaneLor
 			// 
 			// labelCountry
 			// 
-			this.labelCountry.Location = new System.Drawing.Point(7, 213);
+			this.labelCountry.Location = new System.Drawing.Point(7, 212);
 			this.labelCountry.Name = "labelCountry";
-			this.labelCountry.Size = new System.Drawing.Size(110, 13);
+			this.labelCountry.Size = new System.Drawing.Size(110, 17);
 			this.labelCountry.Text = "Country:";
 			// 
 			// comboBoxCountry
@@ -186,9 +186,9 @@ namespace quaneLor
 			// 
 			// labelMaxClicks
 			// 
-			this.labelMaxClicks.Location = new System.Drawing.Point(7, 239);
+			this.labelMaxClicks.Location = new System.Drawing.Point(7, 238);
 			this.labelMaxClicks.Name = "labelMaxClicks";
-			this.labelMaxClicks.Size = new System.Drawing.Size(110, 13);
+			this.labelMaxClicks.Size = new System.Drawing.Size(110, 17);
 			this.labelMaxClicks.Text = "Maximum clicks:";
 			// 
 			// textBoxMaxClicks
@@ -201,9 +201,9 @@ namespace quaneLor
 			// 
 			// labelStartDate
 			// 
-			this.labelStartDate.Location = new System.Drawing.Point(7, 265);
+			this.labelStartDate.Location = new System.Drawing.Point(7, 264);
 			this.labelStartDate.Name = "labelStartDate";
-			this.labelStartDate.Size = new System.Drawing.Size(110, 13);
+			this.labelStartDate.Size = new System.Drawing.Size(110, 17);
 			this.labelStartDate.Text = "Start date:";
 			// 
 			// dateTimeStartDate

@@ -50,9 +50,9 @@ namespace quaneLor
 			// 
 			// labelCurrent
 			// 
-			this.labelCurrent.Location = new System.Drawing.Point(7, 31);
+			this.labelCurrent.Location = new System.Drawing.Point(7, 30);
 			this.labelCurrent.Name = "labelCurrent";
-			this.labelCurrent.Size = new System.Drawing.Size(110, 13);
+			this.labelCurrent.Size = new System.Drawing.Size(110, 17);
 			this.labelCurrent.Text = "Current address:";
 			// 
 			// textBoxCurrent
@@ -66,9 +66,9 @@ namespace quaneLor
 			// 
 			// labelNew
 			// 
-			this.labelNew.Location = new System.Drawing.Point(7, 57);
+			this.labelNew.Location = new System.Drawing.Point(7, 56);
 			this.labelNew.Name = "labelNew";
-			this.labelNew.Size = new System.Drawing.Size(110, 13);
+			this.labelNew.Size = new System.Drawing.Size(110, 17);
 			this.labelNew.Text = "New address:";
 			// 
 			// textBoxNew
@@ -81,9 +81,9 @@ namespace quaneLor
 			// 
 			// labelPassword
 			// 
-			this.labelPassword.Location = new System.Drawing.Point(7, 83);
+			this.labelPassword.Location = new System.Drawing.Point(7, 82);
 			this.labelPassword.Name = "labelPassword";
-			this.labelPassword.Size = new System.Drawing.Size(110, 13);
+			this.labelPassword.Size = new System.Drawing.Size(110, 17);
 			this.labelPassword.Text = "Password:";
 			// 
 			// textBoxPassword

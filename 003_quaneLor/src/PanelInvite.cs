@@ -53,9 +53,9 @@ namespace quaneLor
 			// 
 			// labelFriendEmail
 			// 
-			this.labelFriendEmail.Location = new System.Drawing.Point(7, 31);
+			this.labelFriendEmail.Location = new System.Drawing.Point(7, 30);
 			this.labelFriendEmail.Name = "labelFriendEmail";
-			this.labelFriendEmail.Size = new System.Drawing.Size(110, 13);
+			this.labelFriendEmail.Size = new System.Drawing.Size(110, 17);
 			this.labelFriendEmail.Text = "Friend's email:";
 			// 
 			// textBoxFriendEmail
@@ -68,9 +68,9 @@ namespace quaneLor
 			// 
 			// labelFriendName
 			// 
-			this.labelFriendName.Location = new System.Drawing.Point(7, 57);
+			this.labelFriendName.Location = new System.Drawing.Point(7, 56);
 			this.labelFriendName.Name = "labelFriendName";
-			this.labelFriendName.Size = new System.Drawing.Size(110, 13);
+			this.labelFriendName.Size = new System.Drawing.Size(110, 17);
 			this.labelFriendName.Text = "Friend's name:";
 			// 
 			// textBoxFriendName
@@ -83,9 +83,9 @@ namespace quaneLor
 			// 
 			// labelMessage
 			// 
-			this.labelMessage.Location = new System.Drawing.Point(7, 83);
+			this.labelMessage.Location = new System.Drawing.Point(7, 82);
 			this.labelMessage.Name = "labelMessage";
-			this.labelMessage.Size = new System.Drawing.Size(110, 13);
+			this.labelMessage.Size = new System.Drawing.Size(110, 17);
 			this.labelMessage.Text = "Message:";
 			// 
 			// textBoxMessage

@@ -98,9 +98,9 @@ namespace quaneLor
 			// 
 			// labelName
 			// 
-			this.labelName.Location = new System.Drawing.Point(7, 57);
+			this.labelName.Location = new System.Drawing.Point(7, 56);
 			this.labelName.Name = "labelName";
-			this.labelName.Size = new System.Drawing.Size(110, 13);
+			this.labelName.Size = new System.Drawing.Size(110, 17);
 			this.labelName.Text = "Name:";
 			// 
 			// textBoxName
@@ -113,9 +113,9 @@ namespace quaneLor
 			// 
 			// labelAddress
 			// 
-			this.labelAddress.Location = new System.Drawing.Point(7, 83);
+			this.labelAddress.Location = new System.Drawing.Point(7, 82);
 			this.labelAddress.Name = "labelAddress";
-			this.labelAddress.Size = new System.Drawing.Size(110, 13);
+			this.labelAddress.Size = new System.Drawing.Size(110, 17);
 			this.labelAddress.Text = "Address:";
 			// 
 			// textBoxAddress
@@ -128,9 +128,9 @@ namespace quaneLor
 			// 
 			// labelCity
 			// 
-			this.labelCity.Location = new System.Drawing.Point(7, 109);
+			this.labelCity.Location = new System.Drawing.Point(7, 108);
 			this.labelCity.Name = "labelCity";
-			this.labelCity.Size = new System.Drawing.Size(110, 13);
+			this.labelCity.Size = new System.Drawing.Size(110, 17);
 			this.labelCity.Text = "City:";
 			// 
 			// textBoxCity
@@ -143,9 +143,9 @@ namespace quaneLor
 			// 
 			// labelRegion
 			// 
-			this.labelRegion.Location = new System.Drawing.Point(7, 135);
+			this.labelRegion.Location = new System.Drawing.Point(7, 134);
 			this.labelRegion.Name = "labelRegion";
-			this.labelRegion.Size = new System.Drawing.Size(110, 13);
+			this.labelRegion.Size = new System.Drawing.Size(110, 17);
 			this.labelRegion.Text = "Region:";
 			// 
 			// comboBoxRegion
@@ -157,9 +157,9 @@ namespace quaneLor
 			// 
 			// labelPostalCode
 			// 
-			this.labelPostalCode.Location = new System.Drawing.Point(7, 161);
+			this.labelPostalCode.Location = new System.Drawing.Point(7, 160);
 			this.labelPostalCode.Name = "labelPostalCode";
-			this.labelPostalCode.Size = new System.Drawing.Size(110, 13);
+			this.labelPostalCode.Size = new System.Drawing.Size(110, 17);
 			this.labelPostalCode.Text = "Postal code:";
 			// 
 			// textBoxPostalCode
@@ -172,9 +172,9 @@ namespace quaneLor
 			// 
 			// labelPhone
 			// 
-			this.labelPhone.Location = new System.Drawing.Point(7, 187);
+			this.labelPhone.Location = new System.Drawing.Point(7, 186);
 			this.labelPhone.Name = "labelPhone";
-			this.labelPhone.Size = new System.Drawing.Size(110, 13);
+			this.labelPhone.Size = new System.Drawing.Size(110, 17);
 			this.labelPhone.Text = "Phone:";
 			// 
 			// textBoxPhone

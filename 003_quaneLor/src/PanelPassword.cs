@@ -50,9 +50,9 @@ namespace quaneLor
 			// 
 			// labelCurrent
 			// 
-			this.labelCurrent.Location = new System.Drawing.Point(7, 31);
+			this.labelCurrent.Location = new System.Drawing.Point(7, 30);
 			this.labelCurrent.Name = "labelCurrent";
-			this.labelCurrent.Size = new System.Drawing.Size(110, 13);
+			this.labelCurrent.Size = new System.Drawing.Size(110, 17);
 			this.labelCurrent.Text = "Current password:";
 			// 
 			// textBoxCurrent
@@ -66,9 +66,9 @@ namespace quaneLor
 			// 
 			// labelNew
 			// 
-			this.labelNew.Location = new System.Drawing.Point(7, 57);
+			this.labelNew.Location = new System.Drawing.Point(7, 56);
 			this.labelNew.Name = "labelNew";
-			this.labelNew.Size = new System.Drawing.Size(110, 13);
+			this.labelNew.Size = new System.Drawing.Size(110, 17);
 			this.labelNew.Text = "New password:";
 			// 
 			// textBoxNew
@@ -82,9 +82,9 @@ namespace quaneLor
 			// 
 			// labelConfirm
 			// 
-			this.labelConfirm.Location = new System.Drawing.Point(7, 83);
+			this.labelConfirm.Location = new System.Drawing.Point(7, 82);
 			this.labelConfirm.Name = "labelConfirm";
-			this.labelConfirm.Size = new System.Drawing.Size(110, 13);
+			this.labelConfirm.Size = new System.Drawing.Size(110, 17);
 			this.labelConfirm.Text = "Confirm:";
 			// 
 			// textBoxConfirm
