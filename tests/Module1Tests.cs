@@ -1,3 +1,7 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using quaneLor;
 using Xunit;
 
@@ -38,5 +42,49 @@ public unsafe class Module1Tests
         Module1.aqw(null, array);
         Assert.Equal(0u, Module1.GetPointerArraySize(array));
         Module1.DestroyPointerArray(array);
+    }
+
+    static int Handlers(object panel)
+    {
+        int n = 0;
+        foreach (FieldInfo f in panel.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            if (f.GetValue(panel) is EventHandler d) n += d.GetInvocationList().Length;
+        return n;
+    }
+
+    [Fact]
+    public void EachTreeEntryOpensItsPanelBoundOnceAndAboutShowsTheVersion()
+    {
+        CQibbleBasicApp* app = (CQibbleBasicApp*)Module1.@new(184);
+        std.bd* list = Module1.ain((std.bd*)Module1.@new(16));
+        CControlPanel* e = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), app, list, list, list, list, 1);
+        CtrlPanel form = Module1.asj((ew*)((byte*)e + 4));
+        form.Show();
+        string[] names = { "Block", "Allow", "Cleanup", "Create", "View", "Optional", "Click", "Email", "Password", "Invite", "About" };
+        object[] bound = new object[names.Length];
+        int[] handlers = new int[names.Length];
+        for (int round = 0; round < 2; round++)
+        {
+            for (int i = 0; i < names.Length; i++)
+            {
+                form.SelectPanel(names[i]);
+                // The slot at +8 + 4i holds the panel now on show, the same one on every visit.
+                Control panel = (Control)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)e + 8 + 4 * i))).Target;
+                Assert.True(panel.Visible && panel.Parent == form, names[i]);
+                if (round == 0)
+                {
+                    bound[i] = panel;
+                    handlers[i] = Handlers(panel);
+                }
+                Assert.Same(bound[i], panel);
+                Assert.Equal(handlers[i], Handlers(panel));
+            }
+        }
+        Assert.Equal(2, handlers[0]);
+        Assert.Equal("2.0.0.0", form.AboutPanel.LabelVersion.Text);
+        form.Close();
+        Module1.DeleteControlPanel(e, 1);
+        Module1.delete(list);
+        Module1.delete(app);
     }
 }
