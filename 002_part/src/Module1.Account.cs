@@ -39,30 +39,89 @@ internal partial class Module1
 
     internal static unsafe void apu(CControlPanel* __nativeThis)
     {
+        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        panel.ComboBoxLanguage.Items.AddRange(new object[6] { "English", "French", "German", "Italian", "Portuguese", "Spanish" });
+        panel.ComboBoxLanguage.SelectedIndex = 0;
+        panel.ComboBoxCountry.Items.AddRange(new object[7] { "United States", "Canada", "United Kingdom", "Australia", "France", "Germany", "Spain" });
+        panel.ComboBoxCountry.SelectedIndex = 0;
     }
 
     internal static unsafe void OnCreateTestClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        using (quaneLor.AlertWindow window = new quaneLor.AlertWindow())
+        {
+            window.LabelAlertName.Text = panel.TextBoxAlertName.Text;
+            window.LabelMessage.Text = panel.TextBoxMessage.Text;
+            window.LabelDisplayUrl.Text = panel.TextBoxDisplayUrl.Text;
+            window.ShowDialog();
+        }
     }
 
     internal static unsafe void OnCreateCreateClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        if (!FieldGiven(panel.TextBoxAlertName, "alert name") || !FieldGiven(panel.TextBoxKeywords, "keywords") || !FieldGiven(panel.TextBoxMessage, "message") || !FieldGiven(panel.TextBoxDisplayUrl, "display URL") || !FieldGiven(panel.TextBoxDestinationUrl, "destination URL"))
+        {
+            return;
+        }
+        uint maxClicks;
+        if (!uint.TryParse(panel.TextBoxMaxClicks.Text.Trim(), out maxClicks))
+        {
+            System.Windows.Forms.MessageBox.Show("Please enter the maximum clicks as a whole number.", "briroTor Tracking Plus");
+            return;
+        }
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        ShowServiceAnswer(normeFenWS.MC011(AccountHash(__nativeThis), panel.TextBoxAlertName.Text, panel.ComboBoxLanguage.Text, panel.TextBoxKeywords.Text, panel.TextBoxMessage.Text, panel.TextBoxDisplayUrl.Text, panel.TextBoxDestinationUrl.Text, panel.ComboBoxCountry.Text, maxClicks.ToString(), panel.DateTimeStartDate.Value.ToString("yyyy-MM-dd")));
     }
 
     internal static unsafe void apy(CControlPanel* __nativeThis)
     {
+        // The answer is "SUCCESS" and one "id|name|status|clicks" field per alert; the id stays in
+        // the row's Tag. A refusal's reason is shown as a row of its own.
+        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
+        list.Items.Clear();
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        string[] fields = normeFenWS.MC012(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
+        if (fields[0].ToUpper() != "SUCCESS")
+        {
+            list.Items.Add(new ListViewItem(new string[3] { fields.Length > 1 ? fields[1] : fields[0], "", "" }));
+            return;
+        }
+        for (int i = 1; i < fields.Length; i++)
+        {
+            string[] alert = fields[i].Split('|');
+            list.Items.Add(new ListViewItem(new string[3] { alert[1], alert[2], alert[3] })).Tag = alert[0];
+        }
     }
 
     internal static unsafe void OnViewRefreshClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        apy(__nativeThis);
     }
 
     internal static unsafe void OnViewDeleteClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
+        if (list.SelectedItems.Count == 0 || list.SelectedItems[0].Tag == null)
+        {
+            System.Windows.Forms.MessageBox.Show("Please select an alert.", "briroTor Tracking Plus");
+            return;
+        }
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        ShowServiceAnswer(normeFenWS.MC013(AccountHash(__nativeThis), (string)list.SelectedItems[0].Tag));
     }
 
     internal static unsafe void OnViewPauseResumeClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
+        if (list.SelectedItems.Count == 0 || list.SelectedItems[0].Tag == null)
+        {
+            System.Windows.Forms.MessageBox.Show("Please select an alert.", "briroTor Tracking Plus");
+            return;
+        }
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        ShowServiceAnswer(normeFenWS.MC014(AccountHash(__nativeThis), (string)list.SelectedItems[0].Tag));
     }
 
     internal static unsafe void OnOptionalSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
@@ -83,10 +142,15 @@ internal partial class Module1
 
     internal static unsafe void apz(CControlPanel* __nativeThis)
     {
+        // The answer is "SUCCESS^balance", or "FAILURE^reason": either way the second field is shown.
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        string[] fields = normeFenWS.MC016(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
+        GetClicks((fe*)((long)__nativeThis + 32L)).LabelBalance.Text = fields.Length > 1 ? fields[1] : fields[0];
     }
 
     internal static unsafe void OnClickRefreshClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        apz(__nativeThis);
     }
 
     internal static unsafe void OnEmailSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
