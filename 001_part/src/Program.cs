@@ -8,7 +8,7 @@ class Module
 		[FixedAddressValueType]
 		static int j;
 		[STAThread]
-		static int main(string[] args)
+		static int Main(string[] args)
 		{
 				//
 				//попытка захватить лок-файел
@@ -34,7 +34,7 @@ class Module
 				quaneLor.RegWindow form1;
 				// The registration window is shown only when neither licence file exists. Either
 				// one counts as already registered.
-				if (!(File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sQusi\briroTor Tracking Plus\01.dat") | File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sQusi\briroTor Tracking Plus\01.175"))) {
+				if (!(File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\briroTor\briroTor Tracking Plus\01.dat") | File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\briroTor\briroTor Tracking Plus\01.175"))) {
 
 						form1 = new quaneLor.RegWindow();
 						Application.Run(form1);
@@ -49,7 +49,7 @@ class Module
 								File.Delete(s1);
 								return 0;
 						}
-						if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sQusi\briroTor Tracking Plus\01.dat")) {
+						if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\briroTor\briroTor Tracking Plus\01.dat")) {
 								//
 								//регистрация успешна - запускаем briroTor и завершаем работу Launcher
 								//
