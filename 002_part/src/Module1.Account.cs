@@ -67,18 +67,54 @@ internal partial class Module1
 
     internal static unsafe void OnOptionalSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        // Every field is optional; the country is the checked button's text.
+        string country = panel.RadioButtonUsa.Checked ? panel.RadioButtonUsa.Text : (panel.RadioButtonCanada.Checked ? panel.RadioButtonCanada.Text : (panel.RadioButtonInt.Checked ? panel.RadioButtonInt.Text : ""));
+        ShowServiceAnswer(new WebReference.normeFenWS().MC015(AccountHash(__nativeThis), panel.TextBoxName.Text, panel.TextBoxAddress.Text, panel.TextBoxCity.Text, panel.ComboBoxRegion.Text, panel.TextBoxPostalCode.Text, country, panel.TextBoxPhone.Text));
     }
 
     internal static unsafe void OnOptionalIntClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        panel.LabelRegion.Text = "Region:";
+        panel.LabelPostalCode.Text = "Postal code:";
+        panel.ComboBoxRegion.Items.Clear();
+        panel.ComboBoxRegion.Text = "";
     }
 
     internal static unsafe void OnOptionalCanadaClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        panel.LabelRegion.Text = "Province:";
+        panel.LabelPostalCode.Text = "Postal code:";
+        panel.ComboBoxRegion.Items.Clear();
+        panel.ComboBoxRegion.Text = "";
+        panel.ComboBoxRegion.Items.AddRange(new string[13]
+        {
+            "Alberta", "British Columbia", "Manitoba", "New Brunswick", "Newfoundland and Labrador",
+            "Northwest Territories", "Nova Scotia", "Nunavut", "Ontario", "Prince Edward Island",
+            "Quebec", "Saskatchewan", "Yukon"
+        });
     }
 
     internal static unsafe void OnOptionalUsaClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        panel.LabelRegion.Text = "State:";
+        panel.LabelPostalCode.Text = "ZIP code:";
+        panel.ComboBoxRegion.Items.Clear();
+        panel.ComboBoxRegion.Text = "";
+        panel.ComboBoxRegion.Items.AddRange(new string[50]
+        {
+            "Alabama", "Alaska", "Arizona", "Arkansas", "California", "Colorado", "Connecticut",
+            "Delaware", "Florida", "Georgia", "Hawaii", "Idaho", "Illinois", "Indiana", "Iowa",
+            "Kansas", "Kentucky", "Louisiana", "Maine", "Maryland", "Massachusetts", "Michigan",
+            "Minnesota", "Mississippi", "Missouri", "Montana", "Nebraska", "Nevada", "New Hampshire",
+            "New Jersey", "New Mexico", "New York", "North Carolina", "North Dakota", "Ohio",
+            "Oklahoma", "Oregon", "Pennsylvania", "Rhode Island", "South Carolina", "South Dakota",
+            "Tennessee", "Texas", "Utah", "Vermont", "Virginia", "Washington", "West Virginia",
+            "Wisconsin", "Wyoming"
+        });
     }
 
     internal static unsafe void apz(CControlPanel* __nativeThis)
@@ -91,21 +127,49 @@ internal partial class Module1
 
     internal static unsafe void OnEmailSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelEmail panel = GetEmail((ff*)((long)__nativeThis + 36L));
+        if (!FieldGiven(panel.TextBoxNew, "new email address") || !FieldGiven(panel.TextBoxPassword, "password"))
+        {
+            return;
+        }
+        ShowServiceAnswer(new WebReference.normeFenWS().MC017(AccountHash(__nativeThis), panel.TextBoxNew.Text.Trim(), panel.TextBoxPassword.Text));
     }
 
     internal static unsafe void OnPasswordSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelPassword panel = GetPassword((fg*)((long)__nativeThis + 40L));
+        if (!FieldGiven(panel.TextBoxCurrent, "current password") || !FieldGiven(panel.TextBoxNew, "new password") || !FieldGiven(panel.TextBoxConfirm, "new password again"))
+        {
+            return;
+        }
+        if (panel.TextBoxNew.Text != panel.TextBoxConfirm.Text)
+        {
+            System.Windows.Forms.MessageBox.Show("The new password and its confirmation differ. Please enter the new password twice the same.", "briroTor Tracking Plus");
+            return;
+        }
+        ShowServiceAnswer(new WebReference.normeFenWS().MC018(AccountHash(__nativeThis), panel.TextBoxCurrent.Text, panel.TextBoxNew.Text));
     }
 
     internal static unsafe void OnInviteSendClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelInvite panel = GetInvite((fh*)((long)__nativeThis + 44L));
+        if (!FieldGiven(panel.TextBoxFriendEmail, "friend's email address"))
+        {
+            return;
+        }
+        ShowServiceAnswer(new WebReference.normeFenWS().MC019(AccountHash(__nativeThis), panel.TextBoxFriendEmail.Text.Trim(), panel.TextBoxFriendName.Text, panel.TextBoxMessage.Text));
     }
 
     internal static unsafe void OnInviteResetClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelInvite panel = GetInvite((fh*)((long)__nativeThis + 44L));
+        panel.TextBoxFriendEmail.Text = "";
+        panel.TextBoxFriendName.Text = "";
+        panel.TextBoxMessage.Text = "";
     }
 
     internal static unsafe void aqj(CControlPanel* __nativeThis)
     {
+        OnInviteResetClick(__nativeThis, null, EventArgs.Empty);
     }
 }
