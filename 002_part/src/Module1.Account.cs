@@ -39,73 +39,201 @@ internal partial class Module1
 
     internal static unsafe void apu(CControlPanel* __nativeThis)
     {
+        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        panel.ComboBoxLanguage.Items.AddRange(new object[6] { "English", "French", "German", "Italian", "Portuguese", "Spanish" });
+        panel.ComboBoxLanguage.SelectedIndex = 0;
+        panel.ComboBoxCountry.Items.AddRange(new object[7] { "United States", "Canada", "United Kingdom", "Australia", "France", "Germany", "Spain" });
+        panel.ComboBoxCountry.SelectedIndex = 0;
     }
 
     internal static unsafe void OnCreateTestClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        using (quaneLor.AlertWindow window = new quaneLor.AlertWindow())
+        {
+            window.LabelAlertName.Text = panel.TextBoxAlertName.Text;
+            window.LabelMessage.Text = panel.TextBoxMessage.Text;
+            window.LabelDisplayUrl.Text = panel.TextBoxDisplayUrl.Text;
+            window.ShowDialog();
+        }
     }
 
     internal static unsafe void OnCreateCreateClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        if (!FieldGiven(panel.TextBoxAlertName, "alert name") || !FieldGiven(panel.TextBoxKeywords, "keywords") || !FieldGiven(panel.TextBoxMessage, "message") || !FieldGiven(panel.TextBoxDisplayUrl, "display URL") || !FieldGiven(panel.TextBoxDestinationUrl, "destination URL"))
+        {
+            return;
+        }
+        uint maxClicks;
+        if (!uint.TryParse(panel.TextBoxMaxClicks.Text.Trim(), out maxClicks))
+        {
+            System.Windows.Forms.MessageBox.Show("Please enter the maximum clicks as a whole number.", "briroTor Tracking Plus");
+            return;
+        }
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        ShowServiceAnswer(normeFenWS.MC011(AccountHash(__nativeThis), panel.TextBoxAlertName.Text, panel.ComboBoxLanguage.Text, panel.TextBoxKeywords.Text, panel.TextBoxMessage.Text, panel.TextBoxDisplayUrl.Text, panel.TextBoxDestinationUrl.Text, panel.ComboBoxCountry.Text, maxClicks.ToString(), panel.DateTimeStartDate.Value.ToString("yyyy-MM-dd")));
     }
 
     internal static unsafe void apy(CControlPanel* __nativeThis)
     {
+        // The answer is "SUCCESS" and one "id|name|status|clicks" field per alert; the id stays in
+        // the row's Tag. A refusal's reason is shown as a row of its own.
+        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
+        list.Items.Clear();
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        string[] fields = normeFenWS.MC012(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
+        if (fields[0].ToUpper() != "SUCCESS")
+        {
+            list.Items.Add(new ListViewItem(new string[3] { fields.Length > 1 ? fields[1] : fields[0], "", "" }));
+            return;
+        }
+        for (int i = 1; i < fields.Length; i++)
+        {
+            string[] alert = fields[i].Split('|');
+            list.Items.Add(new ListViewItem(new string[3] { alert[1], alert[2], alert[3] })).Tag = alert[0];
+        }
     }
 
     internal static unsafe void OnViewRefreshClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        apy(__nativeThis);
     }
 
     internal static unsafe void OnViewDeleteClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
+        if (list.SelectedItems.Count == 0 || list.SelectedItems[0].Tag == null)
+        {
+            System.Windows.Forms.MessageBox.Show("Please select an alert.", "briroTor Tracking Plus");
+            return;
+        }
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        ShowServiceAnswer(normeFenWS.MC013(AccountHash(__nativeThis), (string)list.SelectedItems[0].Tag));
     }
 
     internal static unsafe void OnViewPauseResumeClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
+        if (list.SelectedItems.Count == 0 || list.SelectedItems[0].Tag == null)
+        {
+            System.Windows.Forms.MessageBox.Show("Please select an alert.", "briroTor Tracking Plus");
+            return;
+        }
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        ShowServiceAnswer(normeFenWS.MC014(AccountHash(__nativeThis), (string)list.SelectedItems[0].Tag));
     }
 
     internal static unsafe void OnOptionalSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        // Every field is optional; the country is the checked button's text.
+        string country = panel.RadioButtonUsa.Checked ? panel.RadioButtonUsa.Text : (panel.RadioButtonCanada.Checked ? panel.RadioButtonCanada.Text : (panel.RadioButtonInt.Checked ? panel.RadioButtonInt.Text : ""));
+        ShowServiceAnswer(new WebReference.normeFenWS().MC015(AccountHash(__nativeThis), panel.TextBoxName.Text, panel.TextBoxAddress.Text, panel.TextBoxCity.Text, panel.ComboBoxRegion.Text, panel.TextBoxPostalCode.Text, country, panel.TextBoxPhone.Text));
     }
 
     internal static unsafe void OnOptionalIntClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        panel.LabelRegion.Text = "Region:";
+        panel.LabelPostalCode.Text = "Postal code:";
+        panel.ComboBoxRegion.Items.Clear();
+        panel.ComboBoxRegion.Text = "";
     }
 
     internal static unsafe void OnOptionalCanadaClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        panel.LabelRegion.Text = "Province:";
+        panel.LabelPostalCode.Text = "Postal code:";
+        panel.ComboBoxRegion.Items.Clear();
+        panel.ComboBoxRegion.Text = "";
+        panel.ComboBoxRegion.Items.AddRange(new string[13]
+        {
+            "Alberta", "British Columbia", "Manitoba", "New Brunswick", "Newfoundland and Labrador",
+            "Northwest Territories", "Nova Scotia", "Nunavut", "Ontario", "Prince Edward Island",
+            "Quebec", "Saskatchewan", "Yukon"
+        });
     }
 
     internal static unsafe void OnOptionalUsaClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        panel.LabelRegion.Text = "State:";
+        panel.LabelPostalCode.Text = "ZIP code:";
+        panel.ComboBoxRegion.Items.Clear();
+        panel.ComboBoxRegion.Text = "";
+        panel.ComboBoxRegion.Items.AddRange(new string[50]
+        {
+            "Alabama", "Alaska", "Arizona", "Arkansas", "California", "Colorado", "Connecticut",
+            "Delaware", "Florida", "Georgia", "Hawaii", "Idaho", "Illinois", "Indiana", "Iowa",
+            "Kansas", "Kentucky", "Louisiana", "Maine", "Maryland", "Massachusetts", "Michigan",
+            "Minnesota", "Mississippi", "Missouri", "Montana", "Nebraska", "Nevada", "New Hampshire",
+            "New Jersey", "New Mexico", "New York", "North Carolina", "North Dakota", "Ohio",
+            "Oklahoma", "Oregon", "Pennsylvania", "Rhode Island", "South Carolina", "South Dakota",
+            "Tennessee", "Texas", "Utah", "Vermont", "Virginia", "Washington", "West Virginia",
+            "Wisconsin", "Wyoming"
+        });
     }
 
     internal static unsafe void apz(CControlPanel* __nativeThis)
     {
+        // The answer is "SUCCESS^balance", or "FAILURE^reason": either way the second field is shown.
+        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
+        string[] fields = normeFenWS.MC016(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
+        GetClicks((fe*)((long)__nativeThis + 32L)).LabelBalance.Text = fields.Length > 1 ? fields[1] : fields[0];
     }
 
     internal static unsafe void OnClickRefreshClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        apz(__nativeThis);
     }
 
     internal static unsafe void OnEmailSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelEmail panel = GetEmail((ff*)((long)__nativeThis + 36L));
+        if (!FieldGiven(panel.TextBoxNew, "new email address") || !FieldGiven(panel.TextBoxPassword, "password"))
+        {
+            return;
+        }
+        ShowServiceAnswer(new WebReference.normeFenWS().MC017(AccountHash(__nativeThis), panel.TextBoxNew.Text.Trim(), panel.TextBoxPassword.Text));
     }
 
     internal static unsafe void OnPasswordSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelPassword panel = GetPassword((fg*)((long)__nativeThis + 40L));
+        if (!FieldGiven(panel.TextBoxCurrent, "current password") || !FieldGiven(panel.TextBoxNew, "new password") || !FieldGiven(panel.TextBoxConfirm, "new password again"))
+        {
+            return;
+        }
+        if (panel.TextBoxNew.Text != panel.TextBoxConfirm.Text)
+        {
+            System.Windows.Forms.MessageBox.Show("The new password and its confirmation differ. Please enter the new password twice the same.", "briroTor Tracking Plus");
+            return;
+        }
+        ShowServiceAnswer(new WebReference.normeFenWS().MC018(AccountHash(__nativeThis), panel.TextBoxCurrent.Text, panel.TextBoxNew.Text));
     }
 
     internal static unsafe void OnInviteSendClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelInvite panel = GetInvite((fh*)((long)__nativeThis + 44L));
+        if (!FieldGiven(panel.TextBoxFriendEmail, "friend's email address"))
+        {
+            return;
+        }
+        ShowServiceAnswer(new WebReference.normeFenWS().MC019(AccountHash(__nativeThis), panel.TextBoxFriendEmail.Text.Trim(), panel.TextBoxFriendName.Text, panel.TextBoxMessage.Text));
     }
 
     internal static unsafe void OnInviteResetClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
+        quaneLor.PanelInvite panel = GetInvite((fh*)((long)__nativeThis + 44L));
+        panel.TextBoxFriendEmail.Text = "";
+        panel.TextBoxFriendName.Text = "";
+        panel.TextBoxMessage.Text = "";
     }
 
     internal static unsafe void aqj(CControlPanel* __nativeThis)
     {
+        OnInviteResetClick(__nativeThis, null, EventArgs.Empty);
     }
 }
