@@ -1061,7 +1061,7 @@ internal partial class Module1
 
 	internal unsafe static UrlBlockStruct** akx(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
 	{
-		int num = (int)(_Last - _First);
+		int num = (int)(((long)_Last - (long)_First) >> 2);
 		int num2 = num * 4;
 		UrlBlockStruct** ptr = (UrlBlockStruct**)((byte*)_Dest + num2);
 		if (num > 0)

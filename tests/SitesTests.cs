@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using quaneLor;
+using Xunit;
+
+public unsafe class SitesTests
+{
+    // +52/+56 allow lists, +60/+64 block lists, as ConstructControlPanel takes them.
+    readonly std.bd*[] lists = new std.bd*[4];
+    CQibbleBasicApp* app = (CQibbleBasicApp*)Module1.@new(184);
+
+    CControlPanel* Bind(string name, out CtrlPanel form, out Control panel, out ListBox box)
+    {
+        for (int i = 0; i < 4; i++)
+            if (lists[i] == null) lists[i] = Module1.ain((std.bd*)Module1.@new(16));
+        CControlPanel* e = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), app, lists[0], lists[1], lists[2], lists[3], 1);
+        form = Module1.asj((ew*)((byte*)e + 4));
+        form.Show();
+        form.SelectPanel(name);
+        panel = name == "Block" ? (Control)form.BlockSitesPanel : form.AllowSitesPanel;
+        box = (ListBox)panel.Controls[name == "Block" ? "listBoxBlock" : "listBoxAllow"];
+        return e;
+    }
+
+    void Unbind(CControlPanel* e, CtrlPanel form)
+    {
+        form.Close();
+        Module1.DeleteControlPanel(e, 1);
+    }
+
+    static string[] Native(std.bd* v)
+    {
+        var s = new List<string>();
+        for (uint i = 0; i < Module1.air(v); i++) s.Add(new string((sbyte*)*(int*)Module1.ais(v, i)));
+        return s.ToArray();
+    }
+
+    // Presses the button; a message box it opens is closed and its text returned.
+    static string Press(Control panel, string button)
+    {
+        string text = null;
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, a) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                if (f.Modal)
+                {
+                    text = string.Join("|", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)));
+                    f.Close();
+                }
+        };
+        timer.Start();
+        ((Button)panel.Controls[button]).PerformClick();
+        timer.Stop();
+        return text;
+    }
+
+    [Theory]
+    [InlineData("Block", 2)]
+    [InlineData("Allow", 0)]
+    public void TwoSitesAddedShowOneRemovedLeavesAndTheNativeListsHoldWhatTheBoxShows(string name, int first)
+    {
+        lists[first + 1] = Module1.ain((std.bd*)Module1.@new(16));
+        UrlBlockStruct* old = (UrlBlockStruct*)Module1.@new(1080);
+        *(int*)old = 0x646c6f; // "old": a site of the second list
+        Module1.PushSite(lists[first + 1], old);
+        CControlPanel* e = Bind(name, out CtrlPanel form, out Control panel, out ListBox box);
+        TextBox text = (TextBox)panel.Controls["textBoxSite"];
+        foreach (string site in new[] { "a.example.com", "b.example.com" })
+        {
+            text.Text = site;
+            Assert.Null(Press(panel, "buttonAdd"));
+            Assert.Equal("", text.Text);
+        }
+        Assert.Equal(new[] { "a.example.com", "b.example.com", "old" }, box.Items.Cast<string>());
+        box.SelectedIndex = 0;
+        Assert.Null(Press(panel, "buttonRemove"));
+        box.SelectedIndex = 1;
+        Assert.Null(Press(panel, "buttonRemove"));
+        Assert.Equal(new[] { "b.example.com" }, box.Items.Cast<string>());
+        Assert.Equal(new[] { "b.example.com" }, Native(lists[first]));
+        Assert.Empty(Native(lists[first + 1]));
+        Unbind(e, form);
+        // A panel bound again in the same run shows the same list.
+        e = Bind(name, out form, out panel, out box);
+        Assert.Equal(new[] { "b.example.com" }, box.Items.Cast<string>());
+        Unbind(e, form);
+    }
+
+    [Fact]
+    public void AnEmptyAddAndARemoveWithNothingSelectedGetAMessageAndChangeNothing()
+    {
+        foreach (string name in new[] { "Block", "Allow" })
+        {
+            CControlPanel* e = Bind(name, out CtrlPanel form, out Control panel, out ListBox box);
+            ((TextBox)panel.Controls["textBoxSite"]).Text = " ";
+            Assert.Contains("Please enter a site to " + name.ToLower() + ".", Press(panel, "buttonAdd"));
+            Assert.Contains("Please select a site to remove.", Press(panel, "buttonRemove"));
+            Assert.Empty(box.Items);
+            for (int i = 0; i < 4; i++) Assert.Empty(Native(lists[i]));
+            Unbind(e, form);
+        }
+    }
+}
