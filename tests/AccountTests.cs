@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using quaneLor;
 using Xunit;
@@ -35,38 +34,16 @@ public unsafe class AccountTests : IDisposable
         return form.Controls.OfType<T>().Single();
     }
 
-    // Presses the button and returns the texts of the message boxes it showed, closing each.
-    static List<string> Press(Control panel, string button)
-    {
-        List<string> shown = new List<string>();
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += delegate
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.GetType().Name != "MessageBoxForm") continue;
-                shown.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                f.Close();
-                break;
-            }
-        };
-        timer.Start();
-        Control c = panel.Controls[button];
-        if (c is RadioButton) ((RadioButton)c).PerformClick(); else ((Button)c).PerformClick();
-        timer.Dispose();
-        return shown;
-    }
-
     [Fact]
     public void OptionalCanadaSetsProvincesAndSaveShowsTheRefusal()
     {
         PanelOptional panel = Open<PanelOptional>("Optional");
-        Press(panel, "radioButtonCanada");
+        Ui.Press(panel, "radioButtonCanada");
         Assert.Equal("Province:", panel.LabelRegion.Text);
         Assert.Equal("Postal code:", panel.LabelPostalCode.Text);
         Assert.Equal(13, panel.ComboBoxRegion.Items.Count);
         Assert.Contains("Ontario", panel.ComboBoxRegion.Items.Cast<string>());
-        Assert.Equal(new[] { Refusal }, Press(panel, "buttonSave"));
+        Assert.Equal(new[] { Refusal }, Ui.Press(panel, "buttonSave"));
     }
 
     [Fact]
@@ -75,7 +52,7 @@ public unsafe class AccountTests : IDisposable
         PanelEmail panel = Open<PanelEmail>("Email");
         panel.TextBoxNew.Text = "new@example.com";
         panel.TextBoxPassword.Text = "secret";
-        Assert.Equal(new[] { Refusal }, Press(panel, "buttonSave"));
+        Assert.Equal(new[] { Refusal }, Ui.Press(panel, "buttonSave"));
     }
 
     [Fact]
@@ -84,7 +61,7 @@ public unsafe class AccountTests : IDisposable
         PanelPassword panel = Open<PanelPassword>("Password");
         panel.TextBoxCurrent.Text = "old";
         panel.TextBoxNew.Text = panel.TextBoxConfirm.Text = "new";
-        Assert.Equal(new[] { Refusal }, Press(panel, "buttonSave"));
+        Assert.Equal(new[] { Refusal }, Ui.Press(panel, "buttonSave"));
     }
 
     [Fact]
@@ -94,8 +71,8 @@ public unsafe class AccountTests : IDisposable
         panel.TextBoxFriendEmail.Text = "friend@example.com";
         panel.TextBoxFriendName.Text = "Friend";
         panel.TextBoxMessage.Text = "Hello";
-        Assert.Equal(new[] { Refusal }, Press(panel, "buttonSend"));
-        Press(panel, "buttonReset");
+        Assert.Equal(new[] { Refusal }, Ui.Press(panel, "buttonSend"));
+        Ui.Press(panel, "buttonReset");
         Assert.Equal("", panel.TextBoxFriendEmail.Text + panel.TextBoxFriendName.Text + panel.TextBoxMessage.Text);
     }
 
@@ -106,12 +83,12 @@ public unsafe class AccountTests : IDisposable
         password.TextBoxCurrent.Text = "old";
         password.TextBoxNew.Text = "new";
         password.TextBoxConfirm.Text = "other";
-        List<string> shown = Press(password, "buttonSave");
+        List<string> shown = Ui.Press(password, "buttonSave");
         Assert.Single(shown);
         Assert.Contains("twice the same", shown[0]);
         PanelEmail email = Open<PanelEmail>("Email");
         email.TextBoxNew.Text = "new@example.com";
-        Assert.Equal(new[] { "Please enter the password." }, Press(email, "buttonSave"));
-        Assert.Equal(new[] { "Please enter the friend's email address." }, Press(Open<PanelInvite>("Invite"), "buttonSend"));
+        Assert.Equal(new[] { "Please enter the password." }, Ui.Press(email, "buttonSave"));
+        Assert.Equal(new[] { "Please enter the friend's email address." }, Ui.Press(Open<PanelInvite>("Invite"), "buttonSend"));
     }
 }

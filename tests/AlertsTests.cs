@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using quaneLor;
 using Xunit;
@@ -25,30 +24,6 @@ public unsafe class AlertsTests : IDisposable
 
     public void Dispose() { Module1.DeleteControlPanel(cp, 1); }
 
-    // Presses the button and returns what the dialog it opens shows (closed at once), or null.
-    static string Press(Control panel, string button)
-    {
-        Type box = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-        string text = null;
-        using (Timer timer = new Timer { Interval = 100 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    AlertWindow alert = f as AlertWindow;
-                    if (alert != null) text = alert.LabelAlertName.Text + "|" + alert.LabelMessage.Text + "|" + alert.LabelDisplayUrl.Text;
-                    else if (box.IsInstanceOfType(f)) text = (string)box.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                    else continue;
-                    f.Close();
-                }
-            };
-            timer.Start();
-            ((Button)panel.Controls[button]).PerformClick();
-        }
-        return text;
-    }
-
     PanelCreate OpenCreate(string keywords, string maxClicks)
     {
         form.SelectPanel("Create");
@@ -68,20 +43,20 @@ public unsafe class AlertsTests : IDisposable
         PanelCreate p = OpenCreate("shoes, boots", "100");
         Assert.Equal("English", p.ComboBoxLanguage.Text);
         Assert.Equal("United States", p.ComboBoxCountry.Text);
-        Assert.Equal(Refusal, Press(p, "buttonCreate"));
+        Assert.Equal(new[] { Refusal }, Ui.Press(p, "buttonCreate"));
     }
 
     [Fact]
     public void CreateNeedsEveryFieldAndAWholeNumberOfClicks()
     {
-        Assert.Equal("Please enter the keywords.", Press(OpenCreate(" ", "100"), "buttonCreate"));
-        Assert.Equal("Please enter the maximum clicks as a whole number.", Press(OpenCreate("shoes", "12.5"), "buttonCreate"));
+        Assert.Equal(new[] { "Please enter the keywords." }, Ui.Press(OpenCreate(" ", "100"), "buttonCreate"));
+        Assert.Equal(new[] { "Please enter the maximum clicks as a whole number." }, Ui.Press(OpenCreate("shoes", "12.5"), "buttonCreate"));
     }
 
     [Fact]
     public void TestAlertShowsWhatWasTyped()
     {
-        Assert.Equal("Spring sale|Half price this week|shop.example.com", Press(OpenCreate("", ""), "buttonTestAlert"));
+        Assert.Equal(new[] { "Spring sale|Half price this week|shop.example.com" }, Ui.Press(OpenCreate("", ""), "buttonTestAlert"));
     }
 
     [Fact]
@@ -91,7 +66,7 @@ public unsafe class AlertsTests : IDisposable
         ListView list = form.ViewPanel.ListViewAlerts;
         Assert.Equal(Refusal, list.Items.Cast<ListViewItem>().Single().Text);
         list.Items.Clear();
-        Assert.Null(Press(form.ViewPanel, "buttonRefresh"));
+        Assert.Empty(Ui.Press(form.ViewPanel, "buttonRefresh"));
         Assert.Equal(Refusal, list.Items.Cast<ListViewItem>().Single().Text);
     }
 
@@ -99,7 +74,7 @@ public unsafe class AlertsTests : IDisposable
     public void DeleteWithNoAlertSelectedSaysSo()
     {
         form.SelectPanel("View");
-        Assert.Equal("Please select an alert.", Press(form.ViewPanel, "buttonDelete"));
+        Assert.Equal(new[] { "Please select an alert." }, Ui.Press(form.ViewPanel, "buttonDelete"));
     }
 
     [Fact]

@@ -53,17 +53,7 @@ public class LauncherTests : IDisposable
         w.Controls["textBoxEmail"].Text = email;
         w.Controls["textBoxPassword"].Text = password;
         w.Controls["textBoxConfirm"].Text = again;
-        Type box = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-        string text = null;
-        using (Watch(f =>
-        {
-            if (!box.IsInstanceOfType(f)) return false;
-            text = (string)box.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            f.Close();
-            return true;
-        }))
-            ((Button)w.Controls["buttonRegister"]).PerformClick();
-        return text;
+        return Ui.Press(w, "buttonRegister").SingleOrDefault();
     }
 
     [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using quaneLor;
 using Xunit;
@@ -38,27 +37,6 @@ public unsafe class SitesTests
         return s.ToArray();
     }
 
-    // Presses the button; a message box it opens is closed and its text returned.
-    static string Press(Control panel, string button)
-    {
-        string text = null;
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, a) =>
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                if (f.Modal)
-                {
-                    text = string.Join("|", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)));
-                    f.Close();
-                }
-        };
-        timer.Start();
-        ((Button)panel.Controls[button]).PerformClick();
-        timer.Stop();
-        return text;
-    }
-
     [Theory]
     [InlineData("Block", 2)]
     [InlineData("Allow", 0)]
@@ -73,14 +51,14 @@ public unsafe class SitesTests
         foreach (string site in new[] { "a.example.com", "b.example.com" })
         {
             text.Text = site;
-            Assert.Null(Press(panel, "buttonAdd"));
+            Assert.Empty(Ui.Press(panel, "buttonAdd"));
             Assert.Equal("", text.Text);
         }
         Assert.Equal(new[] { "a.example.com", "b.example.com", "old" }, box.Items.Cast<string>());
         box.SelectedIndex = 0;
-        Assert.Null(Press(panel, "buttonRemove"));
+        Assert.Empty(Ui.Press(panel, "buttonRemove"));
         box.SelectedIndex = 1;
-        Assert.Null(Press(panel, "buttonRemove"));
+        Assert.Empty(Ui.Press(panel, "buttonRemove"));
         Assert.Equal(new[] { "b.example.com" }, box.Items.Cast<string>());
         Assert.Equal(new[] { "b.example.com" }, Native(lists[first]));
         Assert.Empty(Native(lists[first + 1]));
@@ -98,8 +76,8 @@ public unsafe class SitesTests
         {
             CControlPanel* e = Bind(name, out CtrlPanel form, out Control panel, out ListBox box);
             ((TextBox)panel.Controls["textBoxSite"]).Text = " ";
-            Assert.Contains("Please enter a site to " + name.ToLower() + ".", Press(panel, "buttonAdd"));
-            Assert.Contains("Please select a site to remove.", Press(panel, "buttonRemove"));
+            Assert.Contains("Please enter a site to " + name.ToLower() + ".", Ui.Press(panel, "buttonAdd"));
+            Assert.Contains("Please select a site to remove.", Ui.Press(panel, "buttonRemove"));
             Assert.Empty(box.Items);
             for (int i = 0; i < 4; i++) Assert.Empty(Native(lists[i]));
             Unbind(e, form);

@@ -100,28 +100,36 @@ internal partial class Module1
         apy(__nativeThis);
     }
 
-    internal static unsafe void OnViewDeleteClick(CControlPanel* __nativeThis, object sender, EventArgs e)
+    /// <summary>
+    /// The id of the alert selected in Manage; with none selected, a message and null.
+    /// </summary>
+    internal static unsafe string SelectedAlert(CControlPanel* e)
     {
-        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
+        ListView list = GetView((fb*)((long)e + 24L)).ListViewAlerts;
         if (list.SelectedItems.Count == 0 || list.SelectedItems[0].Tag == null)
         {
             System.Windows.Forms.MessageBox.Show("Please select an alert.", "briroTor Tracking Plus");
-            return;
+            return null;
         }
-        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
-        ShowServiceAnswer(normeFenWS.MC013(AccountHash(__nativeThis), (string)list.SelectedItems[0].Tag));
+        return (string)list.SelectedItems[0].Tag;
+    }
+
+    internal static unsafe void OnViewDeleteClick(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        string alert = SelectedAlert(__nativeThis);
+        if (alert != null)
+        {
+            ShowServiceAnswer(new WebReference.normeFenWS().MC013(AccountHash(__nativeThis), alert));
+        }
     }
 
     internal static unsafe void OnViewPauseResumeClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
-        if (list.SelectedItems.Count == 0 || list.SelectedItems[0].Tag == null)
+        string alert = SelectedAlert(__nativeThis);
+        if (alert != null)
         {
-            System.Windows.Forms.MessageBox.Show("Please select an alert.", "briroTor Tracking Plus");
-            return;
+            ShowServiceAnswer(new WebReference.normeFenWS().MC014(AccountHash(__nativeThis), alert));
         }
-        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
-        ShowServiceAnswer(normeFenWS.MC014(AccountHash(__nativeThis), (string)list.SelectedItems[0].Tag));
     }
 
     internal static unsafe void OnOptionalSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
@@ -132,23 +140,28 @@ internal partial class Module1
         ShowServiceAnswer(new WebReference.normeFenWS().MC015(AccountHash(__nativeThis), panel.TextBoxName.Text, panel.TextBoxAddress.Text, panel.TextBoxCity.Text, panel.ComboBoxRegion.Text, panel.TextBoxPostalCode.Text, country, panel.TextBoxPhone.Text));
     }
 
-    internal static unsafe void OnOptionalIntClick(CControlPanel* __nativeThis, object sender, EventArgs e)
+    /// <summary>
+    /// The address follows its country: the region and postal-code labels and the region choices
+    /// (none: free text). A region of the former country is not kept.
+    /// </summary>
+    internal static unsafe void SetRegions(CControlPanel* e, string region, string postalCode, string[] choices)
     {
-        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
-        panel.LabelRegion.Text = "Region:";
-        panel.LabelPostalCode.Text = "Postal code:";
+        quaneLor.PanelOptional panel = GetOptional((fc*)((long)e + 28L));
+        panel.LabelRegion.Text = region;
+        panel.LabelPostalCode.Text = postalCode;
         panel.ComboBoxRegion.Items.Clear();
         panel.ComboBoxRegion.Text = "";
+        panel.ComboBoxRegion.Items.AddRange(choices);
+    }
+
+    internal static unsafe void OnOptionalIntClick(CControlPanel* __nativeThis, object sender, EventArgs e)
+    {
+        SetRegions(__nativeThis, "Region:", "Postal code:", new string[0]);
     }
 
     internal static unsafe void OnOptionalCanadaClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
-        panel.LabelRegion.Text = "Province:";
-        panel.LabelPostalCode.Text = "Postal code:";
-        panel.ComboBoxRegion.Items.Clear();
-        panel.ComboBoxRegion.Text = "";
-        panel.ComboBoxRegion.Items.AddRange(new string[13]
+        SetRegions(__nativeThis, "Province:", "Postal code:", new string[13]
         {
             "Alberta", "British Columbia", "Manitoba", "New Brunswick", "Newfoundland and Labrador",
             "Northwest Territories", "Nova Scotia", "Nunavut", "Ontario", "Prince Edward Island",
@@ -158,12 +171,7 @@ internal partial class Module1
 
     internal static unsafe void OnOptionalUsaClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
-        panel.LabelRegion.Text = "State:";
-        panel.LabelPostalCode.Text = "ZIP code:";
-        panel.ComboBoxRegion.Items.Clear();
-        panel.ComboBoxRegion.Text = "";
-        panel.ComboBoxRegion.Items.AddRange(new string[50]
+        SetRegions(__nativeThis, "State:", "ZIP code:", new string[50]
         {
             "Alabama", "Alaska", "Arizona", "Arkansas", "California", "Colorado", "Connecticut",
             "Delaware", "Florida", "Georgia", "Hawaii", "Idaho", "Illinois", "Indiana", "Iowa",
