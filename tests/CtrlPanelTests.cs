@@ -54,13 +54,13 @@ public class CtrlPanelTests
     [Fact]
     public void WithNoSavedPlaceTheWindowIsCentredOnTheWorkingArea()
     {
+        Registry.SetValue(Key, "CPw", 631);
+        Registry.SetValue(Key, "CPh", 427);
         using (RegistryKey k = Registry.CurrentUser.OpenSubKey("Software\\briroTor\\briroTor Tracking Plus", true))
         {
             k.DeleteValue("CPlx", false);
             k.DeleteValue("CPly", false);
         }
-        Registry.SetValue(Key, "CPw", 631);
-        Registry.SetValue(Key, "CPh", 427);
         using (CtrlPanel form = Open(""))
         {
             Rectangle area = Screen.GetWorkingArea(new Point(0, 0));

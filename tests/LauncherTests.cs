@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using quaneLor;
 using Xunit;
 
-// Mono's WinForms and GDI+ crash or hang when two test classes open forms on two threads at once.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 // The launcher and its registration window. LocalApplicationData (where the launcher keeps its
 // lock file and looks for the licence files) is pointed at a fresh temp folder for each test.
 public class LauncherTests : IDisposable

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using quaneLor;
 using Xunit;
 
-// WinForms under Mono is not safe across threads: test classes run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public unsafe class Module1Tests
 {
     [Fact]

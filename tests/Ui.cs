@@ -4,6 +4,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using quaneLor;
+using Xunit;
+
+// WinForms under Mono is not safe across threads: test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Presses a button as a user does and reads each dialog it opens (a message box or an alert
 // window), closing it, since a modal dialog would block the test.
