@@ -13,10 +13,7 @@ public unsafe class AccountTests : IDisposable
 
     public AccountTests()
     {
-        byte* owner = (byte*)Module1.@new(184);
-        *(int*)(owner + 180) = 0;
-        Module1.CStringSet((ATL.bc*)(owner + 180), "hash");
-        cp = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), (CQibbleBasicApp*)owner, null, null, null, null, 0);
+        cp = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), (CQibbleBasicApp*)Module1.@new(184), null, null, null, null, 0);
         form = Module1.asj((ew*)((byte*)cp + 4));
         form.Show();
     }

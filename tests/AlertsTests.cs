@@ -5,7 +5,8 @@ using quaneLor;
 using Xunit;
 
 // Create, Manage and Click Balance, opened through the CtrlPanel's tree of a CControlPanel built as
-// the start builds it (empty registration hash); the service stand-in refuses every request.
+// the start builds it (empty registration hash); the service stand-in refuses every request, so
+// the account check locks Create.
 public unsafe class AlertsTests : IDisposable
 {
     const string Refusal = "This computer is not registered with briroTor.";
@@ -24,39 +25,14 @@ public unsafe class AlertsTests : IDisposable
 
     public void Dispose() { Module1.DeleteControlPanel(cp, 1); }
 
-    PanelCreate OpenCreate(string keywords, string maxClicks)
+    [Fact]
+    public void CreateIsLockedOnAnUnregisteredComputer()
     {
         form.SelectPanel("Create");
         PanelCreate p = form.CreatePanel;
-        p.TextBoxAlertName.Text = "Spring sale";
-        p.TextBoxKeywords.Text = keywords;
-        p.TextBoxMessage.Text = "Half price this week";
-        p.TextBoxDisplayUrl.Text = "shop.example.com";
-        p.TextBoxDestinationUrl.Text = "http://shop.example.com/sale";
-        p.TextBoxMaxClicks.Text = maxClicks;
-        return p;
-    }
-
-    [Fact]
-    public void CreateSendsTheAlertAndShowsTheRefusal()
-    {
-        PanelCreate p = OpenCreate("shoes, boots", "100");
         Assert.Equal("English", p.ComboBoxLanguage.Text);
-        Assert.Equal("United States", p.ComboBoxCountry.Text);
-        Assert.Equal(new[] { Refusal }, Ui.Press(p, "buttonCreate"));
-    }
-
-    [Fact]
-    public void CreateNeedsEveryFieldAndAWholeNumberOfClicks()
-    {
-        Assert.Equal(new[] { "Please enter the keywords." }, Ui.Press(OpenCreate(" ", "100"), "buttonCreate"));
-        Assert.Equal(new[] { "Please enter the maximum clicks as a whole number." }, Ui.Press(OpenCreate("shoes", "12.5"), "buttonCreate"));
-    }
-
-    [Fact]
-    public void TestAlertShowsWhatWasTyped()
-    {
-        Assert.Equal(new[] { "Spring sale|Half price this week|shop.example.com" }, Ui.Press(OpenCreate("", ""), "buttonTestAlert"));
+        Control[] fields = { p.TextBoxAlertName, p.ComboBoxLanguage, p.TextBoxKeywords, p.TextBoxMessage, p.TextBoxDisplayUrl, p.TextBoxDestinationUrl, p.ComboBoxCountry, p.TextBoxMaxClicks, p.DateTimeStartDate, p.ButtonCreate, p.ButtonTestAlert };
+        Assert.All(fields, f => Assert.False(f.Enabled));
     }
 
     [Fact]

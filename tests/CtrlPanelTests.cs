@@ -48,6 +48,7 @@ public class CtrlPanelTests
             Assert.True(form.BlockSitesPanel.Visible);
             Assert.Equal(new Size(700, 450), form.Size);
             Assert.Equal(new Point(40, 30), form.Location);
+            Assert.Equal(form.ClientSize.Width - 10, form.BlockSitesPanel.Right);
         }
     }
 

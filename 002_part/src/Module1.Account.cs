@@ -44,6 +44,10 @@ internal partial class Module1
         panel.ComboBoxLanguage.SelectedIndex = 0;
         panel.ComboBoxCountry.Items.AddRange(new object[7] { "United States", "Canada", "United Kingdom", "Australia", "France", "Germany", "Spain" });
         panel.ComboBoxCountry.SelectedIndex = 0;
+        if (aqm(__nativeThis) == 0)
+        {
+            apv(__nativeThis);
+        }
     }
 
     internal static unsafe void OnCreateTestClick(CControlPanel* __nativeThis, object sender, EventArgs e)

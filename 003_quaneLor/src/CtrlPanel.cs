@@ -258,6 +258,28 @@ namespace quaneLor
                 Node.Expand();
             }
 
+            // Only the top level and one level of children are searched, which matches the
+            // two-level tree built in InitializeComponent.
+            foreach (TreeNode Node in treeViewNav.Nodes)
+            {
+                if (Node.Name == initialSelectionName)
+                {
+                    treeViewNav.SelectedNode = Node;
+                    break;
+                }
+                else
+                {
+                    foreach (TreeNode SubNode in Node.Nodes)
+                    {
+                        if (SubNode.Name == initialSelectionName)
+                        {
+                            treeViewNav.SelectedNode = SubNode;
+                            break;
+                        }
+                    }
+                }
+            }
+
             System.Drawing.Size Bounds = new System.Drawing.Size();
             // Registry.GetValue returns the default here when the named value is absent. The
             // defaults 631 x 427 equal MinimumSize, which is the window's outer size.
@@ -283,28 +305,6 @@ namespace quaneLor
             this.Location = TopLeft;
             // The place is set here, so the start position must not move the window again.
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-
-            // Only the top level and one level of children are searched, which matches the
-            // two-level tree built in InitializeComponent.
-            foreach (TreeNode Node in treeViewNav.Nodes)
-            {
-                if (Node.Name == initialSelectionName)
-                {
-                    treeViewNav.SelectedNode = Node;
-                    return;
-                }
-                else
-                {
-                    foreach (TreeNode SubNode in Node.Nodes)
-                    {
-                        if (SubNode.Name == initialSelectionName)
-                        {
-                            treeViewNav.SelectedNode = SubNode;
-                            return;
-                        }
-                    }
-                }
-            }
             
         }
 

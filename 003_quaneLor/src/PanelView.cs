@@ -84,7 +84,7 @@ namespace quaneLor
 			// buttonRefresh
 			// 
 			this.buttonRefresh.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.buttonRefresh.Location = new System.Drawing.Point(208, 312);
+			this.buttonRefresh.Location = new System.Drawing.Point(188, 312);
 			this.buttonRefresh.Name = "buttonRefresh";
 			this.buttonRefresh.Size = new System.Drawing.Size(75, 23);
 			this.buttonRefresh.TabIndex = 1;
@@ -94,9 +94,9 @@ namespace quaneLor
 			// buttonPauseResume
 			// 
 			this.buttonPauseResume.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.buttonPauseResume.Location = new System.Drawing.Point(289, 312);
+			this.buttonPauseResume.Location = new System.Drawing.Point(269, 312);
 			this.buttonPauseResume.Name = "buttonPauseResume";
-			this.buttonPauseResume.Size = new System.Drawing.Size(75, 23);
+			this.buttonPauseResume.Size = new System.Drawing.Size(95, 23);
 			this.buttonPauseResume.TabIndex = 2;
 			this.buttonPauseResume.Text = "Pause/Resume";
 			this.buttonPauseResume.Click += new System.EventHandler(this.buttonPauseResume_Click);
