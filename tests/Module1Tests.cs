@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -35,10 +36,36 @@ public unsafe class Module1Tests
             Module1.AddPointer(array, item);
         }
         Assert.Equal(3u, Module1.GetPointerArraySize(array));
-        // aqw also asks to remove index 3, one past the last: that removes nothing.
         Module1.aqw(null, array);
         Assert.Equal(0u, Module1.GetPointerArraySize(array));
         Module1.DestroyPointerArray(array);
+    }
+
+    [Fact]
+    public void AgdGivesMinusOneWhenTheFirstListRunsOutFirst()
+    {
+        UrlBlockStruct* a = (UrlBlockStruct*)Module1.@new(1080), b = (UrlBlockStruct*)Module1.@new(1080);
+        *(int*)((byte*)a + 1076) = (int)Module1.ConstructPointerArray((CPointerArray*)Module1.@new(40), 2, 2);
+        *(int*)((byte*)b + 1076) = (int)Module1.ConstructPointerArray((CPointerArray*)Module1.@new(40), 2, 2);
+        Module1.AddPointer((CPointerArray*)(*(int*)((byte*)b + 1076)), Module1.@new(4));
+        Assert.Equal(-1, Module1.agd(a, b));
+        Assert.Equal(0, Module1.agd(b, a));
+    }
+
+    [Fact]
+    public void AFailedReadLeavesTheTrackedPositionWhereItWas()
+    {
+        byte[] name = System.Text.Encoding.ASCII.GetBytes(Path.GetTempFileName() + "\0");
+        Marshal.Copy(name, 0, (IntPtr)((byte*)Module1.ayo() + 5808), name.Length);
+        fixed (byte* n = name)
+        {
+            int fd = Module1.OpenTracked((sbyte*)n, 0, 0);
+            // Closed behind the map's back, so the next read fails with -1.
+            Module1._close(fd);
+            Assert.Equal(-1, Module1.ReadTracked(fd, n, 4));
+            Assert.Equal(0, Module1.azb(Module1.ayo(), fd));
+            Module1.CloseTracked(fd);
+        }
     }
 
     static int Handlers(object panel)

@@ -883,7 +883,7 @@ internal partial class Module1
                 ahi(ptr, 1u);
             }
         }
-        for (int num2 = num; num2 >= 0; num2--)
+        for (int num2 = num - 1; num2 >= 0; num2--)
         {
             avy(ArrayToEmpty, (uint)num2);
         }

@@ -873,7 +873,7 @@ internal partial class Module1
     {
         int bytesRead = _read(fd, memory, count);
         int position = azb(ayo(), fd);
-        if (position >= 0)
+        if (position >= 0 && bytesRead >= 0)
         {
             if (*(int*)((byte*)ayo() + 5804) != 0)
             {

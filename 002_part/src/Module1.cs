@@ -348,7 +348,7 @@ internal partial class Module1
 			{
 				return 0;
 			}
-			if (num3 > num - 1)
+			if (num3 >= num)
 			{
 				break;
 			}

@@ -281,8 +281,10 @@ namespace quaneLor
             }
 
             System.Drawing.Size Bounds = new System.Drawing.Size();
-            // Registry.GetValue returns the default here when the named value is absent. The
+            // Registry.GetValue returns null, not the default, while the key itself is missing (the
+            // first start), so the key is made first. Then an absent value gives its default. The
             // defaults 631 x 427 equal MinimumSize, which is the window's outer size.
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\briroTor\\briroTor Tracking Plus").Close();
             Bounds.Width = (int)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\briroTor\\briroTor Tracking Plus", "CPw", 631);
             Bounds.Height = (int)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\briroTor\\briroTor Tracking Plus", "CPh", 427);
             // Bounds is the outer window size, the same measure that FormClosing saves, so values
