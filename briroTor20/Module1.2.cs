@@ -55,8 +55,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void alf(UrlBlockStruct** _Left, UrlBlockStruct** _Right)
     {
-        UrlBlockStruct* tmp = *(UrlBlockStruct**)_Left;
-        *(int*)_Left = (int)(*(UrlBlockStruct**)_Right);
+        UrlBlockStruct* tmp = *_Left;
+        *(int*)_Left = (int)(*_Right);
         *(int*)_Right = (int)tmp;
     }
 
@@ -86,7 +86,7 @@ internal partial class Module1
         {
             memmove_s(_Dest, (uint)count, _First, (uint)count);
         }
-        return (UrlBlockStruct**)obj;
+        return obj;
     }
 
     /// <summary>
@@ -420,7 +420,7 @@ internal partial class Module1
         // Offset 168 is the window handle (offset 32) of the progress control at offset 136.
         HWND__* hWnd = *(HWND__**)((long)e + 168L);
         // 0x406 is PBM_SETRANGE32, which sets the range to 0 through Range.
-        SendMessageA(hWnd, 0x406, 0, (int)Range);
+        SendMessageA(hWnd, 0x406, 0, Range);
         return;
     }
 
@@ -667,7 +667,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void api(CControlPanel* e)
     {
-        Form obj = (Form)asj((ew*)((long)e + 4L));
+        Form obj = asj((ew*)((long)e + 4L));
         obj.ShowDialog();
     }
 
@@ -817,7 +817,7 @@ internal partial class Module1
     internal static unsafe int aqm(CControlPanel* e)
     {
         ATL.be* ptr = (ATL.be*)(*(int*)e + 180);
-        string hash = new string((char*)bgw(ptr));
+        string hash = new string(bgw(ptr));
         string result = "";
         WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
         try
@@ -855,9 +855,9 @@ internal partial class Module1
         for (uint num2 = 0u; num2 < num; num2++)
         {
             CleanupObjectStruct* ptr = (CleanupObjectStruct*)avz(ArrayToLoad, num2);
-            items[0] = new string((char*)bgw((ATL.be*)ptr));
-            items[1] = new string((char*)bgw((ATL.be*)((long)ptr + 4L)));
-            items[2] = new string((char*)bgw((ATL.be*)((long)ptr + 8L)));
+            items[0] = new string(bgw((ATL.be*)ptr));
+            items[1] = new string(bgw((ATL.be*)((long)ptr + 4L)));
+            items[2] = new string(bgw((ATL.be*)((long)ptr + 8L)));
             ListViewItem listViewItem = new ListViewItem(items);
             listViewCleanup.Items.Add(listViewItem);
             // Repaints at rows 0, 50, 100 and so on. Long loads then show progress without a

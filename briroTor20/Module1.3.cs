@@ -24,12 +24,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasAllowSites(msclr.el* e)
     {
-        return (object)GetAllowSites((ey*)e) != null;
+        return GetAllowSites((ey*)e) != null;
     }
 
     internal unsafe static ey* InitAllowSitesRoot(ey* e, quaneLor.PanelAllowSites t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -50,12 +50,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasCleanup(msclr.em* e)
     {
-        return (object)GetCleanup((ez*)e) != null;
+        return GetCleanup((ez*)e) != null;
     }
 
     internal unsafe static ez* InitCleanupRoot(ez* e, quaneLor.PanelCleanup t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -76,12 +76,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasCreate(msclr.en* e)
     {
-        return (object)GetCreate((fa*)e) != null;
+        return GetCreate((fa*)e) != null;
     }
 
     internal unsafe static fa* InitCreateRoot(fa* e, quaneLor.PanelCreate t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -102,12 +102,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasView(msclr.eo* e)
     {
-        return (object)GetView((fb*)e) != null;
+        return GetView((fb*)e) != null;
     }
 
     internal unsafe static fb* InitViewRoot(fb* e, quaneLor.PanelView t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -128,12 +128,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasOptional(msclr.ep* e)
     {
-        return (object)GetOptional((fc*)e) != null;
+        return GetOptional((fc*)e) != null;
     }
 
     internal unsafe static fc* InitOptionalRoot(fc* e, quaneLor.PanelOptional t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -154,12 +154,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasClicks(msclr.eq* e)
     {
-        return (object)GetClicks((fe*)e) != null;
+        return GetClicks((fe*)e) != null;
     }
 
     internal unsafe static fe* InitClicksRoot(fe* e, quaneLor.PanelClicks t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -180,12 +180,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasEmail(msclr.er* e)
     {
-        return (object)GetEmail((ff*)e) != null;
+        return GetEmail((ff*)e) != null;
     }
 
     internal unsafe static ff* InitEmailRoot(ff* e, quaneLor.PanelEmail t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -206,12 +206,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasPassword(msclr.es* e)
     {
-        return (object)GetPassword((fg*)e) != null;
+        return GetPassword((fg*)e) != null;
     }
 
     internal unsafe static fg* InitPasswordRoot(fg* e, quaneLor.PanelPassword t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -232,12 +232,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasInvite(msclr.et* e)
     {
-        return (object)GetInvite((fh*)e) != null;
+        return GetInvite((fh*)e) != null;
     }
 
     internal unsafe static fh* InitInviteRoot(fh* e, quaneLor.PanelInvite t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -258,12 +258,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasAbout(msclr.eu* e)
     {
-        return (object)GetAbout((fi*)e) != null;
+        return GetAbout((fi*)e) != null;
     }
 
     internal unsafe static fi* InitAboutRoot(fi* e, quaneLor.PanelAbout t)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)t);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
@@ -284,7 +284,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static fj* InitDelegateRoot(fj* e)
     {
-        *(int*)e = (int)(IntPtr)GCHandle.Alloc((object)null);
+        *(int*)e = (int)(IntPtr)GCHandle.Alloc(null);
         return e;
     }
 
@@ -300,7 +300,7 @@ internal partial class Module1
     internal unsafe static fj* SetDelegate(fj* e, CControlPanel.delegate_proxy_type t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -318,7 +318,7 @@ internal partial class Module1
 
     internal unsafe static void ResetCtrlPanel(msclr.ej* e, quaneLor.CtrlPanel _new_ptr)
     {
-        if ((object)asj((ew*)e) != (object)_new_ptr)
+        if (asj((ew*)e) != _new_ptr)
         {
             if (asg(e))
             {
@@ -335,7 +335,7 @@ internal partial class Module1
 
     internal unsafe static void ResetBlockSites(msclr.ek* e, quaneLor.PanelBlockSites _new_ptr)
     {
-        if ((object)GetBlockSites((ex*)e) != (object)_new_ptr)
+        if (GetBlockSites((ex*)e) != _new_ptr)
         {
             if (ask(e))
             {
@@ -352,7 +352,7 @@ internal partial class Module1
 
     internal unsafe static void ResetAllowSites(msclr.el* e, quaneLor.PanelAllowSites _new_ptr)
     {
-        if ((object)GetAllowSites((ey*)e) != (object)_new_ptr)
+        if (GetAllowSites((ey*)e) != _new_ptr)
         {
             if (HasAllowSites(e))
             {
@@ -369,7 +369,7 @@ internal partial class Module1
 
     internal unsafe static void ResetCleanup(msclr.em* e, quaneLor.PanelCleanup _new_ptr)
     {
-        if ((object)GetCleanup((ez*)e) != (object)_new_ptr)
+        if (GetCleanup((ez*)e) != _new_ptr)
         {
             if (HasCleanup(e))
             {
@@ -386,7 +386,7 @@ internal partial class Module1
 
     internal unsafe static void ResetCreate(msclr.en* e, quaneLor.PanelCreate _new_ptr)
     {
-        if ((object)GetCreate((fa*)e) != (object)_new_ptr)
+        if (GetCreate((fa*)e) != _new_ptr)
         {
             if (HasCreate(e))
             {
@@ -403,7 +403,7 @@ internal partial class Module1
 
     internal unsafe static void ResetView(msclr.eo* e, quaneLor.PanelView _new_ptr)
     {
-        if ((object)GetView((fb*)e) != (object)_new_ptr)
+        if (GetView((fb*)e) != _new_ptr)
         {
             if (HasView(e))
             {
@@ -420,7 +420,7 @@ internal partial class Module1
 
     internal unsafe static void ResetOptional(msclr.ep* e, quaneLor.PanelOptional _new_ptr)
     {
-        if ((object)GetOptional((fc*)e) != (object)_new_ptr)
+        if (GetOptional((fc*)e) != _new_ptr)
         {
             if (HasOptional(e))
             {
@@ -437,7 +437,7 @@ internal partial class Module1
 
     internal unsafe static void ResetClicks(msclr.eq* e, quaneLor.PanelClicks _new_ptr)
     {
-        if ((object)GetClicks((fe*)e) != (object)_new_ptr)
+        if (GetClicks((fe*)e) != _new_ptr)
         {
             if (HasClicks(e))
             {
@@ -454,7 +454,7 @@ internal partial class Module1
 
     internal unsafe static void ResetEmail(msclr.er* e, quaneLor.PanelEmail _new_ptr)
     {
-        if ((object)GetEmail((ff*)e) != (object)_new_ptr)
+        if (GetEmail((ff*)e) != _new_ptr)
         {
             if (HasEmail(e))
             {
@@ -471,7 +471,7 @@ internal partial class Module1
 
     internal unsafe static void ResetPassword(msclr.es* e, quaneLor.PanelPassword _new_ptr)
     {
-        if ((object)GetPassword((fg*)e) != (object)_new_ptr)
+        if (GetPassword((fg*)e) != _new_ptr)
         {
             if (HasPassword(e))
             {
@@ -488,7 +488,7 @@ internal partial class Module1
 
     internal unsafe static void ResetInvite(msclr.et* e, quaneLor.PanelInvite _new_ptr)
     {
-        if ((object)GetInvite((fh*)e) != (object)_new_ptr)
+        if (GetInvite((fh*)e) != _new_ptr)
         {
             if (HasInvite(e))
             {
@@ -505,7 +505,7 @@ internal partial class Module1
 
     internal unsafe static void ResetAbout(msclr.eu* e, quaneLor.PanelAbout _new_ptr)
     {
-        if ((object)GetAbout((fi*)e) != (object)_new_ptr)
+        if (GetAbout((fi*)e) != _new_ptr)
         {
             if (HasAbout(e))
             {
@@ -524,7 +524,7 @@ internal partial class Module1
     internal unsafe static ew* SetCtrlPanel(ew* e, quaneLor.CtrlPanel t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -532,7 +532,7 @@ internal partial class Module1
     internal unsafe static ex* SetBlockSites(ex* e, quaneLor.PanelBlockSites t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -540,7 +540,7 @@ internal partial class Module1
     internal unsafe static ey* SetAllowSites(ey* e, quaneLor.PanelAllowSites t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -548,7 +548,7 @@ internal partial class Module1
     internal unsafe static ez* SetCleanup(ez* e, quaneLor.PanelCleanup t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -556,7 +556,7 @@ internal partial class Module1
     internal unsafe static fa* SetCreate(fa* e, quaneLor.PanelCreate t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -564,7 +564,7 @@ internal partial class Module1
     internal unsafe static fb* SetView(fb* e, quaneLor.PanelView t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -572,7 +572,7 @@ internal partial class Module1
     internal unsafe static fc* SetOptional(fc* e, quaneLor.PanelOptional t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -580,7 +580,7 @@ internal partial class Module1
     internal unsafe static fe* SetClicks(fe* e, quaneLor.PanelClicks t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -588,7 +588,7 @@ internal partial class Module1
     internal unsafe static ff* SetEmail(ff* e, quaneLor.PanelEmail t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -596,7 +596,7 @@ internal partial class Module1
     internal unsafe static fg* SetPassword(fg* e, quaneLor.PanelPassword t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -604,7 +604,7 @@ internal partial class Module1
     internal unsafe static fh* SetInvite(fh* e, quaneLor.PanelInvite t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -612,7 +612,7 @@ internal partial class Module1
     internal unsafe static fi* SetAbout(fi* e, quaneLor.PanelAbout t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
-        handle.Target = (object)t;
+        handle.Target = t;
         return e;
     }
 
@@ -755,7 +755,7 @@ internal partial class Module1
         *(int*)e = *(int*)e - 1;
         int count = *(int*)e;
         byte* entry = (byte*)e + index * 8;
-        memmove((void*)(entry + 4), (void*)(entry + 12), (uint)((count - index) << 3));
+        memmove(entry + 4, entry + 12, (uint)((count - index) << 3));
     }
 
     internal unsafe static AFX_MSGMAP* GetAppMessageMap(CQibbleBasicApp* e)
@@ -768,10 +768,10 @@ internal partial class Module1
         DestroyFile01(e);
         if ((everything & 1u) != 0u)
         {
-            delete((void*)e);
+            delete(e);
         }
 
-        return (void*)e;
+        return e;
     }
 
     internal unsafe static int SaveGuid(CQibbleBasicApp* e, ATL.bc* GUID)
@@ -824,10 +824,10 @@ internal partial class Module1
         aov(e);
         if ((everything & 1u) != 0u)
         {
-            delete((void*)e);
+            delete(e);
         }
 
-        return (void*)e;
+        return e;
     }
 
     internal unsafe static void OnText(CQibbleBasicApp* e, ATL.bc* Text)
@@ -894,14 +894,14 @@ internal partial class Module1
     internal unsafe static int CloseTracked(int fd)
     {
         int result = _close(fd);
-        RemoveMapKey((Cabinet.CMap*)ayo(), fd);
+        RemoveMapKey(ayo(), fd);
         return result;
     }
 
     internal unsafe static int SeekTracked(int fd, int offset, int seektype)
     {
         int position = _lseek(fd, offset, seektype);
-        if (FindMapKey((Cabinet.CMap*)ayo(), fd) > -1)
+        if (FindMapKey(ayo(), fd) > -1)
         {
             aza(ayo(), fd, position);
         }

@@ -10,7 +10,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe string AccountHash(CControlPanel* e)
     {
-        return new string((char*)bgw((ATL.be*)(*(int*)e + 180)));
+        return new string(bgw((ATL.be*)(*(int*)e + 180)));
     }
 
     /// <summary>

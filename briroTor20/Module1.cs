@@ -204,7 +204,7 @@ internal partial class Module1
 			{
 				afe(languageSupport, null);
 			}
-			bew(afl((d*)languageSupport), (Exception)null);
+			bew(afl((d*)languageSupport), null);
 		}
 	}
 
@@ -365,8 +365,8 @@ internal partial class Module1
 
 	internal unsafe static uint agl(void* Param)
 	{
-		void* ptr = (void*)((byte*)Param + 160);
-		((Form)ajm((bq*)ptr)).ShowDialog();
+		void* ptr = (byte*)Param + 160;
+		ajm((bq*)ptr).ShowDialog();
 		// Setting null disposes the window once the modal dialog closes and leaves the handle
 		// empty.
 		akb((msclr.bk*)ptr, null);
@@ -424,9 +424,9 @@ internal partial class Module1
 		// clear, the object is only cleaned up.
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)block);
+			delete(block);
 		}
-		return (void*)block;
+		return block;
 	}
 
 	internal unsafe static void* ahi(CleanupObjectStruct* cleanupObject, uint flags)
@@ -434,9 +434,9 @@ internal partial class Module1
 		ahj(cleanupObject);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)cleanupObject);
+			delete(cleanupObject);
 		}
-		return (void*)cleanupObject;
+		return cleanupObject;
 	}
 
 	internal unsafe static void* ahk(ATL.bc* str, uint flags)
@@ -444,9 +444,9 @@ internal partial class Module1
 		bgy(str);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)str);
+			delete(str);
 		}
-		return (void*)str;
+		return str;
 	}
 
 	internal unsafe static void ahp(uint dwErrorCode, uint dwNumberOfBytesTransfered, _OVERLAPPED* lpOverlapped)
@@ -764,7 +764,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ajj(msclr.bk* pointer)
 	{
-		return (object)ajm((bq*)pointer) != null;
+		return ajm((bq*)pointer) != null;
 	}
 
 	internal unsafe static bq* ajk(bq* handle, AlertWindow t)
@@ -894,14 +894,14 @@ internal partial class Module1
 
 	internal unsafe static void ajy(std.bv* allocator, CRegEntry** _Ptr, uint __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static void ajz(msclr.bi* pointer, List<SearchEngineStruct> _new_ptr)
 	{
 		// The old target is disposed only when it is replaced by a different object, so assigning
 		// the current one again keeps it alive.
-		if ((object)aje((bo*)pointer) != (object)_new_ptr)
+		if (aje((bo*)pointer) != _new_ptr)
 		{
 			if (ajb(pointer))
 			{
@@ -917,7 +917,7 @@ internal partial class Module1
 
 	internal unsafe static void aka(msclr.bj* pointer, List<string> _new_ptr)
 	{
-		if ((object)aji((bp*)pointer) != (object)_new_ptr)
+		if (aji((bp*)pointer) != _new_ptr)
 		{
 			if (ajf(pointer))
 			{
@@ -933,7 +933,7 @@ internal partial class Module1
 
 	internal unsafe static void akb(msclr.bk* pointer, AlertWindow _new_ptr)
 	{
-		if ((object)ajm((bq*)pointer) != (object)_new_ptr)
+		if (ajm((bq*)pointer) != _new_ptr)
 		{
 			if (ajj(pointer))
 			{
@@ -949,7 +949,7 @@ internal partial class Module1
 
 	internal unsafe static void akd(std.bm* allocator, UrlBlockStruct** _Ptr, uint __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static std.bs* ake(std.bs* iterator, UrlBlockStruct** _Ptr, std._Container_base* _Pvector)
@@ -1068,7 +1068,7 @@ internal partial class Module1
 		{
 			// memmove_s tolerates overlapping source and destination. The end pointer is returned
 			// even when nothing is moved.
-			memmove_s((void*)_Dest, (uint)num2, (void*)_First, (uint)num2);
+			memmove_s(_Dest, (uint)num2, _First, (uint)num2);
 		}
 		return ptr;
 	}

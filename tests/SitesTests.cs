@@ -19,7 +19,7 @@ public unsafe class SitesTests
         form = Module1.asj((ew*)((byte*)e + 4));
         form.Show();
         form.SelectPanel(name);
-        panel = name == "Block" ? (Control)form.BlockSitesPanel : form.AllowSitesPanel;
+        panel = name == "Block" ? form.BlockSitesPanel : form.AllowSitesPanel;
         box = (ListBox)panel.Controls[name == "Block" ? "listBoxBlock" : "listBoxAllow"];
         return e;
     }
