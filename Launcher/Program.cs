@@ -13,13 +13,13 @@ class Module
 				//
 				//попытка захватить лок-файел
 				//
-				FileStream strm1;
-				string s1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"briroTorLock.bin");
-				strm1 = null;
+				FileStream lockStream;
+				string lockPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"briroTorLock.bin");
+				lockStream = null;
 				try {
 						// FileShare.None gives this process sole access, so a second launcher's
 						// open throws IOException and it exits with 0 without showing anything.
-						strm1 = new FileStream(s1,FileMode.OpenOrCreate,FileAccess.ReadWrite,FileShare.None);
+						lockStream = new FileStream(lockPath,FileMode.OpenOrCreate,FileAccess.ReadWrite,FileShare.None);
 				} catch (IOException) {
 						return 0;
 				}
@@ -31,22 +31,22 @@ class Module
 				// registration form.
 				Application.SetCompatibleTextRenderingDefault(false);
 
-				quaneLor.RegWindow form1;
+				quaneLor.RegWindow regWindow;
 				// The registration window is shown only when neither licence file exists. Either
 				// one counts as already registered.
 				if (!(File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\briroTor\briroTor Tracking Plus\01.dat") | File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\briroTor\briroTor Tracking Plus\01.175"))) {
 
-						form1 = new quaneLor.RegWindow();
-						Application.Run(form1);
+						regWindow = new quaneLor.RegWindow();
+						Application.Run(regWindow);
 
 						// None means the window closed without a result, which is treated as
 						// cancelled.
-						if (form1.DgResult == DialogResult.None) {
+						if (regWindow.DgResult == DialogResult.None) {
 								//
 								//регистрация отменена
 								//
-								strm1.Close();
-								File.Delete(s1);
+								lockStream.Close();
+								File.Delete(lockPath);
 								return 0;
 						}
 						if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\briroTor\briroTor Tracking Plus\01.dat")) {
@@ -56,8 +56,8 @@ class Module
 								System.Diagnostics.Process.Start("briroTor20.exe");
 								// Closing comes before deleting because the open handle allows no
 								// sharing.
-								strm1.Close();
-								File.Delete(s1);
+								lockStream.Close();
+								File.Delete(lockPath);
 								return 0;
 						}
 						return 0;
@@ -67,8 +67,8 @@ class Module
 				//завершаем работу Launcher
 				//
 				System.Diagnostics.Process.Start("briroTor20.exe");
-				strm1.Close();
-				File.Delete(s1);
+				lockStream.Close();
+				File.Delete(lockPath);
 				return 0;
 		}
 }

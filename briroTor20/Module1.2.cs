@@ -16,14 +16,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe UrlBlockStruct** alc(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        int count;
+        int bytes;
         UrlBlockStruct** result;
-        int count2 = (int)(((long)_Last - (long)_First) >> 2);
-        count = count2 * 4;
-        result = (UrlBlockStruct**)((long)_Dest - count);
-        if (count2 > 0)
+        int elements = (int)(((long)_Last - (long)_First) >> 2);
+        bytes = elements * 4;
+        result = (UrlBlockStruct**)((long)_Dest - bytes);
+        if (elements > 0)
         {
-            memmove_s(result, (uint)count, _First, (uint)count);
+            memmove_s(result, (uint)bytes, _First, (uint)bytes);
         }
         return result;
     }
@@ -78,15 +78,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe UrlBlockStruct** aln(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.bm* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        int count;
-        uint count2 = (uint)(((long)_Last - (long)_First) >> 2);
-        count = (int)count2 * 4;
-        UrlBlockStruct** obj = (UrlBlockStruct**)((long)_Dest + count);
-        if (count2 > 0)
+        int bytes;
+        uint elements = (uint)(((long)_Last - (long)_First) >> 2);
+        bytes = (int)elements * 4;
+        UrlBlockStruct** end = (UrlBlockStruct**)((long)_Dest + bytes);
+        if (elements > 0)
         {
-            memmove_s(_Dest, (uint)count, _First, (uint)count);
+            memmove_s(_Dest, (uint)bytes, _First, (uint)bytes);
         }
-        return obj;
+        return end;
     }
 
     /// <summary>
@@ -193,8 +193,7 @@ internal partial class Module1
     internal static unsafe int amb(CWnd* e, tagRECT* lpRectUpdate, CRgn* prgnUpdate, uint flags)
     {
         HWND__* hWnd = *(HWND__**)((long)e + 32L);
-        void* value = (HRGN__*)amc((CGdiObject*)prgnUpdate);
-        return RedrawWindow(hWnd, lpRectUpdate, (HRGN__*)value, flags);
+        return RedrawWindow(hWnd, lpRectUpdate, (HRGN__*)amc((CGdiObject*)prgnUpdate), flags);
     }
 
     /// <summary>
@@ -202,16 +201,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* amc(CGdiObject* e)
     {
-        int num;
+        int handle;
         if (e == null)
         {
-            num = 0;
+            handle = 0;
         }
         else
         {
-            num = *(int*)((long)e + 4L);
+            handle = *(int*)((long)e + 4L);
         }
-        return (void*)num;
+        return (void*)handle;
     }
 
     internal static unsafe sbyte* strstr(sbyte* _Str, sbyte* _SubStr)
@@ -409,9 +408,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void aog(CCleanupDlg* e, ATL.bc* Text)
     {
-        CCleanupDlg* ptr = (CCleanupDlg*)((long)e + 220L);
-        bkn((CWnd*)ptr, bgw((ATL.be*)Text));
-        amb((CWnd*)ptr, null, null, 261);
+        CCleanupDlg* textCtrl = (CCleanupDlg*)((long)e + 220L);
+        bkn((CWnd*)textCtrl, bgw((ATL.be*)Text));
+        amb((CWnd*)textCtrl, null, null, 261);
         return;
     }
 
@@ -489,161 +488,160 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void aox(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 8L);
-        if (GetBlockSites((ex*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 8L);
+        if (GetBlockSites((ex*)root) == null)
         {
-            PanelBlockSites obj = asj((ew*)((long)__nativeThis + 4L)).BlockSitesPanel;
-            ResetBlockSites((msclr.ek*)s, obj);
+            PanelBlockSites panel = asj((ew*)((long)__nativeThis + 4L)).BlockSitesPanel;
+            ResetBlockSites((msclr.ek*)root, panel);
             apl(__nativeThis);
-            PanelBlockSites obj2 = GetBlockSites((ex*)s);
-            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
-            obj2.AddClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnBlockSitesAddClickHandler);
-            GetBlockSites((ex*)s).RemoveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnBlockSitesRemoveClickHandler);
+            PanelBlockSites stored = GetBlockSites((ex*)root);
+            CControlPanel* delegateMap = (CControlPanel*)((long)__nativeThis + 80L);
+            stored.AddClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnBlockSitesAddClickHandler);
+            GetBlockSites((ex*)root).RemoveClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnBlockSitesRemoveClickHandler);
         }
         return;
     }
 
     internal static unsafe void aoy(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 12L);
-        if (GetAllowSites((ey*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 12L);
+        if (GetAllowSites((ey*)root) == null)
         {
-            PanelAllowSites obj = asj((ew*)((long)__nativeThis + 4L)).AllowSitesPanel;
-            ResetAllowSites((msclr.el*)s, obj);
+            PanelAllowSites panel = asj((ew*)((long)__nativeThis + 4L)).AllowSitesPanel;
+            ResetAllowSites((msclr.el*)root, panel);
             apo(__nativeThis);
-            PanelAllowSites obj2 = GetAllowSites((ey*)s);
-            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
-            obj2.AddClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnAllowSitesAddClickHandler);
-            GetAllowSites((ey*)s).RemoveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnAllowSitesRemoveClickHandler);
+            PanelAllowSites stored = GetAllowSites((ey*)root);
+            CControlPanel* delegateMap = (CControlPanel*)((long)__nativeThis + 80L);
+            stored.AddClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnAllowSitesAddClickHandler);
+            GetAllowSites((ey*)root).RemoveClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnAllowSitesRemoveClickHandler);
         }
         return;
     }
 
     internal static unsafe void aoz(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 16L);
-        if (GetCleanup((ez*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 16L);
+        if (GetCleanup((ez*)root) == null)
         {
-            PanelCleanup obj = asj((ew*)((long)__nativeThis + 4L)).CleanupPanel;
-            ResetCleanup((msclr.em*)s, obj);
-            PanelCleanup obj2 = GetCleanup((ez*)s);
-            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
-            obj2.ScanOnlyClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnScanOnlyClickHandler);
-            GetCleanup((ez*)s).CleanClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCleanClickHandler);
+            PanelCleanup panel = asj((ew*)((long)__nativeThis + 4L)).CleanupPanel;
+            ResetCleanup((msclr.em*)root, panel);
+            PanelCleanup stored = GetCleanup((ez*)root);
+            CControlPanel* delegateMap = (CControlPanel*)((long)__nativeThis + 80L);
+            stored.ScanOnlyClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnScanOnlyClickHandler);
+            GetCleanup((ez*)root).CleanClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnCleanClickHandler);
         }
         return;
     }
 
     internal static unsafe void apa(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 20L);
-        if (GetCreate((fa*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 20L);
+        if (GetCreate((fa*)root) == null)
         {
-            PanelCreate obj = asj((ew*)((long)__nativeThis + 4L)).CreatePanel;
-            ResetCreate((msclr.en*)s, obj);
+            PanelCreate panel = asj((ew*)((long)__nativeThis + 4L)).CreatePanel;
+            ResetCreate((msclr.en*)root, panel);
             apu(__nativeThis);
-            PanelCreate obj2 = GetCreate((fa*)s);
-            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
-            obj2.TestAlertClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCreateTestClickHandler);
-            GetCreate((fa*)s).CreateButtonClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnCreateCreateClickHandler);
+            PanelCreate stored = GetCreate((fa*)root);
+            CControlPanel* delegateMap = (CControlPanel*)((long)__nativeThis + 80L);
+            stored.TestAlertClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnCreateTestClickHandler);
+            GetCreate((fa*)root).CreateButtonClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnCreateCreateClickHandler);
         }
         return;
     }
 
     internal static unsafe void apb(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 24L);
-        if (GetView((fb*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 24L);
+        if (GetView((fb*)root) == null)
         {
-            PanelView obj = asj((ew*)((long)__nativeThis + 4L)).ViewPanel;
-            ResetView((msclr.eo*)s, obj);
+            PanelView panel = asj((ew*)((long)__nativeThis + 4L)).ViewPanel;
+            ResetView((msclr.eo*)root, panel);
             apy(__nativeThis);
-            PanelView obj2 = GetView((fb*)s);
-            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
-            obj2.RefreshClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewRefreshClickHandler);
-            GetView((fb*)s).DeleteClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewDeleteClickHandler);
-            GetView((fb*)s).PauseResumeClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnViewPauseResumeClickHandler);
+            PanelView stored = GetView((fb*)root);
+            CControlPanel* delegateMap = (CControlPanel*)((long)__nativeThis + 80L);
+            stored.RefreshClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnViewRefreshClickHandler);
+            GetView((fb*)root).DeleteClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnViewDeleteClickHandler);
+            GetView((fb*)root).PauseResumeClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnViewPauseResumeClickHandler);
         }
         return;
     }
 
     internal static unsafe void apc(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 28L);
-        if (GetOptional((fc*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 28L);
+        if (GetOptional((fc*)root) == null)
         {
-            PanelOptional obj = asj((ew*)((long)__nativeThis + 4L)).OptionalPanel;
-            ResetOptional((msclr.ep*)s, obj);
-            PanelOptional obj2 = GetOptional((fc*)s);
-            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
-            obj2.SaveClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalSaveClickHandler);
-            GetOptional((fc*)s).IntClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalIntClickHandler);
-            GetOptional((fc*)s).CanadaClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalCanadaClickHandler);
-            GetOptional((fc*)s).UsaClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnOptionalUsaClickHandler);
+            PanelOptional panel = asj((ew*)((long)__nativeThis + 4L)).OptionalPanel;
+            ResetOptional((msclr.ep*)root, panel);
+            PanelOptional stored = GetOptional((fc*)root);
+            CControlPanel* delegateMap = (CControlPanel*)((long)__nativeThis + 80L);
+            stored.SaveClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnOptionalSaveClickHandler);
+            GetOptional((fc*)root).IntClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnOptionalIntClickHandler);
+            GetOptional((fc*)root).CanadaClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnOptionalCanadaClickHandler);
+            GetOptional((fc*)root).UsaClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnOptionalUsaClickHandler);
         }
         return;
     }
 
     internal static unsafe void apd(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 32L);
-        if (GetClicks((fe*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 32L);
+        if (GetClicks((fe*)root) == null)
         {
-            PanelClicks obj = asj((ew*)((long)__nativeThis + 4L)).ClickPanel;
-            ResetClicks((msclr.eq*)s, obj);
+            PanelClicks panel = asj((ew*)((long)__nativeThis + 4L)).ClickPanel;
+            ResetClicks((msclr.eq*)root, panel);
             apz(__nativeThis);
-            GetClicks((fe*)s).RefreshClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnClickRefreshClickHandler);
+            GetClicks((fe*)root).RefreshClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnClickRefreshClickHandler);
         }
         return;
     }
 
     internal static unsafe void ape(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 36L);
-        if (GetEmail((ff*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 36L);
+        if (GetEmail((ff*)root) == null)
         {
-            PanelEmail obj = asj((ew*)((long)__nativeThis + 4L)).EmailPanel;
-            ResetEmail((msclr.er*)s, obj);
-            GetEmail((ff*)s).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnEmailSaveClickHandler);
+            PanelEmail panel = asj((ew*)((long)__nativeThis + 4L)).EmailPanel;
+            ResetEmail((msclr.er*)root, panel);
+            GetEmail((ff*)root).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnEmailSaveClickHandler);
         }
         // This runs on every visit, not only the first. GetValue returns "" when the value is
         // missing but null when the key is missing, and a null shown in a TextBox reads as empty.
         // The stored value has to be a string for the cast to succeed.
-        object result = Registry.GetValue("HKEY_CURRENT_USER\\SOFTWARE\\briroTor\\briroTor Tracking Plus\\Registration", "Email", "");
-        string text = (string)result;
-        GetEmail((ff*)s).TextBoxCurrent.Text = text;
-        GetEmail((ff*)s).TextBoxNew.Text = "";
-        GetEmail((ff*)s).TextBoxPassword.Text = "";
+        string email = (string)Registry.GetValue("HKEY_CURRENT_USER\\SOFTWARE\\briroTor\\briroTor Tracking Plus\\Registration", "Email", "");
+        GetEmail((ff*)root).TextBoxCurrent.Text = email;
+        GetEmail((ff*)root).TextBoxNew.Text = "";
+        GetEmail((ff*)root).TextBoxPassword.Text = "";
         return;
     }
 
     internal static unsafe void apf(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 40L);
-        if (GetPassword((fg*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 40L);
+        if (GetPassword((fg*)root) == null)
         {
-            PanelPassword obj = asj((ew*)((long)__nativeThis + 4L)).PasswordPanel;
-            ResetPassword((msclr.es*)s, obj);
-            GetPassword((fg*)s).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnPasswordSaveClickHandler);
+            PanelPassword panel = asj((ew*)((long)__nativeThis + 4L)).PasswordPanel;
+            ResetPassword((msclr.es*)root, panel);
+            GetPassword((fg*)root).SaveClick += new EventHandler(ase((ev*)((long)__nativeThis + 80L), __nativeThis).OnPasswordSaveClickHandler);
         }
         // The password fields are cleared on every visit, so earlier input is never shown again.
-        GetPassword((fg*)s).TextBoxCurrent.Text = "";
-        GetPassword((fg*)s).TextBoxNew.Text = "";
-        GetPassword((fg*)s).TextBoxConfirm.Text = "";
+        GetPassword((fg*)root).TextBoxCurrent.Text = "";
+        GetPassword((fg*)root).TextBoxNew.Text = "";
+        GetPassword((fg*)root).TextBoxConfirm.Text = "";
         return;
     }
 
     internal static unsafe void apg(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 44L);
-        if (GetInvite((fh*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 44L);
+        if (GetInvite((fh*)root) == null)
         {
-            PanelInvite obj = asj((ew*)((long)__nativeThis + 4L)).InvitePanel;
-            ResetInvite((msclr.et*)s, obj);
-            PanelInvite obj2 = GetInvite((fh*)s);
-            CControlPanel* ptr = (CControlPanel*)((long)__nativeThis + 80L);
-            obj2.SendClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnInviteSendClickHandler);
-            GetInvite((fh*)s).ResetClick += new EventHandler(ase((ev*)ptr, __nativeThis).OnInviteResetClickHandler);
+            PanelInvite panel = asj((ew*)((long)__nativeThis + 4L)).InvitePanel;
+            ResetInvite((msclr.et*)root, panel);
+            PanelInvite stored = GetInvite((fh*)root);
+            CControlPanel* delegateMap = (CControlPanel*)((long)__nativeThis + 80L);
+            stored.SendClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnInviteSendClickHandler);
+            GetInvite((fh*)root).ResetClick += new EventHandler(ase((ev*)delegateMap, __nativeThis).OnInviteResetClickHandler);
             // Runs only after both handlers are attached.
             aqj(__nativeThis);
         }
@@ -652,11 +650,11 @@ internal partial class Module1
 
     internal static unsafe void aph(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        CControlPanel* s = (CControlPanel*)((long)__nativeThis + 48L);
-        if (GetAbout((fi*)s) == null)
+        CControlPanel* root = (CControlPanel*)((long)__nativeThis + 48L);
+        if (GetAbout((fi*)root) == null)
         {
-            PanelAbout obj = asj((ew*)((long)__nativeThis + 4L)).AboutPanel;
-            ResetAbout((msclr.eu*)s, obj);
+            PanelAbout panel = asj((ew*)((long)__nativeThis + 4L)).AboutPanel;
+            ResetAbout((msclr.eu*)root, panel);
             aqr(__nativeThis);
         }
         return;
@@ -667,8 +665,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void api(CControlPanel* e)
     {
-        Form obj = asj((ew*)((long)e + 4L));
-        obj.ShowDialog();
+        asj((ew*)((long)e + 4L)).ShowDialog();
     }
 
     /// <summary>
@@ -678,29 +675,29 @@ internal partial class Module1
     internal static unsafe void apl(CControlPanel* e)
     {
         uint count = air((std.bd*)(*(int*)((long)e + 60L)));
-        uint number = 0u;
+        uint index = 0u;
         if (count > 0)
         {
             do
             {
-                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 60L)), number));
-                if (strlen((sbyte*)num) > 0)
+                UrlBlockStruct* site = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 60L)), index));
+                if (strlen((sbyte*)site) > 0)
                 {
-                    GetBlockSites((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)num));
+                    GetBlockSites((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)site));
                 }
-                number++;
+                index++;
             }
-            while (number < count);
+            while (index < count);
         }
         if (*(int*)((long)e + 68L) == 1)
         {
             count = air((std.bd*)(*(int*)((long)e + 64L)));
-            for (number = 0u; number < count; number++)
+            for (index = 0u; index < count; index++)
             {
-                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 64L)), number));
-                if (strlen((sbyte*)num) > 0)
+                UrlBlockStruct* site = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 64L)), index));
+                if (strlen((sbyte*)site) > 0)
                 {
-                    GetBlockSites((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)num));
+                    GetBlockSites((ex*)((long)e + 8L)).ListBoxBlock.Items.Add(new string((sbyte*)site));
                 }
             }
         }
@@ -712,29 +709,29 @@ internal partial class Module1
     internal static unsafe void apo(CControlPanel* e)
     {
         uint count = air((std.bd*)(*(int*)((long)e + 52L)));
-        uint number = 0u;
+        uint index = 0u;
         if (count > 0)
         {
             do
             {
-                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 52L)), number));
-                if (strlen((sbyte*)num) > 0)
+                UrlBlockStruct* site = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 52L)), index));
+                if (strlen((sbyte*)site) > 0)
                 {
-                    GetAllowSites((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)num));
+                    GetAllowSites((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)site));
                 }
-                number++;
+                index++;
             }
-            while (number < count);
+            while (index < count);
         }
         if (*(int*)((long)e + 68L) == 1)
         {
             count = air((std.bd*)(*(int*)((long)e + 56L)));
-            for (number = 0u; number < count; number++)
+            for (index = 0u; index < count; index++)
             {
-                UrlBlockStruct* num = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 56L)), number));
-                if (strlen((sbyte*)num) > 0)
+                UrlBlockStruct* site = (UrlBlockStruct*)(*(int*)ais((std.bd*)(*(int*)((long)e + 56L)), index));
+                if (strlen((sbyte*)site) > 0)
                 {
-                    GetAllowSites((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)num));
+                    GetAllowSites((ey*)((long)e + 12L)).ListBoxAllow.Items.Add(new string((sbyte*)site));
                 }
             }
         }
@@ -746,43 +743,43 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void app(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        bool flag = true;
-        ez* s = (ez*)((long)__nativeThis + 16L);
-        GetCleanup(s).ListViewCleanup.Items.Clear();
-        GetCleanup(s).DisableButtons();
-        if (GetCleanup(s).CheckBoxIE.Checked == flag)
+        bool selected = true;
+        ez* root = (ez*)((long)__nativeThis + 16L);
+        GetCleanup(root).ListViewCleanup.Items.Clear();
+        GetCleanup(root).DisableButtons();
+        if (GetCleanup(root).CheckBoxIE.Checked == selected)
         {
             aqw(__nativeThis, (CPointerArray*)(*(int*)((long)__nativeThis + 72L)));
             apr(__nativeThis);
-            uint num = GetPointerArraySize((CPointerArray*)(*(int*)((long)__nativeThis + 72L)));
-            if (num == 0)
+            uint count = GetPointerArraySize((CPointerArray*)(*(int*)((long)__nativeThis + 72L)));
+            if (count == 0)
             {
                 // The three cells match the three columns that aqp fills, with the message in the
                 // middle column.
                 string[] items = new string[3] { "", "No IE objects to delete", "" };
-                GetCleanup(s).ListViewCleanup.Items.Add(new ListViewItem(items));
+                GetCleanup(root).ListViewCleanup.Items.Add(new ListViewItem(items));
             }
             else
             {
                 aqp(__nativeThis, (CPointerArray*)(*(int*)((long)__nativeThis + 72L)));
             }
         }
-        if (GetCleanup(s).CheckBoxMozilla.Checked == flag)
+        if (GetCleanup(root).CheckBoxMozilla.Checked == selected)
         {
             aqw(__nativeThis, (CPointerArray*)(*(int*)((long)__nativeThis + 76L)));
             aps(__nativeThis, 0);
-            uint num = GetPointerArraySize((CPointerArray*)(*(int*)((long)__nativeThis + 76L)));
-            if (num == 0)
+            uint count = GetPointerArraySize((CPointerArray*)(*(int*)((long)__nativeThis + 76L)));
+            if (count == 0)
             {
                 string[] items = new string[3] { "", "No Mozilla objects to delete", "" };
-                GetCleanup(s).ListViewCleanup.Items.Add(new ListViewItem(items));
+                GetCleanup(root).ListViewCleanup.Items.Add(new ListViewItem(items));
             }
             else
             {
                 aqp(__nativeThis, (CPointerArray*)(*(int*)((long)__nativeThis + 76L)));
             }
         }
-        GetCleanup(s).EnableButtons();
+        GetCleanup(root).EnableButtons();
     }
 
     /// <summary>
@@ -851,18 +848,18 @@ internal partial class Module1
     {
         string[] items = new string[3];
         ListView listViewCleanup = GetCleanup((ez*)((long)e + 16L)).ListViewCleanup;
-        uint num = GetPointerArraySize(ArrayToLoad);
-        for (uint num2 = 0u; num2 < num; num2++)
+        uint count = GetPointerArraySize(ArrayToLoad);
+        for (uint index = 0u; index < count; index++)
         {
-            CleanupObjectStruct* ptr = (CleanupObjectStruct*)avz(ArrayToLoad, num2);
-            items[0] = new string(bgw((ATL.be*)ptr));
-            items[1] = new string(bgw((ATL.be*)((long)ptr + 4L)));
-            items[2] = new string(bgw((ATL.be*)((long)ptr + 8L)));
+            CleanupObjectStruct* entry = (CleanupObjectStruct*)avz(ArrayToLoad, index);
+            items[0] = new string(bgw((ATL.be*)entry));
+            items[1] = new string(bgw((ATL.be*)((long)entry + 4L)));
+            items[2] = new string(bgw((ATL.be*)((long)entry + 8L)));
             ListViewItem listViewItem = new ListViewItem(items);
             listViewCleanup.Items.Add(listViewItem);
             // Repaints at rows 0, 50, 100 and so on. Long loads then show progress without a
             // repaint for every row.
-            if (num2 % 50 == 0)
+            if (index % 50 == 0)
             {
                 listViewCleanup.Refresh();
             }
@@ -874,18 +871,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void aqw(CControlPanel* e, CPointerArray* ArrayToEmpty)
     {
-        int num = (int)GetPointerArraySize(ArrayToEmpty);
-        for (int i = 0; i < num; i++)
+        int count = (int)GetPointerArraySize(ArrayToEmpty);
+        for (int i = 0; i < count; i++)
         {
-            CleanupObjectStruct* ptr = (CleanupObjectStruct*)avz(ArrayToEmpty, (uint)i);
-            if (ptr != null)
+            CleanupObjectStruct* entry = (CleanupObjectStruct*)avz(ArrayToEmpty, (uint)i);
+            if (entry != null)
             {
-                ahi(ptr, 1u);
+                ahi(entry, 1u);
             }
         }
-        for (int num2 = num - 1; num2 >= 0; num2--)
+        for (int index = count - 1; index >= 0; index--)
         {
-            avy(ArrayToEmpty, (uint)num2);
+            avy(ArrayToEmpty, (uint)index);
         }
     }
 
@@ -990,12 +987,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CControlPanel.delegate_proxy_type ase(ev* e, CControlPanel* pNativeTarget)
     {
-        ev* ptr = (ev*)((long)e + 4L);
-        if (GetDelegate((fj*)ptr) == null)
+        ev* proxyRoot = (ev*)((long)e + 4L);
+        if (GetDelegate((fj*)proxyRoot) == null)
         {
-            SetDelegate((fj*)ptr, new CControlPanel.delegate_proxy_type(pNativeTarget));
+            SetDelegate((fj*)proxyRoot, new CControlPanel.delegate_proxy_type(pNativeTarget));
         }
-        return GetDelegate((fj*)ptr);
+        return GetDelegate((fj*)proxyRoot);
     }
 
     /// <summary>
@@ -1022,8 +1019,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ew* ash(ew* e, CtrlPanel t)
     {
-        IntPtr value = (IntPtr)GCHandle.Alloc(t);
-        *(int*)e = value.ToInt32();
+        *(int*)e = ((IntPtr)GCHandle.Alloc(t)).ToInt32();
         return e;
     }
 
@@ -1033,9 +1029,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void asi(ew* e)
     {
-        IntPtr value = new IntPtr(*(int*)e);
-        GCHandle gCHandle = (GCHandle)value;
-        gCHandle.Free();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
+        handle.Free();
         *(int*)e = 0;
     }
 
@@ -1044,9 +1039,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CtrlPanel asj(ew* e)
     {
-        IntPtr value = new IntPtr(*(int*)e);
-        GCHandle gCHandle = (GCHandle)value;
-        return (CtrlPanel)gCHandle.Target;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
+        return (CtrlPanel)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1069,8 +1063,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ex* asl(ex* e, PanelBlockSites t)
     {
-        IntPtr value = (IntPtr)GCHandle.Alloc(t);
-        *(int*)e = value.ToInt32();
+        *(int*)e = ((IntPtr)GCHandle.Alloc(t)).ToInt32();
         return e;
     }
 }

@@ -322,10 +322,10 @@ internal partial class Module1
         {
             if (asg(e))
             {
-                IDisposable o = asj((ew*)e);
-                if (o != null)
+                IDisposable previous = asj((ew*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -339,10 +339,10 @@ internal partial class Module1
         {
             if (ask(e))
             {
-                IDisposable o = GetBlockSites((ex*)e);
-                if (o != null)
+                IDisposable previous = GetBlockSites((ex*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -356,10 +356,10 @@ internal partial class Module1
         {
             if (HasAllowSites(e))
             {
-                IDisposable o = GetAllowSites((ey*)e);
-                if (o != null)
+                IDisposable previous = GetAllowSites((ey*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -373,10 +373,10 @@ internal partial class Module1
         {
             if (HasCleanup(e))
             {
-                IDisposable o = GetCleanup((ez*)e);
-                if (o != null)
+                IDisposable previous = GetCleanup((ez*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -390,10 +390,10 @@ internal partial class Module1
         {
             if (HasCreate(e))
             {
-                IDisposable o = GetCreate((fa*)e);
-                if (o != null)
+                IDisposable previous = GetCreate((fa*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -407,10 +407,10 @@ internal partial class Module1
         {
             if (HasView(e))
             {
-                IDisposable o = GetView((fb*)e);
-                if (o != null)
+                IDisposable previous = GetView((fb*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -424,10 +424,10 @@ internal partial class Module1
         {
             if (HasOptional(e))
             {
-                IDisposable o = GetOptional((fc*)e);
-                if (o != null)
+                IDisposable previous = GetOptional((fc*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -441,10 +441,10 @@ internal partial class Module1
         {
             if (HasClicks(e))
             {
-                IDisposable o = GetClicks((fe*)e);
-                if (o != null)
+                IDisposable previous = GetClicks((fe*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -458,10 +458,10 @@ internal partial class Module1
         {
             if (HasEmail(e))
             {
-                IDisposable o = GetEmail((ff*)e);
-                if (o != null)
+                IDisposable previous = GetEmail((ff*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -475,10 +475,10 @@ internal partial class Module1
         {
             if (HasPassword(e))
             {
-                IDisposable o = GetPassword((fg*)e);
-                if (o != null)
+                IDisposable previous = GetPassword((fg*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -492,10 +492,10 @@ internal partial class Module1
         {
             if (HasInvite(e))
             {
-                IDisposable o = GetInvite((fh*)e);
-                if (o != null)
+                IDisposable previous = GetInvite((fh*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -509,10 +509,10 @@ internal partial class Module1
         {
             if (HasAbout(e))
             {
-                IDisposable o = GetAbout((fi*)e);
-                if (o != null)
+                IDisposable previous = GetAbout((fi*)e);
+                if (previous != null)
                 {
-                    o.Dispose();
+                    previous.Dispose();
                 }
             }
 
@@ -630,15 +630,15 @@ internal partial class Module1
 
     internal unsafe static int AddMultiString(meStringArray* e, sbyte* buf)
     {
-        sbyte* ptr;
-        int num = 0;
-        ptr = buf;
+        sbyte* current;
+        int offset = 0;
+        current = buf;
         do
         {
-            AddString((CStringArray*)e, ptr);
-            num = (int)strlen(ptr) + num + 1;
-            ptr = buf + num;
-        } while (*ptr != 0);
+            AddString((CStringArray*)e, current);
+            offset = (int)strlen(current) + offset + 1;
+            current = buf + offset;
+        } while (*current != 0);
         return *(int*)((byte*)e + 8);
     }
 

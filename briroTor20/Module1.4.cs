@@ -15,12 +15,12 @@ internal partial class Module1
     {
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
-        CQibbleBasicApp* app = (CQibbleBasicApp*)@new(184);
+        CQibbleBasicApp* application = (CQibbleBasicApp*)@new(184);
         std.bd* allow = ain((std.bd*)@new(16));
         std.bd* allow2 = ain((std.bd*)@new(16));
         std.bd* block = ain((std.bd*)@new(16));
         std.bd* block2 = ain((std.bd*)@new(16));
-        CControlPanel* panel = ConstructControlPanel((CControlPanel*)@new(88), app, allow, allow2, block, block2, 1);
+        CControlPanel* panel = ConstructControlPanel((CControlPanel*)@new(88), application, allow, allow2, block, block2, 1);
         api(panel);
         DeleteControlPanel(panel, 1);
         agx(null, allow);
@@ -31,8 +31,8 @@ internal partial class Module1
         delete(allow2);
         delete(block);
         delete(block2);
-        bgy((ATL.bc*)((byte*)app + 180));
-        delete(app);
+        bgy((ATL.bc*)((byte*)application + 180));
+        delete(application);
     }
 
     /// <summary>
@@ -312,7 +312,7 @@ internal partial class Module1
 
     // Message maps of CAntiStalkwareWindow, CCleanupDisplayDlg, CCleanupDlg and CQibbleBasicApp:
     // no base map and an entry table that ends at once (the handlers are called directly).
-    private static int amvMap, anjMap, aoeMap, awkMap;
+    private static int antiStalkwareWindowMap, cleanupDisplayDlgMap, cleanupDlgMap, appMap;
 
     private static unsafe AFX_MSGMAP* MessageMap(ref int map)
     {
@@ -325,8 +325,8 @@ internal partial class Module1
         return (AFX_MSGMAP*)map;
     }
 
-    internal static unsafe AFX_MSGMAP* amv() => MessageMap(ref amvMap);
-    internal static unsafe AFX_MSGMAP* anj() => MessageMap(ref anjMap);
-    internal static unsafe AFX_MSGMAP* aoe() => MessageMap(ref aoeMap);
-    internal static unsafe AFX_MSGMAP* awk() => MessageMap(ref awkMap);
+    internal static unsafe AFX_MSGMAP* amv() => MessageMap(ref antiStalkwareWindowMap);
+    internal static unsafe AFX_MSGMAP* anj() => MessageMap(ref cleanupDisplayDlgMap);
+    internal static unsafe AFX_MSGMAP* aoe() => MessageMap(ref cleanupDlgMap);
+    internal static unsafe AFX_MSGMAP* awk() => MessageMap(ref appMap);
 }

@@ -75,8 +75,8 @@ internal partial class Module1
             System.Windows.Forms.MessageBox.Show("Please enter the maximum clicks as a whole number.", "briroTor Tracking Plus");
             return;
         }
-        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
-        ShowServiceAnswer(normeFenWS.MC011(AccountHash(__nativeThis), panel.TextBoxAlertName.Text, panel.ComboBoxLanguage.Text, panel.TextBoxKeywords.Text, panel.TextBoxMessage.Text, panel.TextBoxDisplayUrl.Text, panel.TextBoxDestinationUrl.Text, panel.ComboBoxCountry.Text, maxClicks.ToString(), panel.DateTimeStartDate.Value.ToString("yyyy-MM-dd")));
+        WebReference.normeFenWS service = new WebReference.normeFenWS();
+        ShowServiceAnswer(service.MC011(AccountHash(__nativeThis), panel.TextBoxAlertName.Text, panel.ComboBoxLanguage.Text, panel.TextBoxKeywords.Text, panel.TextBoxMessage.Text, panel.TextBoxDisplayUrl.Text, panel.TextBoxDestinationUrl.Text, panel.ComboBoxCountry.Text, maxClicks.ToString(), panel.DateTimeStartDate.Value.ToString("yyyy-MM-dd")));
     }
 
     internal static unsafe void apy(CControlPanel* __nativeThis)
@@ -85,8 +85,8 @@ internal partial class Module1
         // the row's Tag. A refusal's reason is shown as a row of its own.
         ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
         list.Items.Clear();
-        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
-        string[] fields = normeFenWS.MC012(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
+        WebReference.normeFenWS service = new WebReference.normeFenWS();
+        string[] fields = service.MC012(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
         if (fields[0].ToUpper() != "SUCCESS")
         {
             list.Items.Add(new ListViewItem(new string[3] { fields.Length > 1 ? fields[1] : fields[0], "", "" }));
@@ -191,8 +191,8 @@ internal partial class Module1
     internal static unsafe void apz(CControlPanel* __nativeThis)
     {
         // The answer is "SUCCESS^balance", or "FAILURE^reason": either way the second field is shown.
-        WebReference.normeFenWS normeFenWS = new WebReference.normeFenWS();
-        string[] fields = normeFenWS.MC016(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
+        WebReference.normeFenWS service = new WebReference.normeFenWS();
+        string[] fields = service.MC016(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
         GetClicks((fe*)((long)__nativeThis + 32L)).LabelBalance.Text = fields.Length > 1 ? fields[1] : fields[0];
     }
 

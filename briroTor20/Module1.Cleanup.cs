@@ -44,10 +44,10 @@ internal partial class Module1
 
     /// <summary>
     /// The cookies.txt of each Firefox and Navigator profile: one object per cookie line (its domain
-    /// and path, the line's size). With delete set the cookie lines leave the file; comment lines
-    /// ('#') and blank lines stay.
+    /// and path, the line's size). With deleteCookies set the cookie lines leave the file;
+    /// comment lines ('#') and blank lines stay.
     /// </summary>
-    internal static unsafe void aps(CControlPanel* __nativeThis, int delete)
+    internal static unsafe void aps(CControlPanel* __nativeThis, int deleteCookies)
     {
         CPointerArray* array = (CPointerArray*)(*(int*)((byte*)__nativeThis + 76));
         string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
@@ -77,7 +77,7 @@ internal partial class Module1
                     string[] fields = line.Split('\t');
                     AddCleanupObject(array, "Cookie", fields[0] + (fields.Length > 2 ? fields[2] : ""), line.Length.ToString());
                 }
-                if (delete != 0)
+                if (deleteCookies != 0)
                 {
                     File.WriteAllLines(file, kept.ToArray());
                 }

@@ -21,14 +21,14 @@ internal partial class Module1
 	internal static bool aeg()
 	{
 		bool result;
-		// 4294967295 is 0xFFFFFFFF, i.e. -1 as unsigned.
-		if (__native_dllmain_reason == 4294967295u)
+		// uint.MaxValue is 0xFFFFFFFF, i.e. -1 as unsigned.
+		if (__native_dllmain_reason == uint.MaxValue)
 		{
 			result = true;
 		}
 		else
 		{
-			if (__native_vcclrit_reason != 4294967295u)
+			if (__native_vcclrit_reason != uint.MaxValue)
 			{
 				result = true;
 			}
@@ -42,7 +42,7 @@ internal partial class Module1
 
 	internal unsafe static int aeh(void* cookie)
 	{
-		GC.KeepAlive(2147483647);
+		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
@@ -132,9 +132,9 @@ internal partial class Module1
 			if (Interlocked.Exchange(ref gx, 1) == 0)
 			{
 				// Whichever caller takes hs to zero runs afc.
-				bool cond = Interlocked.Decrement(ref hs) == 0;
+				bool lastDomain = Interlocked.Decrement(ref hs) == 0;
 				_app_exit_callback();
-				if (cond)
+				if (lastDomain)
 				{
 					afc();
 				}
@@ -148,9 +148,9 @@ internal partial class Module1
 	{
 		try
 		{
-			bool cond = Interlocked.Decrement(ref hs) == 0;
+			bool lastDomain = Interlocked.Decrement(ref hs) == 0;
 			afa();
-			if (cond)
+			if (lastDomain)
 			{
 				afc();
 			}
@@ -279,8 +279,8 @@ internal partial class Module1
 		{
 			// 128 bytes is 32 slots of 4-byte pointers, matching the count of 32. Begin equal to
 			// end means the list is empty.
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			ic = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			IntPtr exitList = Marshal.AllocHGlobal(128);
+			ic = (delegate*<void>*)_encode_pointer(exitList.ToPointer());
 			id = ic;
 			ib = 32u;
 			result = 1;
@@ -298,8 +298,8 @@ internal partial class Module1
 	{
 		if (aft())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			IntPtr exitList = Marshal.AllocHGlobal(128);
+			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(exitList.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
@@ -309,11 +309,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static ValueType afw(b.i* handle)
 	{
-		uint num = (uint)(*(int*)handle);
-		if (num != 0u)
+		uint handleValue = (uint)(*(int*)handle);
+		if (handleValue != 0u)
 		{
 			// A stored 0 means no handle, and the result is null.
-			return (ValueType)GCHandle.FromIntPtr(new IntPtr(num)).Target;
+			return (ValueType)GCHandle.FromIntPtr(new IntPtr(handleValue)).Target;
 		}
 		return null;
 	}
@@ -338,26 +338,26 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int agd(UrlBlockStruct* Struct1, UrlBlockStruct* Struct2)
 	{
-		CPointerArray* ptr = (CPointerArray*)(*(int*)((byte*)Struct1 + 1076));
-		CPointerArray* ptr2 = (CPointerArray*)(*(int*)((byte*)Struct2 + 1076));
-		uint num = GetPointerArraySize(ptr);
-		uint num2 = GetPointerArraySize(ptr2);
-		for (uint num3 = 0u;; num3 += 1)
+		CPointerArray* firstArray = (CPointerArray*)(*(int*)((byte*)Struct1 + 1076));
+		CPointerArray* secondArray = (CPointerArray*)(*(int*)((byte*)Struct2 + 1076));
+		uint firstCount = GetPointerArraySize(firstArray);
+		uint secondCount = GetPointerArraySize(secondArray);
+		for (uint index = 0u;; index += 1)
 		{
-			if (num3 >= num2)
+			if (index >= secondCount)
 			{
 				return 0;
 			}
-			if (num3 >= num)
+			if (index >= firstCount)
 			{
 				break;
 			}
-			void* ptr3 = avz(ptr, num3);
-			void* rhs = avz(ptr2, num3);
-			int num4 = bhb((std.bb*)ptr3, (std.bb*)rhs);
-			if (num4 != 0)
+			void* lhs = avz(firstArray, index);
+			void* rhs = avz(secondArray, index);
+			int comparison = bhb((std.bb*)lhs, (std.bb*)rhs);
+			if (comparison != 0)
 			{
-				return num4;
+				return comparison;
 			}
 		}
 		return -1;
@@ -365,11 +365,11 @@ internal partial class Module1
 
 	internal unsafe static uint agl(void* Param)
 	{
-		void* ptr = (byte*)Param + 160;
-		ajm((bq*)ptr).ShowDialog();
+		void* windowRoot = (byte*)Param + 160;
+		ajm((bq*)windowRoot).ShowDialog();
 		// Setting null disposes the window once the modal dialog closes and leaves the handle
 		// empty.
-		akb((msclr.bk*)ptr, null);
+		akb((msclr.bk*)windowRoot, null);
 		return 0u;
 	}
 
@@ -403,15 +403,15 @@ internal partial class Module1
 
 	internal unsafe static void agx(CAntiStalkware* self, std.bd* Vector)
 	{
-		uint num = air(Vector);
-		for (uint num2 = 0u; num2 < num; num2 += 1)
+		uint count = air(Vector);
+		for (uint index = 0u; index < count; index += 1)
 		{
-			UrlBlockStruct* ptr = (UrlBlockStruct*)(*(int*)ais(Vector, num2));
+			UrlBlockStruct* block = (UrlBlockStruct*)(*(int*)ais(Vector, index));
 			// Null entries are skipped. Each other entry is cleaned up and freed before the
 			// vector's own storage is released.
-			if (ptr != null)
+			if (block != null)
 			{
-				agy(ptr, 1u);
+				agy(block, 1u);
 			}
 		}
 		aiv(Vector);
@@ -453,9 +453,9 @@ internal partial class Module1
 	{
 		// Offset 16 of a 32-bit OVERLAPPED is hEvent, which a completion routine does not use.
 		// Here it carries the owning object.
-		CAntiStalkware* ptr = (CAntiStalkware*)(*(int*)((byte*)lpOverlapped + 16));
-		*(int*)((byte*)ptr + 192) = 0;
-		ahm(ptr, 0);
+		CAntiStalkware* owner = (CAntiStalkware*)(*(int*)((byte*)lpOverlapped + 16));
+		*(int*)((byte*)owner + 192) = 0;
+		ahm(owner, 0);
 	}
 
 	/// <summary>
@@ -469,8 +469,8 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		sbyte* ptr = null;
-		sbyte* ptr2 = null;
+		sbyte* resumeWild = null;
+		sbyte* resumeString = null;
 		// Everything before the first '*' must match position by position, since there is nothing
 		// to fall back to yet.
 		while (*@string != 0 && *wild != 42)
@@ -484,8 +484,8 @@ internal partial class Module1
 		}
 		while (*@string != 0)
 		{
-			sbyte b2 = *wild;
-			if (b2 == 42)
+			sbyte wildByte = *wild;
+			if (wildByte == 42)
 			{
 				wild += 1;
 				if (*wild == 0)
@@ -495,10 +495,10 @@ internal partial class Module1
 				// This remembers where to resume: the pattern just after the star, and the text
 				// one byte further on. For "a*c" against "abc", 'c' fails on 'b', then retries on
 				// "c" and matches.
-				ptr = wild;
-				ptr2 = @string + 1;
+				resumeWild = wild;
+				resumeString = @string + 1;
 			}
-			else if (b2 == *@string || b2 == 63)
+			else if (wildByte == *@string || wildByte == 63)
 			{
 				wild += 1;
 				@string += 1;
@@ -508,9 +508,9 @@ internal partial class Module1
 				// On a mismatch the star takes one more byte and the pattern restarts. The star
 				// branch above has always run first, because the loop before only stops early at a
 				// '*'.
-				wild = ptr;
-				@string = ptr2;
-				ptr2 += 1;
+				wild = resumeWild;
+				@string = resumeString;
+				resumeString += 1;
 			}
 		}
 		// Trailing stars match empty text, so "ab*" matches "ab".
@@ -554,15 +554,15 @@ internal partial class Module1
 	{
 		// Vector layout: begin at +4, last used at +8, end of storage at +12. The count is (last -
 		// begin) / 4. For example, begin 0x1000 and last 0x100C give 3. A null begin gives 0.
-		uint num = (uint)(*(int*)((byte*)vector + 4));
+		uint begin = (uint)(*(int*)((byte*)vector + 4));
 		uint result;
-		if (num == 0u)
+		if (begin == 0u)
 		{
 			result = 0u;
 		}
 		else
 		{
-			result = (uint)((*(int*)((byte*)vector + 8) - (int)num) >> 2);
+			result = (uint)((*(int*)((byte*)vector + 8) - (int)begin) >> 2);
 		}
 		return result;
 	}
@@ -652,15 +652,15 @@ internal partial class Module1
 
 	internal unsafe static uint air(std.bd* vector)
 	{
-		uint num = (uint)(*(int*)((byte*)vector + 4));
+		uint begin = (uint)(*(int*)((byte*)vector + 4));
 		uint result;
-		if (num == 0u)
+		if (begin == 0u)
 		{
 			result = 0u;
 		}
 		else
 		{
-			result = (uint)((*(int*)((byte*)vector + 8) - (int)num) >> 2);
+			result = (uint)((*(int*)((byte*)vector + 8) - (int)begin) >> 2);
 		}
 		return result;
 	}
@@ -676,29 +676,29 @@ internal partial class Module1
 
 	internal unsafe static CAntiStalkware.delegate_proxy_type aiy(msclr.delegate_map.@internal.bl* delegateMap, CAntiStalkware* pNativeTarget)
 	{
-		br* ptr = (br*)((byte*)delegateMap + 4);
-		CAntiStalkware.delegate_proxy_type delegate_proxy_type = ajw(ptr);
+		br* proxyRoot = (br*)((byte*)delegateMap + 4);
+		CAntiStalkware.delegate_proxy_type proxy = ajw(proxyRoot);
 		CAntiStalkware.delegate_proxy_type result;
 		// The proxy is created on first use and cached in the handle, so every later call returns
 		// the same delegate.
-		if (delegate_proxy_type == null)
+		if (proxy == null)
 		{
-			ajv(ptr, new CAntiStalkware.delegate_proxy_type(pNativeTarget));
-			result = ajw(ptr);
+			ajv(proxyRoot, new CAntiStalkware.delegate_proxy_type(pNativeTarget));
+			result = ajw(proxyRoot);
 		}
 		else
 		{
-			result = delegate_proxy_type;
+			result = proxy;
 		}
 		return result;
 	}
 
 	internal unsafe static void aja(std.bh* vector)
 	{
-		uint num = (uint)(*(int*)((byte*)vector + 4));
-		if (num != 0u)
+		uint begin = (uint)(*(int*)((byte*)vector + 4));
+		if (begin != 0u)
 		{
-			delete((void*)num);
+			delete((void*)begin);
 		}
 		*(int*)((byte*)vector + 4) = 0;
 		*(int*)((byte*)vector + 8) = 0;
@@ -791,16 +791,16 @@ internal partial class Module1
 
 	internal unsafe static uint ajn(std.bd* vector)
 	{
-		uint num = (uint)(*(int*)((byte*)vector + 4));
+		uint begin = (uint)(*(int*)((byte*)vector + 4));
 		uint result;
-		if (num == 0u)
+		if (begin == 0u)
 		{
 			result = 0u;
 		}
 		else
 		{
 			// Capacity, measured to the end of storage rather than to the last used slot.
-			result = (uint)((*(int*)((byte*)vector + 12) - (int)num) >> 2);
+			result = (uint)((*(int*)((byte*)vector + 12) - (int)begin) >> 2);
 		}
 		return result;
 	}
@@ -825,10 +825,10 @@ internal partial class Module1
 			{
 				akc();
 			}
-			UrlBlockStruct** ptr = aku(_Capacity, null);
-			*(int*)((byte*)vector + 4) = (int)ptr;
-			*(int*)((byte*)vector + 8) = (int)ptr;
-			*(int*)((byte*)vector + 12) = (int)_Capacity * 4 + (int)ptr;
+			UrlBlockStruct** storage = aku(_Capacity, null);
+			*(int*)((byte*)vector + 4) = (int)storage;
+			*(int*)((byte*)vector + 8) = (int)storage;
+			*(int*)((byte*)vector + 12) = (int)_Capacity * 4 + (int)storage;
 			result = true;
 		}
 		return result;
@@ -836,10 +836,10 @@ internal partial class Module1
 
 	internal unsafe static void ajq(std.bd* vector)
 	{
-		uint num = (uint)(*(int*)((byte*)vector + 4));
-		if (num != 0u)
+		uint begin = (uint)(*(int*)((byte*)vector + 4));
+		if (begin != 0u)
 		{
-			delete((void*)num);
+			delete((void*)begin);
 		}
 		*(int*)((byte*)vector + 4) = 0;
 		*(int*)((byte*)vector + 8) = 0;
@@ -892,7 +892,7 @@ internal partial class Module1
 		return (CAntiStalkware.delegate_proxy_type)gchandle.Target;
 	}
 
-	internal unsafe static void ajy(std.bv* allocator, CRegEntry** _Ptr, uint __unnamed001)
+	internal unsafe static void ajy(std.bv* allocator, CRegEntry** _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
@@ -947,7 +947,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void akd(std.bm* allocator, UrlBlockStruct** _Ptr, uint __unnamed001)
+	internal unsafe static void akd(std.bm* allocator, UrlBlockStruct** _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
@@ -968,9 +968,9 @@ internal partial class Module1
 
 	internal unsafe static int akf(std.bs* iterator, std.bs* _Right)
 	{
-		uint num = (uint)(*(int*)iterator);
+		uint container = (uint)(*(int*)iterator);
 		// Both iterators must belong to the same container.
-		if (num == 0u || (int)num != *(int*)_Right)
+		if (container == 0u || (int)container != *(int*)_Right)
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -1014,8 +1014,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool akm(std.bs* iterator, std.bs* _Right)
 	{
-		uint num = (uint)(*(int*)iterator);
-		if (num == 0u || (int)num != *(int*)_Right)
+		uint container = (uint)(*(int*)iterator);
+		if (container == 0u || (int)container != *(int*)_Right)
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -1029,19 +1029,19 @@ internal partial class Module1
 
 	internal unsafe static void aks(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Val)
 	{
-		UrlBlockStruct** ptr = _First;
+		UrlBlockStruct** slot = _First;
 		if (_First != _Last)
 		{
 			do
 			{
-				*ptr = *_Val;
-				ptr += 1;
+				*slot = *_Val;
+				slot += 1;
 			}
-			while (ptr != _Last);
+			while (slot != _Last);
 		}
 	}
 
-	internal unsafe static void akv(sbyte* _First, sbyte* _Last, std.random_access_iterator_tag __unnamed002)
+	internal unsafe static void akv(sbyte* _First, sbyte* _Last, std.random_access_iterator_tag tag)
 	{
 		if (_First < _Last)
 		{
@@ -1050,26 +1050,26 @@ internal partial class Module1
 				// The pointers swap inward until they meet. With odd lengths the middle byte stays
 				// put, so "abc" becomes "cba".
 				_Last -= 1 / sizeof(sbyte);
-				sbyte b = *_First;
+				sbyte saved = *_First;
 				*_First = *_Last;
-				*_Last = b;
+				*_Last = saved;
 				_First += 1 / sizeof(sbyte);
 			}
 			while (_First < _Last);
 		}
 	}
 
-	internal unsafe static UrlBlockStruct** akx(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+	internal unsafe static UrlBlockStruct** akx(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag iteratorTag, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag checkedTag)
 	{
-		int num = (int)(((long)_Last - (long)_First) >> 2);
-		int num2 = num * 4;
-		UrlBlockStruct** ptr = (UrlBlockStruct**)((byte*)_Dest + num2);
-		if (num > 0)
+		int count = (int)(((long)_Last - (long)_First) >> 2);
+		int byteCount = count * 4;
+		UrlBlockStruct** destEnd = (UrlBlockStruct**)((byte*)_Dest + byteCount);
+		if (count > 0)
 		{
 			// memmove_s tolerates overlapping source and destination. The end pointer is returned
 			// even when nothing is moved.
-			memmove_s(_Dest, (uint)num2, _First, (uint)num2);
+			memmove_s(_Dest, (uint)byteCount, _First, (uint)byteCount);
 		}
-		return ptr;
+		return destEnd;
 	}
 }

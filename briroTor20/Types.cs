@@ -1,6 +1,6 @@
 using System;
 
-// Native types of the program that Module1 only points at: their fields are read by offset (GAPS.md).
+// Native types of the program that Module1 only points at: their fields are read by offset.
 internal struct UrlBlockStruct { }
 internal struct CleanupObjectStruct { }
 internal struct CAntiStalkwareWindow { }

@@ -483,10 +483,9 @@ namespace quaneLor
             //the edge distance to the right is a constant 10 pixels
             const int RightEdgeDistance = 10;
 
-            int width = -RightEdgeDistance - NewPanelLocation.X;
             // The client width leaves the borders out. For example, 621 - 10 - 156 gives a panel
             // width of 455.
-            NewPanelSize.Width = this.ClientSize.Width + width;
+            NewPanelSize.Width = this.ClientSize.Width - RightEdgeDistance - NewPanelLocation.X;
 
             Panel.Size = NewPanelSize;
 

@@ -34,7 +34,7 @@ namespace msclr
     namespace delegate_map.@internal { internal struct bl { } }
 }
 
-// gcroot slots: one 4-byte GCHandle value each.
+// gcroot slots: one 4-byte GCHandle value each, but for the delegate map's proxy factory, whose gcroot is at +4.
 internal struct bo { } internal struct bp { } internal struct bq { } internal struct br { }
 internal struct ev { } internal struct ew { } internal struct ex { } internal struct ey { }
 internal struct ez { } internal struct fa { } internal struct fb { } internal struct fc { }
@@ -67,9 +67,9 @@ internal unsafe partial class Module1
     // CStringT::Trim: drops white space at both ends, in place.
     internal static ATL.bc* blr(ATL.bc* str)
     {
-        string s = new string(bgw((ATL.be*)str));
-        string t = s.Trim();
-        if (t.Length != s.Length) CStringSet(str, t);
+        string text = new string(bgw((ATL.be*)str));
+        string trimmed = text.Trim();
+        if (trimmed.Length != text.Length) CStringSet(str, trimmed);
         return str;
     }
 
@@ -108,7 +108,7 @@ internal unsafe partial class Module1
         *(int*)str = 0;
     }
 
-    // vector: allocator<T*>::allocate, uninitialized copy, length error, ~vector
+    // vector: allocator<T*>::allocate, uninitialized copy, length error, release of the storage (as ~vector)
     internal static UrlBlockStruct** aku(uint count, void* hint) => (UrlBlockStruct**)@new(count * 4);
 
     internal static UrlBlockStruct** alj(UrlBlockStruct** first, UrlBlockStruct** last, UrlBlockStruct** dest, std.bm* al)

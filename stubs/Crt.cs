@@ -27,43 +27,43 @@ internal unsafe partial class Module1
     private static void* HeapAlloc(uint size)
     {
         if (size > 0x40000000u) return null;
-        int c = 4;
-        while ((1u << c) < size + 8u) c++;
+        int sizeClass = 4;
+        while ((1u << sizeClass) < size + 8u) sizeClass++;
         lock (heapFree)
         {
-            byte* b = (byte*)heapFree[c];
-            if (b != null)
+            byte* block = (byte*)heapFree[sizeClass];
+            if (block != null)
             {
-                heapFree[c] = *(int*)(b + 4);
-                for (int i = 4; i < 1 << c; i++) b[i] = 0;
+                heapFree[sizeClass] = *(int*)(block + 4);
+                for (int i = 4; i < 1 << sizeClass; i++) block[i] = 0;
             }
             else
             {
-                if (heapNext + (1L << c) > heapEnd)
+                if (heapNext + (1L << sizeClass) > heapEnd)
                 {
-                    long len = Math.Max(1L << 26, 1L << c);
+                    long len = Math.Max(1L << 26, 1L << sizeClass);
                     // PROT_READ|PROT_WRITE, MAP_PRIVATE|MAP_ANONYMOUS|MAP_32BIT|MAP_NORESERVE
-                    long r = (long)mmap(IntPtr.Zero, (UIntPtr)(ulong)len, 3, 0x02 | 0x20 | 0x40 | 0x4000, -1, IntPtr.Zero);
-                    if (r == -1 || r + len > int.MaxValue) return null;
-                    heapNext = r;
-                    heapEnd = r + len;
+                    long region = (long)mmap(IntPtr.Zero, (UIntPtr)(ulong)len, 3, 0x02 | 0x20 | 0x40 | 0x4000, -1, IntPtr.Zero);
+                    if (region == -1 || region + len > int.MaxValue) return null;
+                    heapNext = region;
+                    heapEnd = region + len;
                 }
-                b = (byte*)heapNext;
-                heapNext += 1L << c;
+                block = (byte*)heapNext;
+                heapNext += 1L << sizeClass;
             }
-            *(int*)b = c;
-            return b + 8;
+            *(int*)block = sizeClass;
+            return block + 8;
         }
     }
 
     private static void HeapFree(void* p)
     {
         if (p == null) return;
-        byte* b = (byte*)p - 8;
+        byte* block = (byte*)p - 8;
         lock (heapFree)
         {
-            *(int*)(b + 4) = heapFree[*(int*)b];
-            heapFree[*(int*)b] = (int)b;
+            *(int*)(block + 4) = heapFree[*(int*)block];
+            heapFree[*(int*)block] = (int)block;
         }
     }
 

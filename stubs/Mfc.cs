@@ -72,17 +72,17 @@ internal unsafe partial class Module1
 
     private static ATL.bc* SetAtGrow(CStringArray* e, int nIndex)
     {
-        int* a = (int*)e;
-        if (nIndex >= a[3])
+        int* fields = (int*)e;
+        if (nIndex >= fields[3])
         {
-            int size = Math.Max(nIndex + 1, a[3] * 2);
+            int size = Math.Max(nIndex + 1, fields[3] * 2);
             int data = (int)@new((uint)size * 4);
-            memmove((void*)data, (void*)a[1], (uint)a[2] * 4);
-            delete((void*)a[1]);
-            a[1] = data;
-            a[3] = size;
+            memmove((void*)data, (void*)fields[1], (uint)fields[2] * 4);
+            delete((void*)fields[1]);
+            fields[1] = data;
+            fields[3] = size;
         }
-        if (nIndex >= a[2]) a[2] = nIndex + 1;
-        return (ATL.bc*)(a[1] + nIndex * 4);
+        if (nIndex >= fields[2]) fields[2] = nIndex + 1;
+        return (ATL.bc*)(fields[1] + nIndex * 4);
     }
 }

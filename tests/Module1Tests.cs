@@ -11,22 +11,22 @@ public unsafe class Module1Tests
     [Fact]
     public void GcrootAtPlus4ReadsBackWhilePlus8HoldsAnother()
     {
-        byte* e = (byte*)Module1.@new(12);
+        byte* host = (byte*)Module1.@new(12);
         using (CtrlPanel form = new CtrlPanel())
         using (PanelBlockSites block = new PanelBlockSites())
         {
-            Module1.ara((msclr.ej*)(e + 4), form);
-            Module1.ard((msclr.ek*)(e + 8), block);
-            Assert.Same(form, Module1.asj((ew*)(e + 4)));
-            Assert.Same(block, Module1.GetBlockSites((ex*)(e + 8)));
-            Module1.asi((ew*)(e + 4));
-            Module1.FreeBlockSitesRoot((ex*)(e + 8));
+            Module1.ara((msclr.ej*)(host + 4), form);
+            Module1.ard((msclr.ek*)(host + 8), block);
+            Assert.Same(form, Module1.asj((ew*)(host + 4)));
+            Assert.Same(block, Module1.GetBlockSites((ex*)(host + 8)));
+            Module1.asi((ew*)(host + 4));
+            Module1.FreeBlockSitesRoot((ex*)(host + 8));
         }
-        Module1.delete(e);
+        Module1.delete(host);
     }
 
     [Fact]
-    public void AqwEmptiesAnArrayOfCleanupObjects()
+    public void EmptyingAnArrayOfCleanupObjectsRemovesThemAll()
     {
         CPointerArray* array = Module1.ConstructPointerArray((CPointerArray*)Module1.@new(40), 2, 2);
         for (int i = 0; i < 3; i++)
@@ -42,7 +42,7 @@ public unsafe class Module1Tests
     }
 
     [Fact]
-    public void AgdGivesMinusOneWhenTheFirstListRunsOutFirst()
+    public void SiteComparisonGivesMinusOneWhenTheFirstListRunsOutFirst()
     {
         UrlBlockStruct* a = (UrlBlockStruct*)Module1.@new(1080), b = (UrlBlockStruct*)Module1.@new(1080);
         *(int*)((byte*)a + 1076) = (int)Module1.ConstructPointerArray((CPointerArray*)Module1.@new(40), 2, 2);
@@ -81,8 +81,8 @@ public unsafe class Module1Tests
     {
         CQibbleBasicApp* app = (CQibbleBasicApp*)Module1.@new(184);
         std.bd* list = Module1.ain((std.bd*)Module1.@new(16));
-        CControlPanel* e = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), app, list, list, list, list, 1);
-        CtrlPanel form = Module1.asj((ew*)((byte*)e + 4));
+        CControlPanel* host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), app, list, list, list, list, 1);
+        CtrlPanel form = Module1.asj((ew*)((byte*)host + 4));
         form.Show();
         string[] names = { "Block", "Allow", "Cleanup", "Create", "View", "Optional", "Click", "Email", "Password", "Invite", "About" };
         object[] bound = new object[names.Length];
@@ -93,7 +93,7 @@ public unsafe class Module1Tests
             {
                 form.SelectPanel(names[i]);
                 // The slot at +8 + 4i holds the panel now on show, the same one on every visit.
-                Control panel = (Control)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)e + 8 + 4 * i))).Target;
+                Control panel = (Control)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)host + 8 + 4 * i))).Target;
                 Assert.True(panel.Visible && panel.Parent == form, names[i]);
                 if (round == 0)
                 {
@@ -107,7 +107,7 @@ public unsafe class Module1Tests
         Assert.Equal(2, handlers[0]);
         Assert.Equal("2.0.0.0", form.AboutPanel.LabelVersion.Text);
         form.Close();
-        Module1.DeleteControlPanel(e, 1);
+        Module1.DeleteControlPanel(host, 1);
         Module1.delete(list);
         Module1.delete(app);
     }

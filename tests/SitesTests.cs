@@ -15,26 +15,26 @@ public unsafe class SitesTests
     {
         for (int i = 0; i < 4; i++)
             if (lists[i] == null) lists[i] = Module1.ain((std.bd*)Module1.@new(16));
-        CControlPanel* e = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), app, lists[0], lists[1], lists[2], lists[3], 1);
-        form = Module1.asj((ew*)((byte*)e + 4));
+        CControlPanel* host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), app, lists[0], lists[1], lists[2], lists[3], 1);
+        form = Module1.asj((ew*)((byte*)host + 4));
         form.Show();
         form.SelectPanel(name);
         panel = name == "Block" ? form.BlockSitesPanel : form.AllowSitesPanel;
         box = (ListBox)panel.Controls[name == "Block" ? "listBoxBlock" : "listBoxAllow"];
-        return e;
+        return host;
     }
 
-    void Unbind(CControlPanel* e, CtrlPanel form)
+    void Unbind(CControlPanel* host, CtrlPanel form)
     {
         form.Close();
-        Module1.DeleteControlPanel(e, 1);
+        Module1.DeleteControlPanel(host, 1);
     }
 
-    static string[] Native(std.bd* v)
+    static string[] Native(std.bd* list)
     {
-        var s = new List<string>();
-        for (uint i = 0; i < Module1.air(v); i++) s.Add(new string((sbyte*)*(int*)Module1.ais(v, i)));
-        return s.ToArray();
+        var sites = new List<string>();
+        for (uint i = 0; i < Module1.air(list); i++) sites.Add(new string((sbyte*)*(int*)Module1.ais(list, i)));
+        return sites.ToArray();
     }
 
     [Theory]
@@ -46,7 +46,7 @@ public unsafe class SitesTests
         UrlBlockStruct* old = (UrlBlockStruct*)Module1.@new(1080);
         *(int*)old = 0x646c6f; // "old": a site of the second list
         Module1.PushSite(lists[first + 1], old);
-        CControlPanel* e = Bind(name, out CtrlPanel form, out Control panel, out ListBox box);
+        CControlPanel* host = Bind(name, out CtrlPanel form, out Control panel, out ListBox box);
         TextBox text = (TextBox)panel.Controls["textBoxSite"];
         foreach (string site in new[] { "a.example.com", "b.example.com" })
         {
@@ -62,11 +62,11 @@ public unsafe class SitesTests
         Assert.Equal(new[] { "b.example.com" }, box.Items.Cast<string>());
         Assert.Equal(new[] { "b.example.com" }, Native(lists[first]));
         Assert.Empty(Native(lists[first + 1]));
-        Unbind(e, form);
+        Unbind(host, form);
         // A panel bound again in the same run shows the same list.
-        e = Bind(name, out form, out panel, out box);
+        host = Bind(name, out form, out panel, out box);
         Assert.Equal(new[] { "b.example.com" }, box.Items.Cast<string>());
-        Unbind(e, form);
+        Unbind(host, form);
     }
 
     [Fact]
@@ -74,13 +74,13 @@ public unsafe class SitesTests
     {
         foreach (string name in new[] { "Block", "Allow" })
         {
-            CControlPanel* e = Bind(name, out CtrlPanel form, out Control panel, out ListBox box);
+            CControlPanel* host = Bind(name, out CtrlPanel form, out Control panel, out ListBox box);
             ((TextBox)panel.Controls["textBoxSite"]).Text = " ";
             Assert.Contains("Please enter a site to " + name.ToLower() + ".", Ui.Press(panel, "buttonAdd"));
             Assert.Contains("Please select a site to remove.", Ui.Press(panel, "buttonRemove"));
             Assert.Empty(box.Items);
             for (int i = 0; i < 4; i++) Assert.Empty(Native(lists[i]));
-            Unbind(e, form);
+            Unbind(host, form);
         }
     }
 }
