@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-// The account handlers: Create (apu fills the panel), Manage (apy fills it), Optional Data,
-// Click Balance (apz fills it), Email, Password and Invite (aqj, once both are attached).
+// The account handlers: Create (FillCreatePanel fills the panel), Manage (LoadAlerts fills it), Optional Data,
+// Click Balance (LoadClickBalance fills it), Email, Password and Invite (ClearInviteFields, once both are attached).
 internal partial class Module1
 {
     /// <summary>
@@ -10,7 +10,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe string AccountHash(CControlPanel* e)
     {
-        return new string(bgw((ATL.be*)(*(int*)e + 180)));
+        return new string(CStringGetString((ATL.CSimpleString*)(*(int*)e + 180)));
     }
 
     /// <summary>
@@ -37,9 +37,9 @@ internal partial class Module1
         return fields;
     }
 
-    internal static unsafe void apu(CControlPanel* __nativeThis)
+    internal static unsafe void FillCreatePanel(CControlPanel* __nativeThis)
     {
-        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        quaneLor.PanelCreate panel = GetCreate((gcroot_PanelCreate*)((long)__nativeThis + 20L));
         panel.ComboBoxLanguage.Items.AddRange(new object[6] { "English", "French", "German", "Italian", "Portuguese", "Spanish" });
         panel.ComboBoxLanguage.SelectedIndex = 0;
         panel.ComboBoxCountry.Items.AddRange(new object[7] { "United States", "Canada", "United Kingdom", "Australia", "France", "Germany", "Spain" });
@@ -52,7 +52,7 @@ internal partial class Module1
 
     internal static unsafe void OnCreateTestClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        quaneLor.PanelCreate panel = GetCreate((gcroot_PanelCreate*)((long)__nativeThis + 20L));
         using (quaneLor.AlertWindow window = new quaneLor.AlertWindow())
         {
             window.LabelAlertName.Text = panel.TextBoxAlertName.Text;
@@ -64,7 +64,7 @@ internal partial class Module1
 
     internal static unsafe void OnCreateCreateClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelCreate panel = GetCreate((fa*)((long)__nativeThis + 20L));
+        quaneLor.PanelCreate panel = GetCreate((gcroot_PanelCreate*)((long)__nativeThis + 20L));
         if (!FieldGiven(panel.TextBoxAlertName, "alert name") || !FieldGiven(panel.TextBoxKeywords, "keywords") || !FieldGiven(panel.TextBoxMessage, "message") || !FieldGiven(panel.TextBoxDisplayUrl, "display URL") || !FieldGiven(panel.TextBoxDestinationUrl, "destination URL"))
         {
             return;
@@ -79,11 +79,11 @@ internal partial class Module1
         ShowServiceAnswer(service.MC011(AccountHash(__nativeThis), panel.TextBoxAlertName.Text, panel.ComboBoxLanguage.Text, panel.TextBoxKeywords.Text, panel.TextBoxMessage.Text, panel.TextBoxDisplayUrl.Text, panel.TextBoxDestinationUrl.Text, panel.ComboBoxCountry.Text, maxClicks.ToString(), panel.DateTimeStartDate.Value.ToString("yyyy-MM-dd")));
     }
 
-    internal static unsafe void apy(CControlPanel* __nativeThis)
+    internal static unsafe void LoadAlerts(CControlPanel* __nativeThis)
     {
         // The answer is "SUCCESS" and one "id|name|status|clicks" field per alert; the id stays in
         // the row's Tag. A refusal's reason is shown as a row of its own.
-        ListView list = GetView((fb*)((long)__nativeThis + 24L)).ListViewAlerts;
+        ListView list = GetView((gcroot_PanelView*)((long)__nativeThis + 24L)).ListViewAlerts;
         list.Items.Clear();
         WebReference.normeFenWS service = new WebReference.normeFenWS();
         string[] fields = service.MC012(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
@@ -101,7 +101,7 @@ internal partial class Module1
 
     internal static unsafe void OnViewRefreshClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        apy(__nativeThis);
+        LoadAlerts(__nativeThis);
     }
 
     /// <summary>
@@ -109,7 +109,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe string SelectedAlert(CControlPanel* e)
     {
-        ListView list = GetView((fb*)((long)e + 24L)).ListViewAlerts;
+        ListView list = GetView((gcroot_PanelView*)((long)e + 24L)).ListViewAlerts;
         if (list.SelectedItems.Count == 0 || list.SelectedItems[0].Tag == null)
         {
             System.Windows.Forms.MessageBox.Show("Please select an alert.", "briroTor Tracking Plus");
@@ -138,7 +138,7 @@ internal partial class Module1
 
     internal static unsafe void OnOptionalSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelOptional panel = GetOptional((fc*)((long)__nativeThis + 28L));
+        quaneLor.PanelOptional panel = GetOptional((gcroot_PanelOptional*)((long)__nativeThis + 28L));
         // Every field is optional; the country is the checked button's text.
         string country = panel.RadioButtonUsa.Checked ? panel.RadioButtonUsa.Text : (panel.RadioButtonCanada.Checked ? panel.RadioButtonCanada.Text : (panel.RadioButtonInt.Checked ? panel.RadioButtonInt.Text : ""));
         ShowServiceAnswer(new WebReference.normeFenWS().MC015(AccountHash(__nativeThis), panel.TextBoxName.Text, panel.TextBoxAddress.Text, panel.TextBoxCity.Text, panel.ComboBoxRegion.Text, panel.TextBoxPostalCode.Text, country, panel.TextBoxPhone.Text));
@@ -150,7 +150,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetRegions(CControlPanel* e, string region, string postalCode, string[] choices)
     {
-        quaneLor.PanelOptional panel = GetOptional((fc*)((long)e + 28L));
+        quaneLor.PanelOptional panel = GetOptional((gcroot_PanelOptional*)((long)e + 28L));
         panel.LabelRegion.Text = region;
         panel.LabelPostalCode.Text = postalCode;
         panel.ComboBoxRegion.Items.Clear();
@@ -188,22 +188,22 @@ internal partial class Module1
         });
     }
 
-    internal static unsafe void apz(CControlPanel* __nativeThis)
+    internal static unsafe void LoadClickBalance(CControlPanel* __nativeThis)
     {
         // The answer is "SUCCESS^balance", or "FAILURE^reason": either way the second field is shown.
         WebReference.normeFenWS service = new WebReference.normeFenWS();
         string[] fields = service.MC016(AccountHash(__nativeThis)).Split(new string[1] { "^" }, StringSplitOptions.None);
-        GetClicks((fe*)((long)__nativeThis + 32L)).LabelBalance.Text = fields.Length > 1 ? fields[1] : fields[0];
+        GetClicks((gcroot_PanelClicks*)((long)__nativeThis + 32L)).LabelBalance.Text = fields.Length > 1 ? fields[1] : fields[0];
     }
 
     internal static unsafe void OnClickRefreshClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        apz(__nativeThis);
+        LoadClickBalance(__nativeThis);
     }
 
     internal static unsafe void OnEmailSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelEmail panel = GetEmail((ff*)((long)__nativeThis + 36L));
+        quaneLor.PanelEmail panel = GetEmail((gcroot_PanelEmail*)((long)__nativeThis + 36L));
         if (!FieldGiven(panel.TextBoxNew, "new email address") || !FieldGiven(panel.TextBoxPassword, "password"))
         {
             return;
@@ -213,7 +213,7 @@ internal partial class Module1
 
     internal static unsafe void OnPasswordSaveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelPassword panel = GetPassword((fg*)((long)__nativeThis + 40L));
+        quaneLor.PanelPassword panel = GetPassword((gcroot_PanelPassword*)((long)__nativeThis + 40L));
         if (!FieldGiven(panel.TextBoxCurrent, "current password") || !FieldGiven(panel.TextBoxNew, "new password") || !FieldGiven(panel.TextBoxConfirm, "new password again"))
         {
             return;
@@ -228,7 +228,7 @@ internal partial class Module1
 
     internal static unsafe void OnInviteSendClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelInvite panel = GetInvite((fh*)((long)__nativeThis + 44L));
+        quaneLor.PanelInvite panel = GetInvite((gcroot_PanelInvite*)((long)__nativeThis + 44L));
         if (!FieldGiven(panel.TextBoxFriendEmail, "friend's email address"))
         {
             return;
@@ -238,13 +238,13 @@ internal partial class Module1
 
     internal static unsafe void OnInviteResetClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        quaneLor.PanelInvite panel = GetInvite((fh*)((long)__nativeThis + 44L));
+        quaneLor.PanelInvite panel = GetInvite((gcroot_PanelInvite*)((long)__nativeThis + 44L));
         panel.TextBoxFriendEmail.Text = "";
         panel.TextBoxFriendName.Text = "";
         panel.TextBoxMessage.Text = "";
     }
 
-    internal static unsafe void aqj(CControlPanel* __nativeThis)
+    internal static unsafe void ClearInviteFields(CControlPanel* __nativeThis)
     {
         OnInviteResetClick(__nativeThis, null, EventArgs.Empty);
     }

@@ -4,13 +4,13 @@ using System.IO;
 using System.Windows.Forms;
 using quaneLor;
 
-// The Cleanup handlers: the scan of IE (apr) and of Firefox and Navigator (aps), and Clean.
+// The Cleanup handlers: the scan of IE (ScanIeObjects) and of Firefox and Navigator (ScanMozillaObjects), and Clean.
 internal partial class Module1
 {
     /// <summary>
     /// Internet Explorer's cookies and cache: one object per file (its name, its size in bytes).
     /// </summary>
-    internal static unsafe void apr(CControlPanel* __nativeThis)
+    internal static unsafe void ScanIeObjects(CControlPanel* __nativeThis)
     {
         foreach (string[] file in IeFiles())
         {
@@ -47,7 +47,7 @@ internal partial class Module1
     /// and path, the line's size). With deleteCookies set the cookie lines leave the file;
     /// comment lines ('#') and blank lines stay.
     /// </summary>
-    internal static unsafe void aps(CControlPanel* __nativeThis, int deleteCookies)
+    internal static unsafe void ScanMozillaObjects(CControlPanel* __nativeThis, int deleteCookies)
     {
         CPointerArray* array = (CPointerArray*)(*(int*)((byte*)__nativeThis + 76));
         string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
@@ -91,9 +91,9 @@ internal partial class Module1
     internal static unsafe void AddCleanupObject(CPointerArray* array, string type, string url, string size)
     {
         CleanupObjectStruct* item = (CleanupObjectStruct*)@new(12);
-        CStringSet((ATL.bc*)item, type);
-        CStringSet((ATL.bc*)((byte*)item + 4), url);
-        CStringSet((ATL.bc*)((byte*)item + 8), size);
+        CStringSet((ATL.CString*)item, type);
+        CStringSet((ATL.CString*)((byte*)item + 4), url);
+        CStringSet((ATL.CString*)((byte*)item + 8), size);
         AddPointer(array, item);
     }
 
@@ -103,7 +103,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void OnCleanClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        PanelCleanup panel = GetCleanup((ez*)((byte*)__nativeThis + 16));
+        PanelCleanup panel = GetCleanup((gcroot_PanelCleanup*)((byte*)__nativeThis + 16));
         panel.DisableButtons();
         List<string[]> files = panel.CheckBoxIE.Checked ? IeFiles() : new List<string[]>();
         ProgressBar bar = panel.ProgressBarClean;
@@ -125,10 +125,10 @@ internal partial class Module1
         }
         if (panel.CheckBoxMozilla.Checked)
         {
-            aqw(__nativeThis, (CPointerArray*)(*(int*)((byte*)__nativeThis + 76)));
-            aps(__nativeThis, 1);
+            ClearCleanupObjects(__nativeThis, (CPointerArray*)(*(int*)((byte*)__nativeThis + 76)));
+            ScanMozillaObjects(__nativeThis, 1);
         }
         bar.Value++;
-        app(__nativeThis, sender, e);
+        OnScanOnlyClick(__nativeThis, sender, e);
     }
 }

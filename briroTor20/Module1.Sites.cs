@@ -9,30 +9,30 @@ internal partial class Module1
 {
     internal static unsafe void OnBlockSitesAddClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        PanelBlockSites panel = GetBlockSites((ex*)((byte*)__nativeThis + 8));
+        PanelBlockSites panel = GetBlockSites((gcroot_PanelBlockSites*)((byte*)__nativeThis + 8));
         AddSite(__nativeThis, 60, panel.TextBoxSite, panel.ListBoxBlock, "block");
     }
 
     internal static unsafe void OnBlockSitesRemoveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        RemoveSite(__nativeThis, 60, GetBlockSites((ex*)((byte*)__nativeThis + 8)).ListBoxBlock);
+        RemoveSite(__nativeThis, 60, GetBlockSites((gcroot_PanelBlockSites*)((byte*)__nativeThis + 8)).ListBoxBlock);
     }
 
     internal static unsafe void OnAllowSitesAddClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        PanelAllowSites panel = GetAllowSites((ey*)((byte*)__nativeThis + 12));
+        PanelAllowSites panel = GetAllowSites((gcroot_PanelAllowSites*)((byte*)__nativeThis + 12));
         AddSite(__nativeThis, 52, panel.TextBoxSite, panel.ListBoxAllow, "allow");
     }
 
     internal static unsafe void OnAllowSitesRemoveClick(CControlPanel* __nativeThis, object sender, EventArgs e)
     {
-        RemoveSite(__nativeThis, 52, GetAllowSites((ey*)((byte*)__nativeThis + 12)).ListBoxAllow);
+        RemoveSite(__nativeThis, 52, GetAllowSites((gcroot_PanelAllowSites*)((byte*)__nativeThis + 12)).ListBoxAllow);
     }
 
     /// <summary>
     /// A new UrlBlockStruct (the site as ANSI at +0, no array at +1076) goes to the end of the
     /// first list at offset <paramref name="list"/>, and into the list box after that list's
-    /// entries, where apl and apo show it; the text box is cleared.
+    /// entries, where LoadBlockSites and LoadAllowSites show it; the text box is cleared.
     /// </summary>
     internal static unsafe void AddSite(CControlPanel* e, int list, TextBox textBox, ListBox listBox, string verb)
     {
@@ -46,9 +46,9 @@ internal partial class Module1
         for (int i = 0; i < 1080; i++) ((byte*)block)[i] = 0;
         byte[] text = Encoding.Default.GetBytes(site);
         Marshal.Copy(text, 0, (IntPtr)block, Math.Min(text.Length, 1075));
-        std.bd* vector = (std.bd*)(*(int*)((byte*)e + list));
+        std.vector_UrlBlockStruct* vector = (std.vector_UrlBlockStruct*)(*(int*)((byte*)e + list));
         int shown = 0;
-        for (uint i = 0; i < air(vector); i++) if (strlen((sbyte*)(*(int*)ais(vector, i))) > 0) shown++;
+        for (uint i = 0; i < VectorSize(vector); i++) if (strlen((sbyte*)(*(int*)VectorAt(vector, i))) > 0) shown++;
         PushSite(vector, block);
         listBox.Items.Insert(shown, new string((sbyte*)block));
         textBox.Text = "";
@@ -58,15 +58,15 @@ internal partial class Module1
     /// push_back: when the storage is full, a block half as large again takes the slots (the old
     /// one is freed); then the pointer is stored at last, which moves on by one 4-byte slot.
     /// </summary>
-    internal static unsafe void PushSite(std.bd* vector, UrlBlockStruct* site)
+    internal static unsafe void PushSite(std.vector_UrlBlockStruct* vector, UrlBlockStruct* site)
     {
-        uint count = air(vector);
-        if (count == ajn(vector))
+        uint count = VectorSize(vector);
+        if (count == VectorCapacity(vector))
         {
             uint capacity = count + count / 2 + 1;
-            UrlBlockStruct** block = aku(capacity, null);
-            akr(vector, (UrlBlockStruct**)(*(int*)((byte*)vector + 4)), (UrlBlockStruct**)(*(int*)((byte*)vector + 8)), block);
-            ajq(vector);
+            UrlBlockStruct** block = AllocatorAllocate(capacity, null);
+            VectorUcopy(vector, (UrlBlockStruct**)(*(int*)((byte*)vector + 4)), (UrlBlockStruct**)(*(int*)((byte*)vector + 8)), block);
+            VectorTidy(vector);
             *(int*)((byte*)vector + 4) = (int)block;
             *(int*)((byte*)vector + 8) = (int)block + (int)count * 4;
             *(int*)((byte*)vector + 12) = (int)block + (int)capacity * 4;
@@ -76,7 +76,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The selected entry leaves the list box and the list that holds it, found as apl and apo
+    /// The selected entry leaves the list box and the list that holds it, found as LoadBlockSites and LoadAllowSites
     /// fill the box (the first list, then the second when the flag at 68 is 1, empty entries
     /// left out); its UrlBlockStruct is freed. With nothing selected, a message and no change.
     /// </summary>
@@ -91,17 +91,17 @@ internal partial class Module1
         int lastList = *(int*)((byte*)e + 68) == 1 ? list + 4 : list;
         for (int offset = list; offset <= lastList; offset += 4)
         {
-            std.bd* vector = (std.bd*)(*(int*)((byte*)e + offset));
-            uint count = air(vector);
+            std.vector_UrlBlockStruct* vector = (std.vector_UrlBlockStruct*)(*(int*)((byte*)e + offset));
+            uint count = VectorSize(vector);
             for (uint i = 0; i < count; i++)
             {
-                UrlBlockStruct** slot = ais(vector, i);
+                UrlBlockStruct** slot = VectorAt(vector, i);
                 UrlBlockStruct* site = (UrlBlockStruct*)(*(int*)slot);
                 if (strlen((sbyte*)site) > 0 && index-- == 0)
                 {
-                    *(int*)((byte*)vector + 8) = (int)akx((UrlBlockStruct**)((byte*)slot + 4), (UrlBlockStruct**)(*(int*)((byte*)vector + 8)), slot, default, default, default);
+                    *(int*)((byte*)vector + 8) = (int)StdCopy((UrlBlockStruct**)((byte*)slot + 4), (UrlBlockStruct**)(*(int*)((byte*)vector + 8)), slot, default, default, default);
                     listBox.Items.RemoveAt(listBox.SelectedIndex);
-                    agy(site, 1u);
+                    DeleteUrlBlock(site, 1u);
                     return;
                 }
             }

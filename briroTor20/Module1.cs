@@ -18,7 +18,7 @@ using quaneLor;
 internal partial class Module1
 {
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool aeg()
+	internal static bool NativeDllIsSafeForManagedCode()
 	{
 		bool result;
 		// uint.MaxValue is 0xFFFFFFFF, i.e. -1 as unsigned.
@@ -40,103 +40,104 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static int aeh(void* cookie)
+	internal unsafe static int DefaultDomainDoNothing(void* cookie)
 	{
 		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool aek()
+	internal static bool DefaultDomainNeedsInitialization()
 	{
-		return (aei() && !hp) || (aej() && !hr && __native_startup_state == __enative_startup_state.__uninitialized);
+		return (DefaultDomainHasPerProcess() && !DefaultDomainInitializedPerProcess) || (DefaultDomainHasNative() && !DefaultDomainInitializedNative && __native_startup_state == __enative_startup_state.__uninitialized);
 	}
 
-	internal static void aem()
+	internal static void InitCurrentDomainInitialized()
 	{
-		hh = 0;
+		CurrentDomainInitialized = 0;
 	}
 
-	internal static void aen()
+	internal static void InitCurrentDomainUninitialized()
 	{
-		gx = 0;
+		CurrentDomainUninitialized = 0;
 	}
 
-	internal static void aeo()
+	internal static void InitCurrentDomainIsDefaultDomain()
 	{
-		hc = false;
+		CurrentDomainIsDefaultDomain = false;
 	}
 
-	internal static void aep()
+	internal static void InitCurrentDomainInitializedVtables()
 	{
-		hk = 0;
+		CurrentDomainInitializedVtables = 0;
 	}
 
-	internal static void aeq()
+	internal static void InitCurrentDomainInitializedNative()
 	{
-		hf = 0;
+		CurrentDomainInitializedNative = 0;
 	}
 
-	internal static void aer()
+	internal static void InitCurrentDomainInitializedPerProcess()
 	{
-		hn = 0;
+		CurrentDomainInitializedPerProcess = 0;
 	}
 
-	internal static void aes()
+	internal static void InitCurrentDomainInitializedPerAppDomain()
 	{
-		ha = 0;
+		CurrentDomainInitializedPerAppDomain = 0;
 	}
 
-	internal unsafe static void aeu(b.LanguageSupport* languageSupport)
+	internal unsafe static void LanguageSupportInitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		afk((d*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		ael();
+		SetErrorMessage((gcroot_String*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		DefaultDomainInitialize();
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void aey(b.LanguageSupport* languageSupport)
+	internal unsafe static void LanguageSupportInitializeUninitializer(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		afk((d*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
-		bez(new EventHandler(afd));
+		SetErrorMessage((gcroot_String*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
+		ModuleUninitializerAddHandler(new EventHandler(LanguageSupportDomainUnload));
 	}
 
-	internal static void afa()
+	internal static void LanguageSupportUninitializeAppDomain()
 	{
 		_app_exit_callback();
 	}
 
-	internal unsafe static int afb(void* cookie)
+	internal unsafe static int LanguageSupport_UninitializeDefaultDomain(void* cookie)
 	{
 		_exit_callback();
 		// Clearing the state below lets a later load run native startup again rather than seeing
 		// it as done.
-		hp = false;
-		if (hv)
+		DefaultDomainInitializedPerProcess = false;
+		if (DefaultDomainInitializedNativeFromCCTOR)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			hv = false;
+			DefaultDomainInitializedNativeFromCCTOR = false;
 		}
-		hr = false;
+		DefaultDomainInitializedNative = false;
 		return 0;
 	}
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[PrePrepareMethod]
-	internal static void afd(object source, EventArgs arguments)
+	internal static void LanguageSupportDomainUnload(object source, EventArgs arguments)
 	{
-		// Exchange on gx lets only the first unload event through. Repeated or concurrent unload
-		// notifications then cannot run the exit callbacks twice.
-		if (hh != 0)
+		// Exchange on CurrentDomainUninitialized lets only the first unload event through. Repeated
+		// or concurrent unload notifications then cannot run the exit callbacks twice.
+		if (CurrentDomainInitialized != 0)
 		{
-			if (Interlocked.Exchange(ref gx, 1) == 0)
+			if (Interlocked.Exchange(ref CurrentDomainUninitialized, 1) == 0)
 			{
-				// Whichever caller takes hs to zero runs afc.
-				bool lastDomain = Interlocked.Decrement(ref hs) == 0;
+				// Whichever caller takes AllDomainsCount to zero runs
+				// LanguageSupportUninitializeDefaultDomain.
+				bool lastDomain = Interlocked.Decrement(ref AllDomainsCount) == 0;
 				_app_exit_callback();
 				if (lastDomain)
 				{
-					afc();
+					LanguageSupportUninitializeDefaultDomain();
 				}
 			}
 		}
@@ -144,32 +145,32 @@ internal partial class Module1
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal unsafe static void afe(b.LanguageSupport* languageSupport, Exception innerException)
+	internal unsafe static void LanguageSupportCleanup(CrtImplementationDetails.LanguageSupport* languageSupport, Exception innerException)
 	{
 		try
 		{
-			bool lastDomain = Interlocked.Decrement(ref hs) == 0;
-			afa();
+			bool lastDomain = Interlocked.Decrement(ref AllDomainsCount) == 0;
+			LanguageSupportUninitializeAppDomain();
 			if (lastDomain)
 			{
-				afc();
+				LanguageSupportUninitializeDefaultDomain();
 			}
 		}
 		catch (Exception ex)
 		{
 			// A failure during cleanup is passed on together with the original exception, so
 			// neither is lost.
-			bey(innerException, ex);
+			ThrowNestedModuleLoadException(innerException, ex);
 		}
 		catch
 		{
-			bey(innerException, null);
+			ThrowNestedModuleLoadException(innerException, null);
 		}
 	}
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal unsafe static void aff(b.LanguageSupport* languageSupport)
+	internal unsafe static void LanguageSupportInitialize(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		// The increment sits in the finally of an empty constrained region, so it cannot be split
 		// from setting the flag. The handlers then undo the count only if it really happened.
@@ -177,50 +178,50 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			afk((d*)languageSupport, "The C++ module failed to load.\n");
+			SetErrorMessage((gcroot_String*)languageSupport, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref hs);
+				Interlocked.Increment(ref AllDomainsCount);
 				incremented = true;
 			}
-			aez(languageSupport);
+			LanguageSupport_Initialize(languageSupport);
 		}
 		catch (Exception innerException)
 		{
 			if (incremented)
 			{
-				afe(languageSupport, innerException);
+				LanguageSupportCleanup(languageSupport, innerException);
 			}
-			// afl returns the text last stored by afk, so the report names the step that failed.
-			bew(afl((d*)languageSupport), innerException);
+			// GetErrorMessage returns the text last stored by SetErrorMessage, so the report names the step that failed.
+			ThrowModuleLoadException(GetErrorMessage((gcroot_String*)languageSupport), innerException);
 		}
 		catch
 		{
 			if (incremented)
 			{
-				afe(languageSupport, null);
+				LanguageSupportCleanup(languageSupport, null);
 			}
-			bew(afl((d*)languageSupport), null);
+			ThrowModuleLoadException(GetErrorMessage((gcroot_String*)languageSupport), null);
 		}
 	}
 
-	internal unsafe static b.LanguageSupport* afg(b.LanguageSupport* languageSupport)
+	internal unsafe static CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		afi((d*)languageSupport);
+		InitErrorMessageRoot((gcroot_String*)languageSupport);
 		return languageSupport;
 	}
 
-	internal unsafe static void afh(b.LanguageSupport* languageSupport)
+	internal unsafe static void LanguageSupportDestroy(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		afj((d*)languageSupport);
+		FreeErrorMessageRoot((gcroot_String*)languageSupport);
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static d* afi(d* handle)
+	internal unsafe static gcroot_String* InitErrorMessageRoot(gcroot_String* handle)
 	{
 		// The GCHandle value lives in the first 4 bytes of the native field, so these helpers
 		// assume 32-bit pointers.
@@ -230,7 +231,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void afj(d* handle)
+	internal unsafe static void FreeErrorMessageRoot(gcroot_String* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -239,7 +240,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static d* afk(d* handle, string text)
+	internal unsafe static gcroot_String* SetErrorMessage(gcroot_String* handle, string text)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -247,47 +248,47 @@ internal partial class Module1
 		return handle;
 	}
 
-	internal unsafe static string afl(d* handle)
+	internal unsafe static string GetErrorMessage(gcroot_String* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
 		return (string)gchandle.Target;
 	}
 
-	internal unsafe static void afp()
+	internal unsafe static void RegisterAppDomainExitDestructor()
 	{
-		_atexit_m_appdomain((delegate*<void>)(&afq));
+		_atexit_m_appdomain((delegate*<void>)(&AppDomainExitDestructor));
 	}
 
 	[DebuggerStepThrough]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool aft()
+	internal static bool __alloc_global_lock()
 	{
-		// afn is tried once, and afo is asked again for the final answer.
-		if (!afo())
+		// AtExitLockAddRef is tried once, and AtExitLockIsInitialized is asked again for the final answer.
+		if (!AtExitLockIsInitialized())
 		{
-			afn();
+			AtExitLockAddRef();
 		}
-		return afo();
+		return AtExitLockIsInitialized();
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
 		int result;
-		if (aft())
+		if (__alloc_global_lock())
 		{
 			// 128 bytes is 32 slots of 4-byte pointers, matching the count of 32. Begin equal to
 			// end means the list is empty.
 			IntPtr exitList = Marshal.AllocHGlobal(128);
-			ic = (delegate*<void>*)_encode_pointer(exitList.ToPointer());
-			id = ic;
-			ib = 32u;
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(exitList.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		else
 		{
-			// Unlike _initatexit_app_domain, this reports 0 when aft fails.
+			// Unlike _initatexit_app_domain, this reports 0 when __alloc_global_lock fails.
 			result = 0;
 		}
 		return result;
@@ -296,7 +297,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		if (aft())
+		if (__alloc_global_lock())
 		{
 			IntPtr exitList = Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(exitList.ToPointer());
@@ -307,7 +308,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static ValueType afw(b.i* handle)
+	internal unsafe static ValueType AtExitLock_Handle(CrtImplementationDetails.AtExitLock* handle)
 	{
 		uint handleValue = (uint)(*(int*)handle);
 		if (handleValue != 0u)
@@ -319,24 +320,24 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal static ModuleHandle afy()
+	internal static ModuleHandle ThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static delegate*<void*> afz(delegate*<void*> methodToken)
+	internal unsafe static delegate*<void*> ThisModuleResolveMethod(delegate*<void*> methodToken)
 	{
-		IntPtr functionPointer = afy().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
+		IntPtr functionPointer = ThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
 		return (delegate*<void*>)functionPointer.ToPointer();
 	}
 
 	/// <summary>
-	/// Compares the element lists at offset 1076 pairwise with bhb. It returns the first nonzero
+	/// Compares the element lists at offset 1076 pairwise with StdStringCompare. It returns the first nonzero
 	/// result. It returns -1 when the first list runs out while the second still has elements. It
 	/// returns 0 once the second list is exhausted, even if the first is longer.
 	/// </summary>
-	internal unsafe static int agd(UrlBlockStruct* Struct1, UrlBlockStruct* Struct2)
+	internal unsafe static int CompareUrlBlocks(UrlBlockStruct* Struct1, UrlBlockStruct* Struct2)
 	{
 		CPointerArray* firstArray = (CPointerArray*)(*(int*)((byte*)Struct1 + 1076));
 		CPointerArray* secondArray = (CPointerArray*)(*(int*)((byte*)Struct2 + 1076));
@@ -352,9 +353,9 @@ internal partial class Module1
 			{
 				break;
 			}
-			void* lhs = avz(firstArray, index);
-			void* rhs = avz(secondArray, index);
-			int comparison = bhb((std.bb*)lhs, (std.bb*)rhs);
+			void* lhs = GetPointer(firstArray, index);
+			void* rhs = GetPointer(secondArray, index);
+			int comparison = StdStringCompare((std.basic_string_char*)lhs, (std.basic_string_char*)rhs);
 			if (comparison != 0)
 			{
 				return comparison;
@@ -363,24 +364,24 @@ internal partial class Module1
 		return -1;
 	}
 
-	internal unsafe static uint agl(void* Param)
+	internal unsafe static uint ShowAlertWindowThread(void* Param)
 	{
 		void* windowRoot = (byte*)Param + 160;
-		ajm((bq*)windowRoot).ShowDialog();
+		GetAlertWindow((gcroot_AlertWindow*)windowRoot).ShowDialog();
 		// Setting null disposes the window once the modal dialog closes and leaves the handle
 		// empty.
-		akb((msclr.bk*)windowRoot, null);
+		ResetAlertWindow((msclr.auto_gcroot_AlertWindow*)windowRoot, null);
 		return 0u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool agn(UrlBlockStruct* Bs1, UrlBlockStruct* Bs2)
+	internal unsafe static bool UrlBlockLess(UrlBlockStruct* Bs1, UrlBlockStruct* Bs2)
 	{
-		// True only for an exact -1 from agd.
-		return agd(Bs1, Bs2) == -1;
+		// True only for an exact -1 from CompareUrlBlocks.
+		return CompareUrlBlocks(Bs1, Bs2) == -1;
 	}
 
-	internal unsafe static void agp(CAntiStalkware* self, int Enable)
+	internal unsafe static void EnableAntiStalkware(CAntiStalkware* self, int Enable)
 	{
 		// Writing the current state again does nothing. Otherwise the two events at 44 and 48 are
 		// kept opposite, with the one for the new state signalled before the other is reset.
@@ -401,25 +402,25 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void agx(CAntiStalkware* self, std.bd* Vector)
+	internal unsafe static void DeleteUrlBlocks(CAntiStalkware* self, std.vector_UrlBlockStruct* Vector)
 	{
-		uint count = air(Vector);
+		uint count = VectorSize(Vector);
 		for (uint index = 0u; index < count; index += 1)
 		{
-			UrlBlockStruct* block = (UrlBlockStruct*)(*(int*)ais(Vector, index));
+			UrlBlockStruct* block = (UrlBlockStruct*)(*(int*)VectorAt(Vector, index));
 			// Null entries are skipped. Each other entry is cleaned up and freed before the
 			// vector's own storage is released.
 			if (block != null)
 			{
-				agy(block, 1u);
+				DeleteUrlBlock(block, 1u);
 			}
 		}
-		aiv(Vector);
+		VectorReleaseStorage(Vector);
 	}
 
-	internal unsafe static void* agy(UrlBlockStruct* block, uint flags)
+	internal unsafe static void* DeleteUrlBlock(UrlBlockStruct* block, uint flags)
 	{
-		agb(block);
+		DestroyUrlBlock(block);
 		// Bit 0 of flags chooses whether the memory is freed after the cleanup call. With it
 		// clear, the object is only cleaned up.
 		if ((flags & 1u) != 0u)
@@ -429,9 +430,9 @@ internal partial class Module1
 		return block;
 	}
 
-	internal unsafe static void* ahi(CleanupObjectStruct* cleanupObject, uint flags)
+	internal unsafe static void* DeleteCleanupObject(CleanupObjectStruct* cleanupObject, uint flags)
 	{
-		ahj(cleanupObject);
+		DestroyCleanupObject(cleanupObject);
 		if ((flags & 1u) != 0u)
 		{
 			delete(cleanupObject);
@@ -439,9 +440,9 @@ internal partial class Module1
 		return cleanupObject;
 	}
 
-	internal unsafe static void* ahk(ATL.bc* str, uint flags)
+	internal unsafe static void* CStringDelete(ATL.CString* str, uint flags)
 	{
-		bgy(str);
+		CStringDestroy(str);
 		if ((flags & 1u) != 0u)
 		{
 			delete(str);
@@ -449,13 +450,13 @@ internal partial class Module1
 		return str;
 	}
 
-	internal unsafe static void ahp(uint dwErrorCode, uint dwNumberOfBytesTransfered, _OVERLAPPED* lpOverlapped)
+	internal unsafe static void OnOverlappedCompletion(uint dwErrorCode, uint dwNumberOfBytesTransfered, _OVERLAPPED* lpOverlapped)
 	{
 		// Offset 16 of a 32-bit OVERLAPPED is hEvent, which a completion routine does not use.
 		// Here it carries the owning object.
 		CAntiStalkware* owner = (CAntiStalkware*)(*(int*)((byte*)lpOverlapped + 16));
 		*(int*)((byte*)owner + 192) = 0;
-		ahm(owner, 0);
+		IssueNextRequest(owner, 0);
 	}
 
 	/// <summary>
@@ -463,7 +464,7 @@ internal partial class Module1
 	/// one byte; bytes compare exactly, so case counts. While the flag at offset 128 is zero every
 	/// name fails to match.
 	/// </summary>
-	internal unsafe static int ahs(CAntiStalkware* self, sbyte* wild, sbyte* @string)
+	internal unsafe static int WildcardMatch(CAntiStalkware* self, sbyte* wild, sbyte* @string)
 	{
 		if (*(int*)((byte*)self + 128) == 0)
 		{
@@ -522,35 +523,35 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ahw(ATL.bc* str1, ATL.bc* str2)
+	internal unsafe static bool CStringEquals(ATL.CString* str1, ATL.CString* str2)
 	{
-		return bfs(str1, bgw((ATL.be*)str2)) == 0;
+		return CStringCompare(str1, CStringGetString((ATL.CSimpleString*)str2)) == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ahw(ATL.bc* str1, sbyte* psz2)
+	internal unsafe static bool CStringEquals(ATL.CString* str1, sbyte* psz2)
 	{
-		return bfs(str1, psz2) == 0;
+		return CStringCompare(str1, psz2) == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ahx(ATL.bc* str1, ATL.bc* str2)
+	internal unsafe static bool CStringNotEquals(ATL.CString* str1, ATL.CString* str2)
 	{
-		return bfs(str1, bgw((ATL.be*)str2)) != 0;
+		return CStringCompare(str1, CStringGetString((ATL.CSimpleString*)str2)) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ahx(ATL.bc* str1, sbyte* psz2)
+	internal unsafe static bool CStringNotEquals(ATL.CString* str1, sbyte* psz2)
 	{
-		return bfs(str1, psz2) != 0;
+		return CStringCompare(str1, psz2) != 0;
 	}
 
-	internal unsafe static void ahy(std.bh* vector)
+	internal unsafe static void VectorDestroy_CRegEntry(std.vector_CRegEntry* vector)
 	{
-		aja(vector);
+		VectorTidy_CRegEntry(vector);
 	}
 
-	internal unsafe static uint ahz(std.bh* vector)
+	internal unsafe static uint VectorSize_CRegEntry(std.vector_CRegEntry* vector)
 	{
 		// Vector layout: begin at +4, last used at +8, end of storage at +12. The count is (last -
 		// begin) / 4. For example, begin 0x1000 and last 0x100C give 3. A null begin gives 0.
@@ -567,90 +568,90 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static CRegEntry** aia(std.bh* vector, uint _Pos)
+	internal unsafe static CRegEntry** VectorAt_CRegEntry(std.vector_CRegEntry* vector, uint _Pos)
 	{
 		// _Pos must be below the element count.
-		if (_Pos >= ahz(vector))
+		if (_Pos >= VectorSize_CRegEntry(vector))
 		{
 			_invalid_parameter_noinfo();
 		}
 		return (CRegEntry**)((int)(_Pos * 4u) + *(int*)((byte*)vector + 4));
 	}
 
-	internal unsafe static msclr.bi* aib(msclr.bi* result, List<SearchEngineStruct> _ptr)
+	internal unsafe static msclr.auto_gcroot_List_SearchEngineStruct* InitAutoSearchEngines(msclr.auto_gcroot_List_SearchEngineStruct* result, List<SearchEngineStruct> _ptr)
 	{
-		ajc((bo*)result, _ptr);
+		InitSearchEnginesRoot((gcroot_List_SearchEngineStruct*)result, _ptr);
 		return result;
 	}
 
-	internal unsafe static msclr.bi* aic(msclr.bi* pointer, List<SearchEngineStruct> _right)
+	internal unsafe static msclr.auto_gcroot_List_SearchEngineStruct* AssignAutoSearchEngines(msclr.auto_gcroot_List_SearchEngineStruct* pointer, List<SearchEngineStruct> _right)
 	{
-		ajz(pointer, _right);
+		ResetSearchEngines(pointer, _right);
 		return pointer;
 	}
 
-	internal unsafe static List<SearchEngineStruct> aid(msclr.bi* pointer)
+	internal unsafe static List<SearchEngineStruct> GetAutoSearchEngines(msclr.auto_gcroot_List_SearchEngineStruct* pointer)
 	{
-		return aje((bo*)pointer);
+		return GetSearchEngines((gcroot_List_SearchEngineStruct*)pointer);
 	}
 
-	internal unsafe static List<SearchEngineStruct> aie(msclr.bi* pointer)
+	internal unsafe static List<SearchEngineStruct> GetAutoSearchEnginesTarget(msclr.auto_gcroot_List_SearchEngineStruct* pointer)
 	{
-		return aje((bo*)pointer);
+		return GetSearchEngines((gcroot_List_SearchEngineStruct*)pointer);
 	}
 
-	internal unsafe static msclr.bj* aig(msclr.bj* result, List<string> _ptr)
+	internal unsafe static msclr.auto_gcroot_List_string* InitAutoStringList(msclr.auto_gcroot_List_string* result, List<string> _ptr)
 	{
-		ajg((bp*)result, _ptr);
+		InitStringListRoot((gcroot_List_string*)result, _ptr);
 		return result;
 	}
 
-	internal unsafe static msclr.bj* aih(msclr.bj* pointer, List<string> _right)
+	internal unsafe static msclr.auto_gcroot_List_string* AssignAutoStringList(msclr.auto_gcroot_List_string* pointer, List<string> _right)
 	{
-		aka(pointer, _right);
+		ResetStringList(pointer, _right);
 		return pointer;
 	}
 
-	internal unsafe static List<string> aii(msclr.bj* pointer)
+	internal unsafe static List<string> GetAutoStringList(msclr.auto_gcroot_List_string* pointer)
 	{
-		return aji((bp*)pointer);
+		return GetStringList((gcroot_List_string*)pointer);
 	}
 
-	internal unsafe static List<string> aij(msclr.bj* pointer)
+	internal unsafe static List<string> GetAutoStringListTarget(msclr.auto_gcroot_List_string* pointer)
 	{
-		return aji((bp*)pointer);
+		return GetStringList((gcroot_List_string*)pointer);
 	}
 
-	internal unsafe static msclr.bk* ail(msclr.bk* result, AlertWindow _ptr)
+	internal unsafe static msclr.auto_gcroot_AlertWindow* InitAutoAlertWindow(msclr.auto_gcroot_AlertWindow* result, AlertWindow _ptr)
 	{
-		ajk((bq*)result, _ptr);
+		InitAlertWindowRoot((gcroot_AlertWindow*)result, _ptr);
 		return result;
 	}
 
-	internal unsafe static std.bd* ain(std.bd* result)
+	internal unsafe static std.vector_UrlBlockStruct* VectorConstruct(std.vector_UrlBlockStruct* result)
 	{
-		ajp(result, 0u);
+		VectorBuy(result, 0u);
 		return result;
 	}
 
-	internal unsafe static void aio(std.bd* vector)
+	internal unsafe static void VectorDestroy(std.vector_UrlBlockStruct* vector)
 	{
-		ajq(vector);
+		VectorTidy(vector);
 	}
 
-	internal unsafe static std.am* aip(std.bd* vector, std.am* result)
+	internal unsafe static std._Vector_iterator_UrlBlockStruct* VectorBegin(std.vector_UrlBlockStruct* vector, std._Vector_iterator_UrlBlockStruct* result)
 	{
-		ake((std.bs*)result, (UrlBlockStruct**)(*(int*)((byte*)vector + 4)), (std._Container_base*)vector);
+		VectorConstIteratorConstruct((std._Vector_const_iterator_UrlBlockStruct*)result, (UrlBlockStruct**)(*(int*)((byte*)vector + 4)), (std._Container_base*)vector);
 		return result;
 	}
 
-	internal unsafe static std.am* aiq(std.bd* vector, std.am* result)
+	internal unsafe static std._Vector_iterator_UrlBlockStruct* VectorEnd(std.vector_UrlBlockStruct* vector, std._Vector_iterator_UrlBlockStruct* result)
 	{
-		ake((std.bs*)result, (UrlBlockStruct**)(*(int*)((byte*)vector + 8)), (std._Container_base*)vector);
+		VectorConstIteratorConstruct((std._Vector_const_iterator_UrlBlockStruct*)result, (UrlBlockStruct**)(*(int*)((byte*)vector + 8)), (std._Container_base*)vector);
 		return result;
 	}
 
-	internal unsafe static uint air(std.bd* vector)
+	internal unsafe static uint VectorSize(std.vector_UrlBlockStruct* vector)
 	{
 		uint begin = (uint)(*(int*)((byte*)vector + 4));
 		uint result;
@@ -665,26 +666,26 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static UrlBlockStruct** ais(std.bd* vector, uint _Pos)
+	internal unsafe static UrlBlockStruct** VectorAt(std.vector_UrlBlockStruct* vector, uint _Pos)
 	{
-		if (_Pos >= air(vector))
+		if (_Pos >= VectorSize(vector))
 		{
 			_invalid_parameter_noinfo();
 		}
 		return (UrlBlockStruct**)((int)(_Pos * 4u) + *(int*)((byte*)vector + 4));
 	}
 
-	internal unsafe static CAntiStalkware.delegate_proxy_type aiy(msclr.delegate_map.@internal.bl* delegateMap, CAntiStalkware* pNativeTarget)
+	internal unsafe static CAntiStalkware.delegate_proxy_type GetAntiStalkwareProxy(msclr.delegate_map.@internal.delegate_proxy_factory_CAntiStalkware* delegateMap, CAntiStalkware* pNativeTarget)
 	{
-		br* proxyRoot = (br*)((byte*)delegateMap + 4);
-		CAntiStalkware.delegate_proxy_type proxy = ajw(proxyRoot);
+		gcroot_CAntiStalkware_delegate_proxy_type* proxyRoot = (gcroot_CAntiStalkware_delegate_proxy_type*)((byte*)delegateMap + 4);
+		CAntiStalkware.delegate_proxy_type proxy = GetAntiStalkwareDelegate(proxyRoot);
 		CAntiStalkware.delegate_proxy_type result;
 		// The proxy is created on first use and cached in the handle, so every later call returns
 		// the same delegate.
 		if (proxy == null)
 		{
-			ajv(proxyRoot, new CAntiStalkware.delegate_proxy_type(pNativeTarget));
-			result = ajw(proxyRoot);
+			SetAntiStalkwareDelegate(proxyRoot, new CAntiStalkware.delegate_proxy_type(pNativeTarget));
+			result = GetAntiStalkwareDelegate(proxyRoot);
 		}
 		else
 		{
@@ -693,7 +694,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void aja(std.bh* vector)
+	internal unsafe static void VectorTidy_CRegEntry(std.vector_CRegEntry* vector)
 	{
 		uint begin = (uint)(*(int*)((byte*)vector + 4));
 		if (begin != 0u)
@@ -706,19 +707,19 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ajb(msclr.bi* pointer)
+	internal unsafe static bool HasSearchEngines(msclr.auto_gcroot_List_SearchEngineStruct* pointer)
 	{
-		return aje((bo*)pointer) != null;
+		return GetSearchEngines((gcroot_List_SearchEngineStruct*)pointer) != null;
 	}
 
-	internal unsafe static bo* ajc(bo* handle, List<SearchEngineStruct> t)
+	internal unsafe static gcroot_List_SearchEngineStruct* InitSearchEnginesRoot(gcroot_List_SearchEngineStruct* handle, List<SearchEngineStruct> t)
 	{
 		*(int*)handle = ((System.IntPtr)GCHandle.Alloc(t)).ToInt32();
 		return handle;
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void ajd(bo* handle)
+	internal unsafe static void FreeSearchEnginesRoot(gcroot_List_SearchEngineStruct* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -726,7 +727,7 @@ internal partial class Module1
 		*(int*)handle = 0;
 	}
 
-	internal unsafe static List<SearchEngineStruct> aje(bo* handle)
+	internal unsafe static List<SearchEngineStruct> GetSearchEngines(gcroot_List_SearchEngineStruct* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -734,19 +735,19 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ajf(msclr.bj* pointer)
+	internal unsafe static bool HasStringList(msclr.auto_gcroot_List_string* pointer)
 	{
-		return aji((bp*)pointer) != null;
+		return GetStringList((gcroot_List_string*)pointer) != null;
 	}
 
-	internal unsafe static bp* ajg(bp* handle, List<string> t)
+	internal unsafe static gcroot_List_string* InitStringListRoot(gcroot_List_string* handle, List<string> t)
 	{
 		*(int*)handle = ((System.IntPtr)GCHandle.Alloc(t)).ToInt32();
 		return handle;
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void ajh(bp* handle)
+	internal unsafe static void FreeStringListRoot(gcroot_List_string* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -754,7 +755,7 @@ internal partial class Module1
 		*(int*)handle = 0;
 	}
 
-	internal unsafe static List<string> aji(bp* handle)
+	internal unsafe static List<string> GetStringList(gcroot_List_string* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -762,19 +763,19 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ajj(msclr.bk* pointer)
+	internal unsafe static bool HasAlertWindow(msclr.auto_gcroot_AlertWindow* pointer)
 	{
-		return ajm((bq*)pointer) != null;
+		return GetAlertWindow((gcroot_AlertWindow*)pointer) != null;
 	}
 
-	internal unsafe static bq* ajk(bq* handle, AlertWindow t)
+	internal unsafe static gcroot_AlertWindow* InitAlertWindowRoot(gcroot_AlertWindow* handle, AlertWindow t)
 	{
 		*(int*)handle = ((System.IntPtr)GCHandle.Alloc(t)).ToInt32();
 		return handle;
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void ajl(bq* handle)
+	internal unsafe static void FreeAlertWindowRoot(gcroot_AlertWindow* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -782,14 +783,14 @@ internal partial class Module1
 		*(int*)handle = 0;
 	}
 
-	internal unsafe static AlertWindow ajm(bq* handle)
+	internal unsafe static AlertWindow GetAlertWindow(gcroot_AlertWindow* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
 		return (AlertWindow)gchandle.Target;
 	}
 
-	internal unsafe static uint ajn(std.bd* vector)
+	internal unsafe static uint VectorCapacity(std.vector_UrlBlockStruct* vector)
 	{
 		uint begin = (uint)(*(int*)((byte*)vector + 4));
 		uint result;
@@ -806,7 +807,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ajp(std.bd* vector, uint _Capacity)
+	internal unsafe static bool VectorBuy(std.vector_UrlBlockStruct* vector, uint _Capacity)
 	{
 		*(int*)((byte*)vector + 4) = 0;
 		*(int*)((byte*)vector + 8) = 0;
@@ -823,9 +824,9 @@ internal partial class Module1
 			// bits.
 			if (_Capacity > 1073741823u)
 			{
-				akc();
+				VectorXlen();
 			}
-			UrlBlockStruct** storage = aku(_Capacity, null);
+			UrlBlockStruct** storage = AllocatorAllocate(_Capacity, null);
 			*(int*)((byte*)vector + 4) = (int)storage;
 			*(int*)((byte*)vector + 8) = (int)storage;
 			*(int*)((byte*)vector + 12) = (int)_Capacity * 4 + (int)storage;
@@ -834,7 +835,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void ajq(std.bd* vector)
+	internal unsafe static void VectorTidy(std.vector_UrlBlockStruct* vector)
 	{
 		uint begin = (uint)(*(int*)((byte*)vector + 4));
 		if (begin != 0u)
@@ -846,22 +847,22 @@ internal partial class Module1
 		*(int*)((byte*)vector + 12) = 0;
 	}
 
-	internal unsafe static UrlBlockStruct** ajs(std.bd* result, UrlBlockStruct** _Ptr, uint _Count, UrlBlockStruct** _Val)
+	internal unsafe static UrlBlockStruct** VectorUfill(std.vector_UrlBlockStruct* result, UrlBlockStruct** _Ptr, uint _Count, UrlBlockStruct** _Val)
 	{
-		ald(_Ptr, _Count, _Val);
+		StdFillN(_Ptr, _Count, _Val);
 		// Returns the slot just past the last one filled.
 		return (UrlBlockStruct**)((byte*)_Ptr + _Count * 4u);
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static br* ajt(br* handle)
+	internal unsafe static gcroot_CAntiStalkware_delegate_proxy_type* InitAntiStalkwareDelegateRoot(gcroot_CAntiStalkware_delegate_proxy_type* handle)
 	{
 		*(int*)handle = ((System.IntPtr)GCHandle.Alloc(null)).ToInt32();
 		return handle;
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void aju(br* handle)
+	internal unsafe static void FreeAntiStalkwareDelegateRoot(gcroot_CAntiStalkware_delegate_proxy_type* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -870,7 +871,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static br* ajv(br* handle, CAntiStalkware.delegate_proxy_type t)
+	internal unsafe static gcroot_CAntiStalkware_delegate_proxy_type* SetAntiStalkwareDelegate(gcroot_CAntiStalkware_delegate_proxy_type* handle, CAntiStalkware.delegate_proxy_type t)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -878,81 +879,81 @@ internal partial class Module1
 		return handle;
 	}
 
-	internal unsafe static CAntiStalkware.delegate_proxy_type ajw(br* handle)
+	internal unsafe static CAntiStalkware.delegate_proxy_type GetAntiStalkwareDelegate(gcroot_CAntiStalkware_delegate_proxy_type* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
 		return (CAntiStalkware.delegate_proxy_type)gchandle.Target;
 	}
 
-	internal unsafe static CAntiStalkware.delegate_proxy_type ajx(br* handle)
+	internal unsafe static CAntiStalkware.delegate_proxy_type GetAntiStalkwareDelegateTarget(gcroot_CAntiStalkware_delegate_proxy_type* handle)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
 		return (CAntiStalkware.delegate_proxy_type)gchandle.Target;
 	}
 
-	internal unsafe static void ajy(std.bv* allocator, CRegEntry** _Ptr, uint count)
+	internal unsafe static void AllocatorDeallocate_CRegEntry(std.allocator_CRegEntry* allocator, CRegEntry** _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static void ajz(msclr.bi* pointer, List<SearchEngineStruct> _new_ptr)
+	internal unsafe static void ResetSearchEngines(msclr.auto_gcroot_List_SearchEngineStruct* pointer, List<SearchEngineStruct> _new_ptr)
 	{
 		// The old target is disposed only when it is replaced by a different object, so assigning
 		// the current one again keeps it alive.
-		if (aje((bo*)pointer) != _new_ptr)
+		if (GetSearchEngines((gcroot_List_SearchEngineStruct*)pointer) != _new_ptr)
 		{
-			if (ajb(pointer))
+			if (HasSearchEngines(pointer))
 			{
-				IDisposable disposable = aje((bo*)pointer) as IDisposable;
+				IDisposable disposable = GetSearchEngines((gcroot_List_SearchEngineStruct*)pointer) as IDisposable;
 				if (disposable != null)
 				{
 					disposable.Dispose();
 				}
 			}
-			aki((bo*)pointer, _new_ptr);
+			SetSearchEngines((gcroot_List_SearchEngineStruct*)pointer, _new_ptr);
 		}
 	}
 
-	internal unsafe static void aka(msclr.bj* pointer, List<string> _new_ptr)
+	internal unsafe static void ResetStringList(msclr.auto_gcroot_List_string* pointer, List<string> _new_ptr)
 	{
-		if (aji((bp*)pointer) != _new_ptr)
+		if (GetStringList((gcroot_List_string*)pointer) != _new_ptr)
 		{
-			if (ajf(pointer))
+			if (HasStringList(pointer))
 			{
-				IDisposable disposable = aji((bp*)pointer) as IDisposable;
+				IDisposable disposable = GetStringList((gcroot_List_string*)pointer) as IDisposable;
 				if (disposable != null)
 				{
 					disposable.Dispose();
 				}
 			}
-			akj((bp*)pointer, _new_ptr);
+			SetStringList((gcroot_List_string*)pointer, _new_ptr);
 		}
 	}
 
-	internal unsafe static void akb(msclr.bk* pointer, AlertWindow _new_ptr)
+	internal unsafe static void ResetAlertWindow(msclr.auto_gcroot_AlertWindow* pointer, AlertWindow _new_ptr)
 	{
-		if (ajm((bq*)pointer) != _new_ptr)
+		if (GetAlertWindow((gcroot_AlertWindow*)pointer) != _new_ptr)
 		{
-			if (ajj(pointer))
+			if (HasAlertWindow(pointer))
 			{
-				IDisposable disposable = ajm((bq*)pointer);
+				IDisposable disposable = GetAlertWindow((gcroot_AlertWindow*)pointer);
 				if (disposable != null)
 				{
 					disposable.Dispose();
 				}
 			}
-			akk((bq*)pointer, _new_ptr);
+			SetAlertWindow((gcroot_AlertWindow*)pointer, _new_ptr);
 		}
 	}
 
-	internal unsafe static void akd(std.bm* allocator, UrlBlockStruct** _Ptr, uint count)
+	internal unsafe static void AllocatorDeallocate(std.allocator_UrlBlockStruct* allocator, UrlBlockStruct** _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static std.bs* ake(std.bs* iterator, UrlBlockStruct** _Ptr, std._Container_base* _Pvector)
+	internal unsafe static std._Vector_const_iterator_UrlBlockStruct* VectorConstIteratorConstruct(std._Vector_const_iterator_UrlBlockStruct* iterator, UrlBlockStruct** _Ptr, std._Container_base* _Pvector)
 	{
 		*(int*)iterator = 0;
 		// An iterator may point anywhere from begin up to and including the last used slot, which
@@ -966,7 +967,7 @@ internal partial class Module1
 		return iterator;
 	}
 
-	internal unsafe static int akf(std.bs* iterator, std.bs* _Right)
+	internal unsafe static int VectorConstIteratorDifference(std._Vector_const_iterator_UrlBlockStruct* iterator, std._Vector_const_iterator_UrlBlockStruct* _Right)
 	{
 		uint container = (uint)(*(int*)iterator);
 		// Both iterators must belong to the same container.
@@ -979,22 +980,13 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool akg(std.bs* iterator, std.bs* _Right)
+	internal unsafe static bool VectorConstIteratorNotEquals(std._Vector_const_iterator_UrlBlockStruct* iterator, std._Vector_const_iterator_UrlBlockStruct* _Right)
 	{
-		return !akm(iterator, _Right);
+		return !VectorConstIteratorEquals(iterator, _Right);
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static bo* aki(bo* handle, List<SearchEngineStruct> t)
-	{
-		System.IntPtr value = new System.IntPtr(*(int*)handle);
-		GCHandle gchandle = (GCHandle)value;
-		gchandle.Target = t;
-		return handle;
-	}
-
-	[DebuggerStepThrough]
-	internal unsafe static bp* akj(bp* handle, List<string> t)
+	internal unsafe static gcroot_List_SearchEngineStruct* SetSearchEngines(gcroot_List_SearchEngineStruct* handle, List<SearchEngineStruct> t)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -1003,7 +995,16 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static bq* akk(bq* handle, AlertWindow t)
+	internal unsafe static gcroot_List_string* SetStringList(gcroot_List_string* handle, List<string> t)
+	{
+		System.IntPtr value = new System.IntPtr(*(int*)handle);
+		GCHandle gchandle = (GCHandle)value;
+		gchandle.Target = t;
+		return handle;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static gcroot_AlertWindow* SetAlertWindow(gcroot_AlertWindow* handle, AlertWindow t)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)handle);
 		GCHandle gchandle = (GCHandle)value;
@@ -1012,7 +1013,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool akm(std.bs* iterator, std.bs* _Right)
+	internal unsafe static bool VectorConstIteratorEquals(std._Vector_const_iterator_UrlBlockStruct* iterator, std._Vector_const_iterator_UrlBlockStruct* _Right)
 	{
 		uint container = (uint)(*(int*)iterator);
 		if (container == 0u || (int)container != *(int*)_Right)
@@ -1022,12 +1023,12 @@ internal partial class Module1
 		return *(int*)((byte*)iterator + 4) == *(int*)((byte*)_Right + 4);
 	}
 
-	internal unsafe static UrlBlockStruct** akr(std.bd* vector, UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Ptr)
+	internal unsafe static UrlBlockStruct** VectorUcopy(std.vector_UrlBlockStruct* vector, UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Ptr)
 	{
-		return alj(_First, _Last, _Ptr, (std.bm*)vector);
+		return StdUninitializedCopy(_First, _Last, _Ptr, (std.allocator_UrlBlockStruct*)vector);
 	}
 
-	internal unsafe static void aks(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Val)
+	internal unsafe static void StdFill(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Val)
 	{
 		UrlBlockStruct** slot = _First;
 		if (_First != _Last)
@@ -1041,7 +1042,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void akv(sbyte* _First, sbyte* _Last, std.random_access_iterator_tag tag)
+	internal unsafe static void StdReverse(sbyte* _First, sbyte* _Last, std.random_access_iterator_tag tag)
 	{
 		if (_First < _Last)
 		{
@@ -1059,7 +1060,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static UrlBlockStruct** akx(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag iteratorTag, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag checkedTag)
+	internal unsafe static UrlBlockStruct** StdCopy(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag iteratorTag, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag checkedTag)
 	{
 		int count = (int)(((long)_Last - (long)_First) >> 2);
 		int byteCount = count * 4;

@@ -19,7 +19,7 @@ namespace Cabinet
 {
     internal struct CExtract { }
     internal struct CMap { }
-    internal struct gj { }
+    internal struct CExtractBase { }
 }
 
 /// <summary>A search engine entry; kept in a managed List, so a managed type.</summary>
@@ -62,7 +62,7 @@ internal unsafe struct CControlPanel
         public void OnBlockSitesRemoveClickHandler(object sender, EventArgs e) { Module1.OnBlockSitesRemoveClick(Target, sender, e); }
         public void OnAllowSitesAddClickHandler(object sender, EventArgs e) { Module1.OnAllowSitesAddClick(Target, sender, e); }
         public void OnAllowSitesRemoveClickHandler(object sender, EventArgs e) { Module1.OnAllowSitesRemoveClick(Target, sender, e); }
-        public void OnScanOnlyClickHandler(object sender, EventArgs e) { Module1.app(Target, sender, e); }
+        public void OnScanOnlyClickHandler(object sender, EventArgs e) { Module1.OnScanOnlyClick(Target, sender, e); }
         public void OnCleanClickHandler(object sender, EventArgs e) { Module1.OnCleanClick(Target, sender, e); }
         public void OnCreateTestClickHandler(object sender, EventArgs e) { Module1.OnCreateTestClick(Target, sender, e); }
         public void OnCreateCreateClickHandler(object sender, EventArgs e) { Module1.OnCreateCreateClick(Target, sender, e); }
@@ -80,17 +80,17 @@ internal unsafe struct CControlPanel
         public void OnInviteResetClickHandler(object sender, EventArgs e) { Module1.OnInviteResetClick(Target, sender, e); }
 
         // The Control Panel's own events: a tree entry opened, the site link clicked.
-        public void OnBlockSites(object sender, EventArgs e) { Module1.aox(Target, sender, e); }
-        public void OnAllowSites(object sender, EventArgs e) { Module1.aoy(Target, sender, e); }
-        public void OnCleanup(object sender, EventArgs e) { Module1.aoz(Target, sender, e); }
-        public void OnCreate(object sender, EventArgs e) { Module1.apa(Target, sender, e); }
-        public void OnView(object sender, EventArgs e) { Module1.apb(Target, sender, e); }
-        public void OnOptional(object sender, EventArgs e) { Module1.apc(Target, sender, e); }
-        public void OnClick(object sender, EventArgs e) { Module1.apd(Target, sender, e); }
-        public void OnEmail(object sender, EventArgs e) { Module1.ape(Target, sender, e); }
-        public void OnPassword(object sender, EventArgs e) { Module1.apf(Target, sender, e); }
-        public void OnInvite(object sender, EventArgs e) { Module1.apg(Target, sender, e); }
-        public void OnAbout(object sender, EventArgs e) { Module1.aph(Target, sender, e); }
+        public void OnBlockSites(object sender, EventArgs e) { Module1.OnBlockSitesShown(Target, sender, e); }
+        public void OnAllowSites(object sender, EventArgs e) { Module1.OnAllowSitesShown(Target, sender, e); }
+        public void OnCleanup(object sender, EventArgs e) { Module1.OnCleanupShown(Target, sender, e); }
+        public void OnCreate(object sender, EventArgs e) { Module1.OnCreateShown(Target, sender, e); }
+        public void OnView(object sender, EventArgs e) { Module1.OnViewShown(Target, sender, e); }
+        public void OnOptional(object sender, EventArgs e) { Module1.OnOptionalShown(Target, sender, e); }
+        public void OnClick(object sender, EventArgs e) { Module1.OnClicksShown(Target, sender, e); }
+        public void OnEmail(object sender, EventArgs e) { Module1.OnEmailShown(Target, sender, e); }
+        public void OnPassword(object sender, EventArgs e) { Module1.OnPasswordShown(Target, sender, e); }
+        public void OnInvite(object sender, EventArgs e) { Module1.OnInviteShown(Target, sender, e); }
+        public void OnAbout(object sender, EventArgs e) { Module1.OnAboutShown(Target, sender, e); }
         public void BrirotorLinkClick(object sender, EventArgs e) { Module1.OnBrirotorLinkClick(Target, sender, e); }
     }
 }

@@ -6,13 +6,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal struct LanguageSupport { }
-    internal struct i { }
+    internal struct AtExitLock { }
     internal class ThisModule { }
 }
-internal struct d { }
+internal struct gcroot_String { }
 internal enum __enative_startup_state { __uninitialized, __initializing, __initialized }
 
 internal unsafe partial class Module1
@@ -68,8 +68,8 @@ internal unsafe partial class Module1
     }
 
     // malloc and free
-    internal static int bgv(uint size) => (int)HeapAlloc(size);
-    internal static void bha(int p) => HeapFree((void*)p);
+    internal static int malloc(uint size) => (int)HeapAlloc(size);
+    internal static void free(int p) => HeapFree((void*)p);
 
     internal static void* @new(uint size)
     {
@@ -113,7 +113,7 @@ internal unsafe partial class Module1
     }
 
     // strstr
-    internal static sbyte* bom(sbyte* str, sbyte* sub)
+    internal static sbyte* CrtStrstr(sbyte* str, sbyte* sub)
     {
         for (; ; str++)
         {
@@ -190,32 +190,32 @@ internal unsafe partial class Module1
     // managed code here, so there are no native vtables or globals to set up.
     internal static uint __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
-    internal static bool hp, hr, hv, hc;
-    internal static int hh, gx, hs, hk, hf, hn, ha;
-    internal static delegate*<void>* ic, id, __onexitbegin_app_domain, __onexitend_app_domain;
-    internal static uint ib, __exit_list_size_app_domain;
+    internal static bool DefaultDomainInitializedPerProcess, DefaultDomainInitializedNative, DefaultDomainInitializedNativeFromCCTOR, CurrentDomainIsDefaultDomain;
+    internal static int CurrentDomainInitialized, CurrentDomainUninitialized, AllDomainsCount, CurrentDomainInitializedVtables, CurrentDomainInitializedNative, CurrentDomainInitializedPerProcess, CurrentDomainInitializedPerAppDomain;
+    internal static delegate*<void>* __onexitbegin_m, __onexitend_m, __onexitbegin_app_domain, __onexitend_app_domain;
+    internal static uint __exit_list_size, __exit_list_size_app_domain;
 
-    internal static bool aei() => false;
-    internal static bool aej() => false;
-    internal static void ael() { }
-    internal static bool afo() => __native_startup_state == __enative_startup_state.__initialized;
-    internal static void afn() => __native_startup_state = __enative_startup_state.__initialized;
-    internal static void afq() { }
+    internal static bool DefaultDomainHasPerProcess() => false;
+    internal static bool DefaultDomainHasNative() => false;
+    internal static void DefaultDomainInitialize() { }
+    internal static bool AtExitLockIsInitialized() => __native_startup_state == __enative_startup_state.__initialized;
+    internal static void AtExitLockAddRef() => __native_startup_state = __enative_startup_state.__initialized;
+    internal static void AppDomainExitDestructor() { }
 
-    internal static void aez(b.LanguageSupport* languageSupport)
+    internal static void LanguageSupport_Initialize(CrtImplementationDetails.LanguageSupport* languageSupport)
     {
-        aey(languageSupport);
-        hh = 1;
+        LanguageSupportInitializeUninitializer(languageSupport);
+        CurrentDomainInitialized = 1;
     }
 
-    internal static void bez(EventHandler handler)
+    internal static void ModuleUninitializerAddHandler(EventHandler handler)
     {
         AppDomain.CurrentDomain.DomainUnload += handler;
         AppDomain.CurrentDomain.ProcessExit += handler;
     }
 
-    internal static void bew(string message, Exception inner) => throw new TypeInitializationException(message, inner);
-    internal static void bey(Exception inner, Exception nested) => throw new AggregateException(inner ?? nested, nested ?? inner);
+    internal static void ThrowModuleLoadException(string message, Exception inner) => throw new TypeInitializationException(message, inner);
+    internal static void ThrowNestedModuleLoadException(Exception inner, Exception nested) => throw new AggregateException(inner ?? nested, nested ?? inner);
 
     internal static int _atexit_m_appdomain(delegate*<void> func)
     {
@@ -231,7 +231,7 @@ internal unsafe partial class Module1
     }
 
     internal static void _app_exit_callback() { RunExitList(__onexitbegin_app_domain, __onexitend_app_domain); __onexitend_app_domain = __onexitbegin_app_domain; }
-    internal static void _exit_callback() { RunExitList(ic, id); id = ic; }
-    internal static void afc() => _exit_callback();
+    internal static void _exit_callback() { RunExitList(__onexitbegin_m, __onexitend_m); __onexitend_m = __onexitbegin_m; }
+    internal static void LanguageSupportUninitializeDefaultDomain() => _exit_callback();
     internal static void _cexit() => __native_startup_state = __enative_startup_state.__uninitialized;
 }

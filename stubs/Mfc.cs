@@ -32,7 +32,7 @@ internal unsafe partial class Module1
         return (AFX_MODULE_STATE*)moduleState;
     }
 
-    // The runtime class records of CWnd (bjz) and CDialog (bli): +0 the class name.
+    // The runtime class records of CWnd (CWndGetThisClass) and CDialog (CDialogGetThisClass): +0 the class name.
     private static CRuntimeClass* RuntimeClass(ref int record, string name)
     {
         if (record == 0)
@@ -45,32 +45,32 @@ internal unsafe partial class Module1
         return (CRuntimeClass*)record;
     }
 
-    internal static CRuntimeClass* bjz() => RuntimeClass(ref wndClass, "CWnd");
-    internal static CRuntimeClass* bli() => RuntimeClass(ref dialogClass, "CDialog");
+    internal static CRuntimeClass* CWndGetThisClass() => RuntimeClass(ref wndClass, "CWnd");
+    internal static CRuntimeClass* CDialogGetThisClass() => RuntimeClass(ref dialogClass, "CDialog");
 
     // Resources are looked up in the module that holds them; this build has no Win32 resources.
     internal static HINSTANCE__* AfxFindResourceHandle(int lpszName, int lpszType) => null;
 
     // CWnd::Default: the default window procedure for the current message; there is no window.
-    internal static int bjv(CWnd* e) => 0;
+    internal static int CWndDefault(CWnd* e) => 0;
 
     // CDialog::OnInitDialog: TRUE, the focus goes to the first control.
-    internal static int bko(CDialog* e) => 1;
+    internal static int CDialogOnInitDialog(CDialog* e) => 1;
 
     // DDX_Control subclasses the dialog's control with the given ID; there is no dialog window.
     internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl) { }
 
     // CSetDPI::Attach scales the dialog's window to the DPI; there is no dialog window.
-    internal static void bej(CSetDPI* e, HINSTANCE__* hInstance, int hWnd, int nIDTemplate, double dpi) { }
+    internal static void CSetDPIAttach(CSetDPI* e, HINSTANCE__* hInstance, int hWnd, int nIDTemplate, double dpi) { }
 
     // CWnd::SetWindowText (12 is WM_SETTEXT).
-    internal static void bkn(CWnd* e, char* lpszString) => SendMessageA((HWND__*)(*(int*)((byte*)e + 32)), 12u, 0u, (int)lpszString);
+    internal static void CWndSetWindowText(CWnd* e, char* lpszString) => SendMessageA((HWND__*)(*(int*)((byte*)e + 32)), 12u, 0u, (int)lpszString);
 
     // CStringArray::SetAtGrow: +4 data (CString slots), +8 count, +12 allocated slots.
-    internal static void blo(CStringArray* e, int nIndex, ATL.bc* newElement) => CStringSet(SetAtGrow(e, nIndex), new string(bgw((ATL.be*)newElement)));
-    internal static void blo(CStringArray* e, int nIndex, sbyte* newElement) => CStringSet(SetAtGrow(e, nIndex), new string(newElement));
+    internal static void CStringArraySetAtGrow(CStringArray* e, int nIndex, ATL.CString* newElement) => CStringSet(SetAtGrow(e, nIndex), new string(CStringGetString((ATL.CSimpleString*)newElement)));
+    internal static void CStringArraySetAtGrow(CStringArray* e, int nIndex, sbyte* newElement) => CStringSet(SetAtGrow(e, nIndex), new string(newElement));
 
-    private static ATL.bc* SetAtGrow(CStringArray* e, int nIndex)
+    private static ATL.CString* SetAtGrow(CStringArray* e, int nIndex)
     {
         int* fields = (int*)e;
         if (nIndex >= fields[3])
@@ -83,6 +83,6 @@ internal unsafe partial class Module1
             fields[3] = size;
         }
         if (nIndex >= fields[2]) fields[2] = nIndex + 1;
-        return (ATL.bc*)(fields[1] + nIndex * 4);
+        return (ATL.CString*)(fields[1] + nIndex * 4);
     }
 }

@@ -8,20 +8,20 @@ using Xunit;
 public unsafe class AccountTests : IDisposable
 {
     const string Refusal = "This computer is not registered with briroTor.";
-    readonly CControlPanel* cp;
+    readonly CControlPanel* host;
     readonly CtrlPanel form;
 
     public AccountTests()
     {
-        cp = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), (CQibbleBasicApp*)Module1.@new(184), null, null, null, null, 0);
-        form = Module1.asj((ew*)((byte*)cp + 4));
+        host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), (CQibbleBasicApp*)Module1.@new(184), null, null, null, null, 0);
+        form = Module1.GetCtrlPanel((gcroot_CtrlPanel*)((byte*)host + 4));
         form.Show();
     }
 
     public void Dispose()
     {
         form.Dispose();
-        Module1.aov(cp);
+        Module1.DestroyControlPanel(host);
     }
 
     T Open<T>(string name) where T : Control

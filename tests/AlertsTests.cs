@@ -10,20 +10,20 @@ using Xunit;
 public unsafe class AlertsTests : IDisposable
 {
     const string Refusal = "This computer is not registered with briroTor.";
-    readonly CControlPanel* cp;
+    readonly CControlPanel* host;
     readonly CtrlPanel form;
 
     public AlertsTests()
     {
-        cp = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), (CQibbleBasicApp*)Module1.@new(184), List(), List(), List(), List(), 1);
-        form = Module1.asj((ew*)((byte*)cp + 4));
+        host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), (CQibbleBasicApp*)Module1.@new(184), List(), List(), List(), List(), 1);
+        form = Module1.GetCtrlPanel((gcroot_CtrlPanel*)((byte*)host + 4));
         form.Show();
         Application.DoEvents();
     }
 
-    static std.bd* List() { return Module1.ain((std.bd*)Module1.@new(16)); }
+    static std.vector_UrlBlockStruct* List() { return Module1.VectorConstruct((std.vector_UrlBlockStruct*)Module1.@new(16)); }
 
-    public void Dispose() { Module1.DeleteControlPanel(cp, 1); }
+    public void Dispose() { Module1.DeleteControlPanel(host, 1); }
 
     [Fact]
     public void CreateIsLockedOnAnUnregisteredComputer()

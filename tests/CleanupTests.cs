@@ -11,7 +11,7 @@ public unsafe class CleanupTests : IDisposable
 {
     readonly string home = Path.Combine(Path.GetTempPath(), "cleanup-" + Guid.NewGuid().ToString("N"));
     readonly string config, data, oldConfig, oldData;
-    readonly CControlPanel* e;
+    readonly CControlPanel* host;
     readonly PanelCleanup panel;
 
     public CleanupTests()
@@ -23,8 +23,8 @@ public unsafe class CleanupTests : IDisposable
         oldData = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-        e = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), null, null, null, null, null, 0);
-        CtrlPanel form = Module1.asj((ew*)((byte*)e + 4));
+        host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), null, null, null, null, null, 0);
+        CtrlPanel form = Module1.GetCtrlPanel((gcroot_CtrlPanel*)((byte*)host + 4));
         form.Show();
         form.SelectPanel("Cleanup");
         panel = form.CleanupPanel;
@@ -32,7 +32,7 @@ public unsafe class CleanupTests : IDisposable
 
     public void Dispose()
     {
-        Module1.DeleteControlPanel(e, 1);
+        Module1.DeleteControlPanel(host, 1);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldData);
         Directory.Delete(home, true);

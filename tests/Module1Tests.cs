@@ -15,12 +15,12 @@ public unsafe class Module1Tests
         using (CtrlPanel form = new CtrlPanel())
         using (PanelBlockSites block = new PanelBlockSites())
         {
-            Module1.ara((msclr.ej*)(host + 4), form);
-            Module1.ard((msclr.ek*)(host + 8), block);
-            Assert.Same(form, Module1.asj((ew*)(host + 4)));
-            Assert.Same(block, Module1.GetBlockSites((ex*)(host + 8)));
-            Module1.asi((ew*)(host + 4));
-            Module1.FreeBlockSitesRoot((ex*)(host + 8));
+            Module1.InitAutoCtrlPanel((msclr.auto_gcroot_CtrlPanel*)(host + 4), form);
+            Module1.InitAutoBlockSites((msclr.auto_gcroot_PanelBlockSites*)(host + 8), block);
+            Assert.Same(form, Module1.GetCtrlPanel((gcroot_CtrlPanel*)(host + 4)));
+            Assert.Same(block, Module1.GetBlockSites((gcroot_PanelBlockSites*)(host + 8)));
+            Module1.FreeCtrlPanelRoot((gcroot_CtrlPanel*)(host + 4));
+            Module1.FreeBlockSitesRoot((gcroot_PanelBlockSites*)(host + 8));
         }
         Module1.delete(host);
     }
@@ -32,11 +32,11 @@ public unsafe class Module1Tests
         for (int i = 0; i < 3; i++)
         {
             CleanupObjectStruct* item = (CleanupObjectStruct*)Module1.@new(12);
-            Module1.CStringSet((ATL.bc*)((byte*)item + 4), "http://example.com/" + i);
+            Module1.CStringSet((ATL.CString*)((byte*)item + 4), "http://example.com/" + i);
             Module1.AddPointer(array, item);
         }
         Assert.Equal(3u, Module1.GetPointerArraySize(array));
-        Module1.aqw(null, array);
+        Module1.ClearCleanupObjects(null, array);
         Assert.Equal(0u, Module1.GetPointerArraySize(array));
         Module1.DestroyPointerArray(array);
     }
@@ -48,22 +48,22 @@ public unsafe class Module1Tests
         *(int*)((byte*)a + 1076) = (int)Module1.ConstructPointerArray((CPointerArray*)Module1.@new(40), 2, 2);
         *(int*)((byte*)b + 1076) = (int)Module1.ConstructPointerArray((CPointerArray*)Module1.@new(40), 2, 2);
         Module1.AddPointer((CPointerArray*)(*(int*)((byte*)b + 1076)), Module1.@new(4));
-        Assert.Equal(-1, Module1.agd(a, b));
-        Assert.Equal(0, Module1.agd(b, a));
+        Assert.Equal(-1, Module1.CompareUrlBlocks(a, b));
+        Assert.Equal(0, Module1.CompareUrlBlocks(b, a));
     }
 
     [Fact]
     public void AFailedReadLeavesTheTrackedPositionWhereItWas()
     {
         byte[] name = System.Text.Encoding.ASCII.GetBytes(Path.GetTempFileName() + "\0");
-        Marshal.Copy(name, 0, (IntPtr)((byte*)Module1.ayo() + 5808), name.Length);
+        Marshal.Copy(name, 0, (IntPtr)((byte*)Module1.GetFileMap() + 5808), name.Length);
         fixed (byte* n = name)
         {
             int fd = Module1.OpenTracked((sbyte*)n, 0, 0);
             // Closed behind the map's back, so the next read fails with -1.
             Module1._close(fd);
             Assert.Equal(-1, Module1.ReadTracked(fd, n, 4));
-            Assert.Equal(0, Module1.azb(Module1.ayo(), fd));
+            Assert.Equal(0, Module1.GetMapValue(Module1.GetFileMap(), fd));
             Module1.CloseTracked(fd);
         }
     }
@@ -79,10 +79,10 @@ public unsafe class Module1Tests
     [Fact]
     public void EachTreeEntryOpensItsPanelBoundOnceAndAboutShowsTheVersion()
     {
-        CQibbleBasicApp* app = (CQibbleBasicApp*)Module1.@new(184);
-        std.bd* list = Module1.ain((std.bd*)Module1.@new(16));
-        CControlPanel* host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), app, list, list, list, list, 1);
-        CtrlPanel form = Module1.asj((ew*)((byte*)host + 4));
+        CQibbleBasicApp* OnScanOnlyClick = (CQibbleBasicApp*)Module1.@new(184);
+        std.vector_UrlBlockStruct* list = Module1.VectorConstruct((std.vector_UrlBlockStruct*)Module1.@new(16));
+        CControlPanel* host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), OnScanOnlyClick, list, list, list, list, 1);
+        CtrlPanel form = Module1.GetCtrlPanel((gcroot_CtrlPanel*)((byte*)host + 4));
         form.Show();
         string[] names = { "Block", "Allow", "Cleanup", "Create", "View", "Optional", "Click", "Email", "Password", "Invite", "About" };
         object[] bound = new object[names.Length];
@@ -109,6 +109,6 @@ public unsafe class Module1Tests
         form.Close();
         Module1.DeleteControlPanel(host, 1);
         Module1.delete(list);
-        Module1.delete(app);
+        Module1.delete(OnScanOnlyClick);
     }
 }

@@ -8,15 +8,15 @@ using Xunit;
 public unsafe class SitesTests
 {
     // +52/+56 allow lists, +60/+64 block lists, as ConstructControlPanel takes them.
-    readonly std.bd*[] lists = new std.bd*[4];
-    CQibbleBasicApp* app = (CQibbleBasicApp*)Module1.@new(184);
+    readonly std.vector_UrlBlockStruct*[] lists = new std.vector_UrlBlockStruct*[4];
+    CQibbleBasicApp* OnScanOnlyClick = (CQibbleBasicApp*)Module1.@new(184);
 
     CControlPanel* Bind(string name, out CtrlPanel form, out Control panel, out ListBox box)
     {
         for (int i = 0; i < 4; i++)
-            if (lists[i] == null) lists[i] = Module1.ain((std.bd*)Module1.@new(16));
-        CControlPanel* host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), app, lists[0], lists[1], lists[2], lists[3], 1);
-        form = Module1.asj((ew*)((byte*)host + 4));
+            if (lists[i] == null) lists[i] = Module1.VectorConstruct((std.vector_UrlBlockStruct*)Module1.@new(16));
+        CControlPanel* host = Module1.ConstructControlPanel((CControlPanel*)Module1.@new(88), OnScanOnlyClick, lists[0], lists[1], lists[2], lists[3], 1);
+        form = Module1.GetCtrlPanel((gcroot_CtrlPanel*)((byte*)host + 4));
         form.Show();
         form.SelectPanel(name);
         panel = name == "Block" ? form.BlockSitesPanel : form.AllowSitesPanel;
@@ -30,10 +30,10 @@ public unsafe class SitesTests
         Module1.DeleteControlPanel(host, 1);
     }
 
-    static string[] Native(std.bd* list)
+    static string[] Native(std.vector_UrlBlockStruct* list)
     {
         var sites = new List<string>();
-        for (uint i = 0; i < Module1.air(list); i++) sites.Add(new string((sbyte*)*(int*)Module1.ais(list, i)));
+        for (uint i = 0; i < Module1.VectorSize(list); i++) sites.Add(new string((sbyte*)*(int*)Module1.VectorAt(list, i)));
         return sites.ToArray();
     }
 
@@ -42,7 +42,7 @@ public unsafe class SitesTests
     [InlineData("Allow", 0)]
     public void TwoSitesAddedShowOneRemovedLeavesAndTheNativeListsHoldWhatTheBoxShows(string name, int first)
     {
-        lists[first + 1] = Module1.ain((std.bd*)Module1.@new(16));
+        lists[first + 1] = Module1.VectorConstruct((std.vector_UrlBlockStruct*)Module1.@new(16));
         UrlBlockStruct* old = (UrlBlockStruct*)Module1.@new(1080);
         *(int*)old = 0x646c6f; // "old": a site of the second list
         Module1.PushSite(lists[first + 1], old);

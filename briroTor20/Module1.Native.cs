@@ -16,22 +16,22 @@ internal partial class Module1
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
         CQibbleBasicApp* application = (CQibbleBasicApp*)@new(184);
-        std.bd* allow = ain((std.bd*)@new(16));
-        std.bd* allow2 = ain((std.bd*)@new(16));
-        std.bd* block = ain((std.bd*)@new(16));
-        std.bd* block2 = ain((std.bd*)@new(16));
+        std.vector_UrlBlockStruct* allow = VectorConstruct((std.vector_UrlBlockStruct*)@new(16));
+        std.vector_UrlBlockStruct* allow2 = VectorConstruct((std.vector_UrlBlockStruct*)@new(16));
+        std.vector_UrlBlockStruct* block = VectorConstruct((std.vector_UrlBlockStruct*)@new(16));
+        std.vector_UrlBlockStruct* block2 = VectorConstruct((std.vector_UrlBlockStruct*)@new(16));
         CControlPanel* panel = ConstructControlPanel((CControlPanel*)@new(88), application, allow, allow2, block, block2, 1);
-        api(panel);
+        ShowControlPanel(panel);
         DeleteControlPanel(panel, 1);
-        agx(null, allow);
-        agx(null, allow2);
-        agx(null, block);
-        agx(null, block2);
+        DeleteUrlBlocks(null, allow);
+        DeleteUrlBlocks(null, allow2);
+        DeleteUrlBlocks(null, block);
+        DeleteUrlBlocks(null, block2);
         delete(allow);
         delete(allow2);
         delete(block);
         delete(block2);
-        bgy((ATL.bc*)((byte*)application + 180));
+        CStringDestroy((ATL.CString*)((byte*)application + 180));
         delete(application);
     }
 
@@ -39,45 +39,45 @@ internal partial class Module1
     /// The CControlPanel's destructor: detaches the proxy and gives back the delegate map, the two
     /// object arrays with their objects, the panels and the CtrlPanel.
     /// </summary>
-    internal static unsafe void aov(CControlPanel* e)
+    internal static unsafe void DestroyControlPanel(CControlPanel* e)
     {
-        CControlPanel.delegate_proxy_type proxy = GetDelegate((fj*)((byte*)e + 84));
+        CControlPanel.delegate_proxy_type proxy = GetDelegate((gcroot_CControlPanel_delegate_proxy_type*)((byte*)e + 84));
         if (proxy != null)
         {
             proxy.detach();
         }
-        FreeDelegateRoot((fj*)((byte*)e + 84));
+        FreeDelegateRoot((gcroot_CControlPanel_delegate_proxy_type*)((byte*)e + 84));
         for (int offset = 72; offset <= 76; offset += 4)
         {
             CPointerArray* array = (CPointerArray*)(*(int*)((byte*)e + offset));
-            aqw(e, array);
+            ClearCleanupObjects(e, array);
             DestroyPointerArray(array);
             delete(array);
         }
-        ResetAbout((msclr.eu*)((byte*)e + 48), null);
-        FreeAboutRoot((fi*)((byte*)e + 48));
-        ResetInvite((msclr.et*)((byte*)e + 44), null);
-        FreeInviteRoot((fh*)((byte*)e + 44));
-        ResetPassword((msclr.es*)((byte*)e + 40), null);
-        FreePasswordRoot((fg*)((byte*)e + 40));
-        ResetEmail((msclr.er*)((byte*)e + 36), null);
-        FreeEmailRoot((ff*)((byte*)e + 36));
-        ResetClicks((msclr.eq*)((byte*)e + 32), null);
-        FreeClicksRoot((fe*)((byte*)e + 32));
-        ResetOptional((msclr.ep*)((byte*)e + 28), null);
-        FreeOptionalRoot((fc*)((byte*)e + 28));
-        ResetView((msclr.eo*)((byte*)e + 24), null);
-        FreeViewRoot((fb*)((byte*)e + 24));
-        ResetCreate((msclr.en*)((byte*)e + 20), null);
-        FreeCreateRoot((fa*)((byte*)e + 20));
-        ResetCleanup((msclr.em*)((byte*)e + 16), null);
-        FreeCleanupRoot((ez*)((byte*)e + 16));
-        ResetAllowSites((msclr.el*)((byte*)e + 12), null);
-        FreeAllowSitesRoot((ey*)((byte*)e + 12));
-        ResetBlockSites((msclr.ek*)((byte*)e + 8), null);
-        FreeBlockSitesRoot((ex*)((byte*)e + 8));
-        ResetCtrlPanel((msclr.ej*)((byte*)e + 4), null);
-        asi((ew*)((byte*)e + 4));
+        ResetAbout((msclr.auto_gcroot_PanelAbout*)((byte*)e + 48), null);
+        FreeAboutRoot((gcroot_PanelAbout*)((byte*)e + 48));
+        ResetInvite((msclr.auto_gcroot_PanelInvite*)((byte*)e + 44), null);
+        FreeInviteRoot((gcroot_PanelInvite*)((byte*)e + 44));
+        ResetPassword((msclr.auto_gcroot_PanelPassword*)((byte*)e + 40), null);
+        FreePasswordRoot((gcroot_PanelPassword*)((byte*)e + 40));
+        ResetEmail((msclr.auto_gcroot_PanelEmail*)((byte*)e + 36), null);
+        FreeEmailRoot((gcroot_PanelEmail*)((byte*)e + 36));
+        ResetClicks((msclr.auto_gcroot_PanelClicks*)((byte*)e + 32), null);
+        FreeClicksRoot((gcroot_PanelClicks*)((byte*)e + 32));
+        ResetOptional((msclr.auto_gcroot_PanelOptional*)((byte*)e + 28), null);
+        FreeOptionalRoot((gcroot_PanelOptional*)((byte*)e + 28));
+        ResetView((msclr.auto_gcroot_PanelView*)((byte*)e + 24), null);
+        FreeViewRoot((gcroot_PanelView*)((byte*)e + 24));
+        ResetCreate((msclr.auto_gcroot_PanelCreate*)((byte*)e + 20), null);
+        FreeCreateRoot((gcroot_PanelCreate*)((byte*)e + 20));
+        ResetCleanup((msclr.auto_gcroot_PanelCleanup*)((byte*)e + 16), null);
+        FreeCleanupRoot((gcroot_PanelCleanup*)((byte*)e + 16));
+        ResetAllowSites((msclr.auto_gcroot_PanelAllowSites*)((byte*)e + 12), null);
+        FreeAllowSitesRoot((gcroot_PanelAllowSites*)((byte*)e + 12));
+        ResetBlockSites((msclr.auto_gcroot_PanelBlockSites*)((byte*)e + 8), null);
+        FreeBlockSitesRoot((gcroot_PanelBlockSites*)((byte*)e + 8));
+        ResetCtrlPanel((msclr.auto_gcroot_CtrlPanel*)((byte*)e + 4), null);
+        FreeCtrlPanelRoot((gcroot_CtrlPanel*)((byte*)e + 4));
     }
 
     /// <summary>
@@ -91,11 +91,11 @@ internal partial class Module1
     /// <summary>
     /// About: the program's file version, read from briroTor20.exe, as major.minor.build.revision.
     /// </summary>
-    internal static unsafe void aqr(CControlPanel* e)
+    internal static unsafe void ShowVersion(CControlPanel* e)
     {
         CFileVersionInfoSpecial* info = (CFileVersionInfoSpecial*)@new(28);
         ReadFileVersionInfo(info, typeof(Module1).Assembly.Location);
-        GetAbout((fi*)((byte*)e + 48)).LabelVersion.Text = aom(info) + "." + aon(info) + "." + aoo(info) + "." + aop(info);
+        GetAbout((gcroot_PanelAbout*)((byte*)e + 48)).LabelVersion.Text = GetFileVersionMajor(info) + "." + GetFileVersionMinor(info) + "." + GetFileVersionBuild(info) + "." + GetFileVersionRevision(info);
         delete(info);
     }
 
@@ -114,7 +114,7 @@ internal partial class Module1
     /// <summary>
     /// UrlBlockStruct's destructor: frees the strings of the array at +1076 and the array.
     /// </summary>
-    internal static unsafe void agb(UrlBlockStruct* e)
+    internal static unsafe void DestroyUrlBlock(UrlBlockStruct* e)
     {
         CPointerArray* array = (CPointerArray*)(*(int*)((byte*)e + 1076));
         if (array == null)
@@ -124,7 +124,7 @@ internal partial class Module1
         uint count = GetPointerArraySize(array);
         for (uint i = 0; i < count; i++)
         {
-            std.bb* str = (std.bb*)avz(array, i);
+            std.basic_string_char* str = (std.basic_string_char*)GetPointer(array, i);
             if (str != null)
             {
                 StdStringDestroy(str);
@@ -139,11 +139,11 @@ internal partial class Module1
     /// <summary>
     /// CleanupObjectStruct's destructor: its three CStrings (type, URL, size).
     /// </summary>
-    internal static unsafe void ahj(CleanupObjectStruct* e)
+    internal static unsafe void DestroyCleanupObject(CleanupObjectStruct* e)
     {
-        bgy((ATL.bc*)e);
-        bgy((ATL.bc*)((byte*)e + 4));
-        bgy((ATL.bc*)((byte*)e + 8));
+        CStringDestroy((ATL.CString*)e);
+        CStringDestroy((ATL.CString*)((byte*)e + 4));
+        CStringDestroy((ATL.CString*)((byte*)e + 8));
     }
 
     /// <summary>
@@ -157,9 +157,9 @@ internal partial class Module1
         if (count == *(int*)((byte*)e + 28))
         {
             int capacity = count + Math.Max(*(int*)((byte*)e + 36), 1);
-            int data = bgv((uint)capacity * 4);
+            int data = malloc((uint)capacity * 4);
             memmove((void*)data, (void*)(*(int*)e), (uint)count * 4);
-            bha(*(int*)e);
+            free(*(int*)e);
             *(int*)e = data;
             *(int*)((byte*)e + 28) = capacity;
         }
@@ -172,7 +172,7 @@ internal partial class Module1
     /// <summary>
     /// Removes the pointer at Index, moving the rest down; an index at or past the count does nothing.
     /// </summary>
-    internal static unsafe void avy(CPointerArray* e, uint Index)
+    internal static unsafe void RemovePointer(CPointerArray* e, uint Index)
     {
         _RTL_CRITICAL_SECTION* cs = (_RTL_CRITICAL_SECTION*)((byte*)e + 4);
         EnterCriticalSection(cs);
@@ -189,7 +189,7 @@ internal partial class Module1
     /// <summary>
     /// The pointer at Index, or null past the count.
     /// </summary>
-    internal static unsafe void* avz(CPointerArray* e, uint Index)
+    internal static unsafe void* GetPointer(CPointerArray* e, uint Index)
     {
         _RTL_CRITICAL_SECTION* cs = (_RTL_CRITICAL_SECTION*)((byte*)e + 4);
         EnterCriticalSection(cs);
@@ -201,7 +201,7 @@ internal partial class Module1
     /// <summary>
     /// CEncryptedFile's destructor: the class holds nothing of its own that the code shows.
     /// </summary>
-    internal static unsafe void avh(CEncryptedFile* e)
+    internal static unsafe void DestroyEncryptedFile(CEncryptedFile* e)
     {
     }
 
@@ -209,18 +209,18 @@ internal partial class Module1
     /// Shows a balloon on the tray icon. The tray is the Windows shell, a host not present here:
     /// the balloon's title and text are written to the console.
     /// </summary>
-    internal static unsafe int avu(CNotifyIcon* e, sbyte* szInfo, sbyte* szInfoTitle, uint Timeout, HICON__* hBalloonIcon, int Sound, uint Flags)
+    internal static unsafe int ShowBalloonWithFlags(CNotifyIcon* e, sbyte* szInfo, sbyte* szInfoTitle, uint Timeout, HICON__* hBalloonIcon, int Sound, uint Flags)
     {
         Console.WriteLine(new string(szInfoTitle) + ": " + new string(szInfo));
         return 1;
     }
 
     /// <summary>
-    /// Issues the object's next overlapped request (ahp, the completion routine, clears the
+    /// Issues the object's next overlapped request (OnOverlappedCompletion, the completion routine, clears the
     /// pending flag at +192 first). The request is a Windows host call with no stand-in here, so
     /// none is issued and the flag stays clear.
     /// </summary>
-    internal static unsafe void ahm(CAntiStalkware* e, int Wait)
+    internal static unsafe void IssueNextRequest(CAntiStalkware* e, int Wait)
     {
     }
 
@@ -228,7 +228,7 @@ internal partial class Module1
     /// Releases the cabinet decompression context at +0. The cabinet library (+292) is never
     /// loaded here, so no context was made: the slot is only cleared.
     /// </summary>
-    internal static unsafe void ayn(Cabinet.gj* e)
+    internal static unsafe void ReleaseCabinetContext(Cabinet.CExtractBase* e)
     {
         *(int*)e = 0;
     }
@@ -239,7 +239,7 @@ internal partial class Module1
     /// The cabinet file map, made once: +0 the map (count, then 100 key/value pairs), +804 the key
     /// bytes, +5804 the key length, +5808 the tracked file name.
     /// </summary>
-    internal static unsafe Cabinet.CMap* ayo()
+    internal static unsafe Cabinet.CMap* GetFileMap()
     {
         if (fileMap == null)
         {
@@ -251,7 +251,7 @@ internal partial class Module1
     /// <summary>
     /// Sets the value for Key, adding the pair when the key is new and there is room.
     /// </summary>
-    internal static unsafe void aza(Cabinet.CMap* e, int Key, int Value)
+    internal static unsafe void SetMapValue(Cabinet.CMap* e, int Key, int Value)
     {
         int index = FindMapKey(e, Key);
         if (index < 0 && *(int*)e < 100)
@@ -268,7 +268,7 @@ internal partial class Module1
     /// <summary>
     /// The value for Key, or -1 when the key is not in the map.
     /// </summary>
-    internal static unsafe int azb(Cabinet.CMap* e, int Key)
+    internal static unsafe int GetMapValue(Cabinet.CMap* e, int Key)
     {
         int index = FindMapKey(e, Key);
         return index < 0 ? -1 : *(int*)((byte*)e + 8 + index * 8);
@@ -287,7 +287,7 @@ internal partial class Module1
     /// Creates the dialog from its template resource. This build carries no dialog templates, so
     /// no window is made and FALSE comes back.
     /// </summary>
-    internal static unsafe int anm(CDialog* e, ushort nIDTemplate, CWnd* pParentWnd)
+    internal static unsafe int CDialogCreate(CDialog* e, ushort nIDTemplate, CWnd* pParentWnd)
     {
         return 0;
     }
@@ -295,7 +295,7 @@ internal partial class Module1
     /// <summary>
     /// Inserts a list item (4103 is LVM_INSERTITEMA) from an LVITEM built in the low heap.
     /// </summary>
-    internal static unsafe int ano(CListCtrl* e, uint nMask, int nItem, sbyte* lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
+    internal static unsafe int CListCtrlInsertItem(CListCtrl* e, uint nMask, int nItem, sbyte* lpszItem, uint nState, uint nStateMask, int nImage, int lParam)
     {
         int* item = (int*)@new(40);
         item[0] = (int)nMask;
@@ -325,8 +325,8 @@ internal partial class Module1
         return (AFX_MSGMAP*)map;
     }
 
-    internal static unsafe AFX_MSGMAP* amv() => MessageMap(ref antiStalkwareWindowMap);
-    internal static unsafe AFX_MSGMAP* anj() => MessageMap(ref cleanupDisplayDlgMap);
-    internal static unsafe AFX_MSGMAP* aoe() => MessageMap(ref cleanupDlgMap);
-    internal static unsafe AFX_MSGMAP* awk() => MessageMap(ref appMap);
+    internal static unsafe AFX_MSGMAP* GetAntiStalkwareWindowThisMessageMap() => MessageMap(ref antiStalkwareWindowMap);
+    internal static unsafe AFX_MSGMAP* GetCleanupDisplayDlgThisMessageMap() => MessageMap(ref cleanupDisplayDlgMap);
+    internal static unsafe AFX_MSGMAP* GetCleanupDlgThisMessageMap() => MessageMap(ref cleanupDlgMap);
+    internal static unsafe AFX_MSGMAP* GetAppThisMessageMap() => MessageMap(ref appMap);
 }

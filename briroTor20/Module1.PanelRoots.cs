@@ -8,288 +8,288 @@ using System.Text;
 internal partial class Module1
 {
     [DebuggerStepThrough]
-    internal unsafe static void FreeBlockSitesRoot(ex* e)
+    internal unsafe static void FreeBlockSitesRoot(gcroot_PanelBlockSites* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelBlockSites GetBlockSites(ex* e)
+    internal unsafe static quaneLor.PanelBlockSites GetBlockSites(gcroot_PanelBlockSites* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelBlockSites)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasAllowSites(msclr.el* e)
+    internal unsafe static bool HasAllowSites(msclr.auto_gcroot_PanelAllowSites* e)
     {
-        return GetAllowSites((ey*)e) != null;
+        return GetAllowSites((gcroot_PanelAllowSites*)e) != null;
     }
 
-    internal unsafe static ey* InitAllowSitesRoot(ey* e, quaneLor.PanelAllowSites t)
+    internal unsafe static gcroot_PanelAllowSites* InitAllowSitesRoot(gcroot_PanelAllowSites* e, quaneLor.PanelAllowSites t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeAllowSitesRoot(ey* e)
+    internal unsafe static void FreeAllowSitesRoot(gcroot_PanelAllowSites* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelAllowSites GetAllowSites(ey* e)
+    internal unsafe static quaneLor.PanelAllowSites GetAllowSites(gcroot_PanelAllowSites* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelAllowSites)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasCleanup(msclr.em* e)
+    internal unsafe static bool HasCleanup(msclr.auto_gcroot_PanelCleanup* e)
     {
-        return GetCleanup((ez*)e) != null;
+        return GetCleanup((gcroot_PanelCleanup*)e) != null;
     }
 
-    internal unsafe static ez* InitCleanupRoot(ez* e, quaneLor.PanelCleanup t)
+    internal unsafe static gcroot_PanelCleanup* InitCleanupRoot(gcroot_PanelCleanup* e, quaneLor.PanelCleanup t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeCleanupRoot(ez* e)
+    internal unsafe static void FreeCleanupRoot(gcroot_PanelCleanup* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelCleanup GetCleanup(ez* e)
+    internal unsafe static quaneLor.PanelCleanup GetCleanup(gcroot_PanelCleanup* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelCleanup)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasCreate(msclr.en* e)
+    internal unsafe static bool HasCreate(msclr.auto_gcroot_PanelCreate* e)
     {
-        return GetCreate((fa*)e) != null;
+        return GetCreate((gcroot_PanelCreate*)e) != null;
     }
 
-    internal unsafe static fa* InitCreateRoot(fa* e, quaneLor.PanelCreate t)
+    internal unsafe static gcroot_PanelCreate* InitCreateRoot(gcroot_PanelCreate* e, quaneLor.PanelCreate t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeCreateRoot(fa* e)
+    internal unsafe static void FreeCreateRoot(gcroot_PanelCreate* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelCreate GetCreate(fa* e)
+    internal unsafe static quaneLor.PanelCreate GetCreate(gcroot_PanelCreate* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelCreate)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasView(msclr.eo* e)
+    internal unsafe static bool HasView(msclr.auto_gcroot_PanelView* e)
     {
-        return GetView((fb*)e) != null;
+        return GetView((gcroot_PanelView*)e) != null;
     }
 
-    internal unsafe static fb* InitViewRoot(fb* e, quaneLor.PanelView t)
+    internal unsafe static gcroot_PanelView* InitViewRoot(gcroot_PanelView* e, quaneLor.PanelView t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeViewRoot(fb* e)
+    internal unsafe static void FreeViewRoot(gcroot_PanelView* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelView GetView(fb* e)
+    internal unsafe static quaneLor.PanelView GetView(gcroot_PanelView* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelView)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasOptional(msclr.ep* e)
+    internal unsafe static bool HasOptional(msclr.auto_gcroot_PanelOptional* e)
     {
-        return GetOptional((fc*)e) != null;
+        return GetOptional((gcroot_PanelOptional*)e) != null;
     }
 
-    internal unsafe static fc* InitOptionalRoot(fc* e, quaneLor.PanelOptional t)
+    internal unsafe static gcroot_PanelOptional* InitOptionalRoot(gcroot_PanelOptional* e, quaneLor.PanelOptional t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeOptionalRoot(fc* e)
+    internal unsafe static void FreeOptionalRoot(gcroot_PanelOptional* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelOptional GetOptional(fc* e)
+    internal unsafe static quaneLor.PanelOptional GetOptional(gcroot_PanelOptional* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelOptional)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasClicks(msclr.eq* e)
+    internal unsafe static bool HasClicks(msclr.auto_gcroot_PanelClicks* e)
     {
-        return GetClicks((fe*)e) != null;
+        return GetClicks((gcroot_PanelClicks*)e) != null;
     }
 
-    internal unsafe static fe* InitClicksRoot(fe* e, quaneLor.PanelClicks t)
+    internal unsafe static gcroot_PanelClicks* InitClicksRoot(gcroot_PanelClicks* e, quaneLor.PanelClicks t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeClicksRoot(fe* e)
+    internal unsafe static void FreeClicksRoot(gcroot_PanelClicks* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelClicks GetClicks(fe* e)
+    internal unsafe static quaneLor.PanelClicks GetClicks(gcroot_PanelClicks* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelClicks)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasEmail(msclr.er* e)
+    internal unsafe static bool HasEmail(msclr.auto_gcroot_PanelEmail* e)
     {
-        return GetEmail((ff*)e) != null;
+        return GetEmail((gcroot_PanelEmail*)e) != null;
     }
 
-    internal unsafe static ff* InitEmailRoot(ff* e, quaneLor.PanelEmail t)
+    internal unsafe static gcroot_PanelEmail* InitEmailRoot(gcroot_PanelEmail* e, quaneLor.PanelEmail t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeEmailRoot(ff* e)
+    internal unsafe static void FreeEmailRoot(gcroot_PanelEmail* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelEmail GetEmail(ff* e)
+    internal unsafe static quaneLor.PanelEmail GetEmail(gcroot_PanelEmail* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelEmail)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasPassword(msclr.es* e)
+    internal unsafe static bool HasPassword(msclr.auto_gcroot_PanelPassword* e)
     {
-        return GetPassword((fg*)e) != null;
+        return GetPassword((gcroot_PanelPassword*)e) != null;
     }
 
-    internal unsafe static fg* InitPasswordRoot(fg* e, quaneLor.PanelPassword t)
+    internal unsafe static gcroot_PanelPassword* InitPasswordRoot(gcroot_PanelPassword* e, quaneLor.PanelPassword t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreePasswordRoot(fg* e)
+    internal unsafe static void FreePasswordRoot(gcroot_PanelPassword* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelPassword GetPassword(fg* e)
+    internal unsafe static quaneLor.PanelPassword GetPassword(gcroot_PanelPassword* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelPassword)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasInvite(msclr.et* e)
+    internal unsafe static bool HasInvite(msclr.auto_gcroot_PanelInvite* e)
     {
-        return GetInvite((fh*)e) != null;
+        return GetInvite((gcroot_PanelInvite*)e) != null;
     }
 
-    internal unsafe static fh* InitInviteRoot(fh* e, quaneLor.PanelInvite t)
+    internal unsafe static gcroot_PanelInvite* InitInviteRoot(gcroot_PanelInvite* e, quaneLor.PanelInvite t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeInviteRoot(fh* e)
+    internal unsafe static void FreeInviteRoot(gcroot_PanelInvite* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelInvite GetInvite(fh* e)
+    internal unsafe static quaneLor.PanelInvite GetInvite(gcroot_PanelInvite* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelInvite)handle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasAbout(msclr.eu* e)
+    internal unsafe static bool HasAbout(msclr.auto_gcroot_PanelAbout* e)
     {
-        return GetAbout((fi*)e) != null;
+        return GetAbout((gcroot_PanelAbout*)e) != null;
     }
 
-    internal unsafe static fi* InitAboutRoot(fi* e, quaneLor.PanelAbout t)
+    internal unsafe static gcroot_PanelAbout* InitAboutRoot(gcroot_PanelAbout* e, quaneLor.PanelAbout t)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(t);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeAboutRoot(fi* e)
+    internal unsafe static void FreeAboutRoot(gcroot_PanelAbout* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
         *(int*)e = 0;
     }
 
-    internal unsafe static quaneLor.PanelAbout GetAbout(fi* e)
+    internal unsafe static quaneLor.PanelAbout GetAbout(gcroot_PanelAbout* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (quaneLor.PanelAbout)handle.Target;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fj* InitDelegateRoot(fj* e)
+    internal unsafe static gcroot_CControlPanel_delegate_proxy_type* InitDelegateRoot(gcroot_CControlPanel_delegate_proxy_type* e)
     {
         *(int*)e = (int)(IntPtr)GCHandle.Alloc(null);
         return e;
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void FreeDelegateRoot(fj* e)
+    internal unsafe static void FreeDelegateRoot(gcroot_CControlPanel_delegate_proxy_type* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Free();
@@ -297,231 +297,231 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fj* SetDelegate(fj* e, CControlPanel.delegate_proxy_type t)
+    internal unsafe static gcroot_CControlPanel_delegate_proxy_type* SetDelegate(gcroot_CControlPanel_delegate_proxy_type* e, CControlPanel.delegate_proxy_type t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
         return e;
     }
 
-    internal unsafe static CControlPanel.delegate_proxy_type GetDelegate(fj* e)
+    internal unsafe static CControlPanel.delegate_proxy_type GetDelegate(gcroot_CControlPanel_delegate_proxy_type* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (CControlPanel.delegate_proxy_type)handle.Target;
     }
 
-    internal unsafe static CControlPanel.delegate_proxy_type GetDelegateTarget(fj* e)
+    internal unsafe static CControlPanel.delegate_proxy_type GetDelegateTarget(gcroot_CControlPanel_delegate_proxy_type* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         return (CControlPanel.delegate_proxy_type)handle.Target;
     }
 
-    internal unsafe static void ResetCtrlPanel(msclr.ej* e, quaneLor.CtrlPanel _new_ptr)
+    internal unsafe static void ResetCtrlPanel(msclr.auto_gcroot_CtrlPanel* e, quaneLor.CtrlPanel _new_ptr)
     {
-        if (asj((ew*)e) != _new_ptr)
+        if (GetCtrlPanel((gcroot_CtrlPanel*)e) != _new_ptr)
         {
-            if (asg(e))
+            if (HasCtrlPanel(e))
             {
-                IDisposable previous = asj((ew*)e);
+                IDisposable previous = GetCtrlPanel((gcroot_CtrlPanel*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetCtrlPanel((ew*)e, _new_ptr);
+            SetCtrlPanel((gcroot_CtrlPanel*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetBlockSites(msclr.ek* e, quaneLor.PanelBlockSites _new_ptr)
+    internal unsafe static void ResetBlockSites(msclr.auto_gcroot_PanelBlockSites* e, quaneLor.PanelBlockSites _new_ptr)
     {
-        if (GetBlockSites((ex*)e) != _new_ptr)
+        if (GetBlockSites((gcroot_PanelBlockSites*)e) != _new_ptr)
         {
-            if (ask(e))
+            if (HasBlockSites(e))
             {
-                IDisposable previous = GetBlockSites((ex*)e);
+                IDisposable previous = GetBlockSites((gcroot_PanelBlockSites*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetBlockSites((ex*)e, _new_ptr);
+            SetBlockSites((gcroot_PanelBlockSites*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetAllowSites(msclr.el* e, quaneLor.PanelAllowSites _new_ptr)
+    internal unsafe static void ResetAllowSites(msclr.auto_gcroot_PanelAllowSites* e, quaneLor.PanelAllowSites _new_ptr)
     {
-        if (GetAllowSites((ey*)e) != _new_ptr)
+        if (GetAllowSites((gcroot_PanelAllowSites*)e) != _new_ptr)
         {
             if (HasAllowSites(e))
             {
-                IDisposable previous = GetAllowSites((ey*)e);
+                IDisposable previous = GetAllowSites((gcroot_PanelAllowSites*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetAllowSites((ey*)e, _new_ptr);
+            SetAllowSites((gcroot_PanelAllowSites*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetCleanup(msclr.em* e, quaneLor.PanelCleanup _new_ptr)
+    internal unsafe static void ResetCleanup(msclr.auto_gcroot_PanelCleanup* e, quaneLor.PanelCleanup _new_ptr)
     {
-        if (GetCleanup((ez*)e) != _new_ptr)
+        if (GetCleanup((gcroot_PanelCleanup*)e) != _new_ptr)
         {
             if (HasCleanup(e))
             {
-                IDisposable previous = GetCleanup((ez*)e);
+                IDisposable previous = GetCleanup((gcroot_PanelCleanup*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetCleanup((ez*)e, _new_ptr);
+            SetCleanup((gcroot_PanelCleanup*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetCreate(msclr.en* e, quaneLor.PanelCreate _new_ptr)
+    internal unsafe static void ResetCreate(msclr.auto_gcroot_PanelCreate* e, quaneLor.PanelCreate _new_ptr)
     {
-        if (GetCreate((fa*)e) != _new_ptr)
+        if (GetCreate((gcroot_PanelCreate*)e) != _new_ptr)
         {
             if (HasCreate(e))
             {
-                IDisposable previous = GetCreate((fa*)e);
+                IDisposable previous = GetCreate((gcroot_PanelCreate*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetCreate((fa*)e, _new_ptr);
+            SetCreate((gcroot_PanelCreate*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetView(msclr.eo* e, quaneLor.PanelView _new_ptr)
+    internal unsafe static void ResetView(msclr.auto_gcroot_PanelView* e, quaneLor.PanelView _new_ptr)
     {
-        if (GetView((fb*)e) != _new_ptr)
+        if (GetView((gcroot_PanelView*)e) != _new_ptr)
         {
             if (HasView(e))
             {
-                IDisposable previous = GetView((fb*)e);
+                IDisposable previous = GetView((gcroot_PanelView*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetView((fb*)e, _new_ptr);
+            SetView((gcroot_PanelView*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetOptional(msclr.ep* e, quaneLor.PanelOptional _new_ptr)
+    internal unsafe static void ResetOptional(msclr.auto_gcroot_PanelOptional* e, quaneLor.PanelOptional _new_ptr)
     {
-        if (GetOptional((fc*)e) != _new_ptr)
+        if (GetOptional((gcroot_PanelOptional*)e) != _new_ptr)
         {
             if (HasOptional(e))
             {
-                IDisposable previous = GetOptional((fc*)e);
+                IDisposable previous = GetOptional((gcroot_PanelOptional*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetOptional((fc*)e, _new_ptr);
+            SetOptional((gcroot_PanelOptional*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetClicks(msclr.eq* e, quaneLor.PanelClicks _new_ptr)
+    internal unsafe static void ResetClicks(msclr.auto_gcroot_PanelClicks* e, quaneLor.PanelClicks _new_ptr)
     {
-        if (GetClicks((fe*)e) != _new_ptr)
+        if (GetClicks((gcroot_PanelClicks*)e) != _new_ptr)
         {
             if (HasClicks(e))
             {
-                IDisposable previous = GetClicks((fe*)e);
+                IDisposable previous = GetClicks((gcroot_PanelClicks*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetClicks((fe*)e, _new_ptr);
+            SetClicks((gcroot_PanelClicks*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetEmail(msclr.er* e, quaneLor.PanelEmail _new_ptr)
+    internal unsafe static void ResetEmail(msclr.auto_gcroot_PanelEmail* e, quaneLor.PanelEmail _new_ptr)
     {
-        if (GetEmail((ff*)e) != _new_ptr)
+        if (GetEmail((gcroot_PanelEmail*)e) != _new_ptr)
         {
             if (HasEmail(e))
             {
-                IDisposable previous = GetEmail((ff*)e);
+                IDisposable previous = GetEmail((gcroot_PanelEmail*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetEmail((ff*)e, _new_ptr);
+            SetEmail((gcroot_PanelEmail*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetPassword(msclr.es* e, quaneLor.PanelPassword _new_ptr)
+    internal unsafe static void ResetPassword(msclr.auto_gcroot_PanelPassword* e, quaneLor.PanelPassword _new_ptr)
     {
-        if (GetPassword((fg*)e) != _new_ptr)
+        if (GetPassword((gcroot_PanelPassword*)e) != _new_ptr)
         {
             if (HasPassword(e))
             {
-                IDisposable previous = GetPassword((fg*)e);
+                IDisposable previous = GetPassword((gcroot_PanelPassword*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetPassword((fg*)e, _new_ptr);
+            SetPassword((gcroot_PanelPassword*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetInvite(msclr.et* e, quaneLor.PanelInvite _new_ptr)
+    internal unsafe static void ResetInvite(msclr.auto_gcroot_PanelInvite* e, quaneLor.PanelInvite _new_ptr)
     {
-        if (GetInvite((fh*)e) != _new_ptr)
+        if (GetInvite((gcroot_PanelInvite*)e) != _new_ptr)
         {
             if (HasInvite(e))
             {
-                IDisposable previous = GetInvite((fh*)e);
+                IDisposable previous = GetInvite((gcroot_PanelInvite*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetInvite((fh*)e, _new_ptr);
+            SetInvite((gcroot_PanelInvite*)e, _new_ptr);
         }
     }
 
-    internal unsafe static void ResetAbout(msclr.eu* e, quaneLor.PanelAbout _new_ptr)
+    internal unsafe static void ResetAbout(msclr.auto_gcroot_PanelAbout* e, quaneLor.PanelAbout _new_ptr)
     {
-        if (GetAbout((fi*)e) != _new_ptr)
+        if (GetAbout((gcroot_PanelAbout*)e) != _new_ptr)
         {
             if (HasAbout(e))
             {
-                IDisposable previous = GetAbout((fi*)e);
+                IDisposable previous = GetAbout((gcroot_PanelAbout*)e);
                 if (previous != null)
                 {
                     previous.Dispose();
                 }
             }
 
-            SetAbout((fi*)e, _new_ptr);
+            SetAbout((gcroot_PanelAbout*)e, _new_ptr);
         }
     }
 
     [DebuggerStepThrough]
-    internal unsafe static ew* SetCtrlPanel(ew* e, quaneLor.CtrlPanel t)
+    internal unsafe static gcroot_CtrlPanel* SetCtrlPanel(gcroot_CtrlPanel* e, quaneLor.CtrlPanel t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -529,7 +529,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static ex* SetBlockSites(ex* e, quaneLor.PanelBlockSites t)
+    internal unsafe static gcroot_PanelBlockSites* SetBlockSites(gcroot_PanelBlockSites* e, quaneLor.PanelBlockSites t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -537,7 +537,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static ey* SetAllowSites(ey* e, quaneLor.PanelAllowSites t)
+    internal unsafe static gcroot_PanelAllowSites* SetAllowSites(gcroot_PanelAllowSites* e, quaneLor.PanelAllowSites t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -545,7 +545,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static ez* SetCleanup(ez* e, quaneLor.PanelCleanup t)
+    internal unsafe static gcroot_PanelCleanup* SetCleanup(gcroot_PanelCleanup* e, quaneLor.PanelCleanup t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -553,7 +553,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fa* SetCreate(fa* e, quaneLor.PanelCreate t)
+    internal unsafe static gcroot_PanelCreate* SetCreate(gcroot_PanelCreate* e, quaneLor.PanelCreate t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -561,7 +561,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fb* SetView(fb* e, quaneLor.PanelView t)
+    internal unsafe static gcroot_PanelView* SetView(gcroot_PanelView* e, quaneLor.PanelView t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -569,7 +569,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fc* SetOptional(fc* e, quaneLor.PanelOptional t)
+    internal unsafe static gcroot_PanelOptional* SetOptional(gcroot_PanelOptional* e, quaneLor.PanelOptional t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -577,7 +577,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fe* SetClicks(fe* e, quaneLor.PanelClicks t)
+    internal unsafe static gcroot_PanelClicks* SetClicks(gcroot_PanelClicks* e, quaneLor.PanelClicks t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -585,7 +585,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static ff* SetEmail(ff* e, quaneLor.PanelEmail t)
+    internal unsafe static gcroot_PanelEmail* SetEmail(gcroot_PanelEmail* e, quaneLor.PanelEmail t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -593,7 +593,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fg* SetPassword(fg* e, quaneLor.PanelPassword t)
+    internal unsafe static gcroot_PanelPassword* SetPassword(gcroot_PanelPassword* e, quaneLor.PanelPassword t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -601,7 +601,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fh* SetInvite(fh* e, quaneLor.PanelInvite t)
+    internal unsafe static gcroot_PanelInvite* SetInvite(gcroot_PanelInvite* e, quaneLor.PanelInvite t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
@@ -609,23 +609,23 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static fi* SetAbout(fi* e, quaneLor.PanelAbout t)
+    internal unsafe static gcroot_PanelAbout* SetAbout(gcroot_PanelAbout* e, quaneLor.PanelAbout t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)e);
         handle.Target = t;
         return e;
     }
 
-    internal unsafe static int AddString(CStringArray* e, ATL.bc* newElement)
+    internal unsafe static int AddString(CStringArray* e, ATL.CString* newElement)
     {
         int size = *(int*)((byte*)e + 8);
-        blo(e, size, newElement);
+        CStringArraySetAtGrow(e, size, newElement);
         return size;
     }
 
     internal unsafe static void DestroyFile01(CFile01* e)
     {
-        avh((CEncryptedFile*)e);
+        DestroyEncryptedFile((CEncryptedFile*)e);
     }
 
     internal unsafe static int AddMultiString(meStringArray* e, sbyte* buf)
@@ -645,13 +645,13 @@ internal partial class Module1
     internal unsafe static int AddString(CStringArray* e, sbyte* newElement)
     {
         int size = *(int*)((byte*)e + 8);
-        blo(e, size, newElement);
+        CStringArraySetAtGrow(e, size, newElement);
         return size;
     }
 
     internal unsafe static int ShowBalloon(CNotifyIcon* e, sbyte* szInfo, sbyte* szInfoTitle, uint Timeout, HICON__* hBalloonIcon, int Sound)
     {
-        return avu(e, szInfo, szInfoTitle, Timeout, hBalloonIcon, Sound, (uint)(*(int*)((byte*)e + 8)));
+        return ShowBalloonWithFlags(e, szInfo, szInfoTitle, Timeout, hBalloonIcon, Sound, (uint)(*(int*)((byte*)e + 8)));
     }
 
     internal unsafe static uint GetPointerArraySize(CPointerArray* e)
@@ -667,7 +667,7 @@ internal partial class Module1
     {
         *(int*)((byte*)e + 36) = (int)GrowBy;
         uint bytes = (InitialSize > 1073741823u) ? uint.MaxValue : InitialSize << 2;
-        *(int*)e = bgv(bytes);
+        *(int*)e = malloc(bytes);
         *(int*)((byte*)e + 32) = 0;
         *(int*)((byte*)e + 28) = (int)InitialSize;
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)e + 4));
@@ -676,7 +676,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyPointerArray(CPointerArray* e)
     {
-        bha(*(int*)e);
+        free(*(int*)e);
         DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)e + 4));
     }
 
@@ -685,22 +685,22 @@ internal partial class Module1
     /// site lists (the second of each shown when Both is 1), the IE and Mozilla object arrays and
     /// the delegate map; then subscribes each CtrlPanel event through the proxy.
     /// </summary>
-    internal unsafe static CControlPanel* ConstructControlPanel(CControlPanel* e, CQibbleBasicApp* owner, std.bd* allow, std.bd* allow2, std.bd* block, std.bd* block2, int both)
+    internal unsafe static CControlPanel* ConstructControlPanel(CControlPanel* e, CQibbleBasicApp* owner, std.vector_UrlBlockStruct* allow, std.vector_UrlBlockStruct* allow2, std.vector_UrlBlockStruct* block, std.vector_UrlBlockStruct* block2, int both)
     {
         *(int*)e = (int)owner;
-        ara((msclr.ej*)((byte*)e + 4), null);
-        ResetCtrlPanel((msclr.ej*)((byte*)e + 4), new quaneLor.CtrlPanel());
-        ard((msclr.ek*)((byte*)e + 8), null);
-        arf((msclr.el*)((byte*)e + 12), null);
-        ari((msclr.em*)((byte*)e + 16), null);
-        ark((msclr.en*)((byte*)e + 20), null);
-        arn((msclr.eo*)((byte*)e + 24), null);
-        arq((msclr.ep*)((byte*)e + 28), null);
-        ars((msclr.eq*)((byte*)e + 32), null);
-        aru((msclr.er*)((byte*)e + 36), null);
-        arw((msclr.es*)((byte*)e + 40), null);
-        ary((msclr.et*)((byte*)e + 44), null);
-        asa((msclr.eu*)((byte*)e + 48), null);
+        InitAutoCtrlPanel((msclr.auto_gcroot_CtrlPanel*)((byte*)e + 4), null);
+        ResetCtrlPanel((msclr.auto_gcroot_CtrlPanel*)((byte*)e + 4), new quaneLor.CtrlPanel());
+        InitAutoBlockSites((msclr.auto_gcroot_PanelBlockSites*)((byte*)e + 8), null);
+        InitAutoAllowSites((msclr.auto_gcroot_PanelAllowSites*)((byte*)e + 12), null);
+        InitAutoCleanup((msclr.auto_gcroot_PanelCleanup*)((byte*)e + 16), null);
+        InitAutoCreate((msclr.auto_gcroot_PanelCreate*)((byte*)e + 20), null);
+        InitAutoView((msclr.auto_gcroot_PanelView*)((byte*)e + 24), null);
+        InitAutoOptional((msclr.auto_gcroot_PanelOptional*)((byte*)e + 28), null);
+        InitAutoClicks((msclr.auto_gcroot_PanelClicks*)((byte*)e + 32), null);
+        InitAutoEmail((msclr.auto_gcroot_PanelEmail*)((byte*)e + 36), null);
+        InitAutoPassword((msclr.auto_gcroot_PanelPassword*)((byte*)e + 40), null);
+        InitAutoInvite((msclr.auto_gcroot_PanelInvite*)((byte*)e + 44), null);
+        InitAutoAbout((msclr.auto_gcroot_PanelAbout*)((byte*)e + 48), null);
         *(int*)((byte*)e + 52) = (int)allow;
         *(int*)((byte*)e + 56) = (int)allow2;
         *(int*)((byte*)e + 60) = (int)block;
@@ -709,9 +709,9 @@ internal partial class Module1
         *(int*)((byte*)e + 72) = (int)ConstructPointerArray((CPointerArray*)@new(40), 64, 64);
         *(int*)((byte*)e + 76) = (int)ConstructPointerArray((CPointerArray*)@new(40), 64, 64);
         *(int*)((byte*)e + 80) = 0;
-        InitDelegateRoot((fj*)((byte*)e + 84));
-        quaneLor.CtrlPanel panel = asj((ew*)((byte*)e + 4));
-        CControlPanel.delegate_proxy_type proxy = ase((ev*)((byte*)e + 80), e);
+        InitDelegateRoot((gcroot_CControlPanel_delegate_proxy_type*)((byte*)e + 84));
+        quaneLor.CtrlPanel panel = GetCtrlPanel((gcroot_CtrlPanel*)((byte*)e + 4));
+        CControlPanel.delegate_proxy_type proxy = GetControlPanelProxy((delegate_proxy_factory_CControlPanel*)((byte*)e + 80), e);
         panel.OnBlockSites += proxy.OnBlockSites;
         panel.OnAllowSites += proxy.OnAllowSites;
         panel.OnCleanup += proxy.OnCleanup;
@@ -760,7 +760,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* GetAppMessageMap(CQibbleBasicApp* e)
     {
-        return awk();
+        return GetAppThisMessageMap();
     }
 
     internal unsafe static void* DeleteFile01(CFile01* e, uint everything)
@@ -774,7 +774,7 @@ internal partial class Module1
         return e;
     }
 
-    internal unsafe static int SaveGuid(CQibbleBasicApp* e, ATL.bc* GUID)
+    internal unsafe static int SaveGuid(CQibbleBasicApp* e, ATL.CString* GUID)
     {
         string encrypted = null;
         DESCryptoServiceProvider des = new DESCryptoServiceProvider();
@@ -783,7 +783,7 @@ internal partial class Module1
         des.IV = key;
         try
         {
-            encrypted = EncryptString(e, des, new string(bgw((ATL.be*)blr(GUID))));
+            encrypted = EncryptString(e, des, new string(CStringGetString((ATL.CSimpleString*)CStringTrim(GUID))));
         }
         catch (CryptographicException)
         {
@@ -821,7 +821,7 @@ internal partial class Module1
 
     internal unsafe static void* DeleteControlPanel(CControlPanel* e, uint everything)
     {
-        aov(e);
+        DestroyControlPanel(e);
         if ((everything & 1u) != 0u)
         {
             delete(e);
@@ -830,7 +830,7 @@ internal partial class Module1
         return e;
     }
 
-    internal unsafe static void OnText(CQibbleBasicApp* e, ATL.bc* Text)
+    internal unsafe static void OnText(CQibbleBasicApp* e, ATL.CString* Text)
     {
     }
 
@@ -845,12 +845,12 @@ internal partial class Module1
 
     internal unsafe static void DestroyExtract(Cabinet.CExtract* e)
     {
-        ReleaseExtract((Cabinet.gj*)e);
+        ReleaseExtract((Cabinet.CExtractBase*)e);
     }
 
-    internal unsafe static void ReleaseExtract(Cabinet.gj* e)
+    internal unsafe static void ReleaseExtract(Cabinet.CExtractBase* e)
     {
-        ayn(e);
+        ReleaseCabinetContext(e);
         uint library = (uint)(*(int*)((byte*)e + 292));
         if (library != 0u)
         {
@@ -861,9 +861,9 @@ internal partial class Module1
     internal unsafe static int OpenTracked(sbyte* filename, int oflag, int pmode)
     {
         int fd = OpenNormal(filename, oflag, pmode);
-        if (stricmp(filename, (sbyte*)((byte*)ayo() + 5808)) == 0)
+        if (stricmp(filename, (sbyte*)((byte*)GetFileMap() + 5808)) == 0)
         {
-            aza(ayo(), fd, 0);
+            SetMapValue(GetFileMap(), fd, 0);
         }
 
         return fd;
@@ -872,15 +872,15 @@ internal partial class Module1
     internal unsafe static int ReadTracked(int fd, void* memory, uint count)
     {
         int bytesRead = _read(fd, memory, count);
-        int position = azb(ayo(), fd);
+        int position = GetMapValue(GetFileMap(), fd);
         if (position >= 0 && bytesRead >= 0)
         {
-            if (*(int*)((byte*)ayo() + 5804) != 0)
+            if (*(int*)((byte*)GetFileMap() + 5804) != 0)
             {
-                ayz(memory, (uint)bytesRead, (sbyte*)((byte*)ayo() + 804), *(int*)((byte*)ayo() + 5804), position);
+                ayz(memory, (uint)bytesRead, (sbyte*)((byte*)GetFileMap() + 804), *(int*)((byte*)GetFileMap() + 5804), position);
             }
 
-            aza(ayo(), fd, position + bytesRead);
+            SetMapValue(GetFileMap(), fd, position + bytesRead);
         }
 
         return bytesRead;
@@ -894,16 +894,16 @@ internal partial class Module1
     internal unsafe static int CloseTracked(int fd)
     {
         int result = _close(fd);
-        RemoveMapKey(ayo(), fd);
+        RemoveMapKey(GetFileMap(), fd);
         return result;
     }
 
     internal unsafe static int SeekTracked(int fd, int offset, int seektype)
     {
         int position = _lseek(fd, offset, seektype);
-        if (FindMapKey(ayo(), fd) > -1)
+        if (FindMapKey(GetFileMap(), fd) > -1)
         {
-            aza(ayo(), fd, position);
+            SetMapValue(GetFileMap(), fd, position);
         }
 
         return position;
