@@ -14,7 +14,7 @@ internal partial class Module1
     /// starts. Example: three pointers take 12 bytes, so the copy lands at _Dest - 12. memmove_s
     /// lets the two ranges overlap.
     /// </summary>
-    internal static unsafe UrlBlockStruct** StdCopyBackward(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe UrlBlockStruct** StdCopyBackward(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.random_access_iterator_tag iteratorTag, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag checkedTag)
     {
         int bytes;
         UrlBlockStruct** result;
@@ -76,7 +76,7 @@ internal partial class Module1
     /// Forward counterpart of StdCopyBackward. It copies to _Dest and returns one past the last slot written.
     /// Example: three pointers copied to _Dest give _Dest + 12.
     /// </summary>
-    internal static unsafe UrlBlockStruct** StdUninitCopy(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.allocator_UrlBlockStruct* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe UrlBlockStruct** StdUninitCopy(UrlBlockStruct** _First, UrlBlockStruct** _Last, UrlBlockStruct** _Dest, std.allocator_UrlBlockStruct* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag checkedTag)
     {
         int bytes;
         uint elements = (uint)(((long)_Last - (long)_First) >> 2);
@@ -94,7 +94,7 @@ internal partial class Module1
     /// into gcd(total, shift) separate cycles, and each cycle is walked once with one saved
     /// element.
     /// </summary>
-    internal static unsafe void StdRotateRandomAccess(UrlBlockStruct** _First, UrlBlockStruct** _Mid, UrlBlockStruct** _Last, int* __unnamed003, UrlBlockStruct** __unnamed004)
+    internal static unsafe void StdRotateRandomAccess(UrlBlockStruct** _First, UrlBlockStruct** _Mid, UrlBlockStruct** _Last, int* distanceTag, UrlBlockStruct** valueTag)
     {
         // Both counts are measured in 4-byte pointer slots, so this relies on 32-bit pointers.
         int shift = (int)(((long)_Mid - (long)_First) >> 2);
